@@ -1,0 +1,106 @@
+using UnityEngine;
+
+/// <summary>
+/// Unlock button for the selected champion or vehicle, paid in gold when isGold is set and
+/// otherwise in power cores.
+/// </summary>
+public class BuyChampOrCart : MonoBehaviour {
+	public bool isChamp = false;
+	public bool isGold = false;
+	public TextMesh no;
+	public int cenaPowerCore = 0;
+	public int cenaGold = 0;
+	public GameObject gotoShop;
+	public GameObject pozadina;
+
+	private TutorialEngine tutEng;
+
+	public void Start(){
+		if(MainMenu.tutorial){
+			tutEng = GameObject.Find("_NEXT").GetComponent<TutorialEngine>();
+		}
+	}
+
+	public void OnMouseDown(){
+		if(isGold){
+			// Equal balance is enough, so a price of zero always succeeds and unlocks for free.
+			if(MainMenu.variables.gold >= cenaGold){
+				MainMenu.variables.gold -= cenaGold;
+				Otkljucaj();
+			}else if(!MainMenu.tutorial){
+				gotoShop.SetActive(true);
+			}
+		}else{
+			if(MainMenu.variables.powercores >= cenaPowerCore){
+				MainMenu.variables.powercores -= cenaPowerCore;
+				Otkljucaj();
+			}else if(!MainMenu.tutorial){
+				gotoShop.SetActive(true);
+			}
+		}
+	}
+
+	void Otkljucaj(){
+		if(isChamp){
+			// Locked value 2 is the state the other scripts treat as owned and upgradable.
+			MainMenu.variables.champions[MainMenu.variables.chosenChampion].Locked = 2;//champ
+			TutorialEngine.otkljucanChamp = true;
+			if(MainMenu.tutorial){
+				tutEng.tutorialCounter++;
+				tutEng.TutorijalPromena();
+				tutEng.gameObject.GetComponent<Renderer>().enabled = true;
+				tutEng.gameObject.GetComponent<Collider>().enabled = true;
+			}
+		}else{
+			MainMenu.variables.vehicle[MainMenu.variables.chosenVehicle].Locked = 2;//vehicle
+			TutorialEngine.otkljucanKart = true;
+		}
+	}
+
+
+
+	void Update () {
+		// These checks run in order and later ones overwrite earlier ones, so the lowest matching
+		// index decides. Example: champion 1 with vehicle 4 gives 250 cores and 12000 gold from
+		// the index 1 block.
+		if(MainMenu.variables.chosenChampion == 0 || MainMenu.variables.chosenVehicle == 0){
+			cenaPowerCore = 150;//150
+			cenaGold = 8500; //8500
+		}
+		if(MainMenu.variables.chosenChampion == 5){
+			cenaPowerCore = 350;//350
+			cenaGold = 0;
+		}
+		if(MainMenu.variables.chosenVehicle == 5){
+			cenaPowerCore = 350;//350
+			cenaGold = 0;
+		}
+		if(MainMenu.variables.chosenChampion == 4 || MainMenu.variables.chosenVehicle == 4){
+			cenaPowerCore = 250;//250
+			cenaGold = 12000; //12000
+		}
+		if(MainMenu.variables.chosenChampion == 3 || MainMenu.variables.chosenVehicle == 3){
+			cenaPowerCore = 150;//150
+			cenaGold = 8500; //8500
+		}
+		if(MainMenu.variables.chosenChampion == 2 || MainMenu.variables.chosenVehicle == 2){
+			cenaPowerCore = 150;//150
+			cenaGold = 8500; //8500
+		}
+		if(MainMenu.variables.chosenChampion == 1 || MainMenu.variables.chosenVehicle == 1){
+			cenaPowerCore = 250;//250
+			cenaGold = 12000; //12000
+		}
+		if(isGold){
+			no.gameObject.SetActive(true);
+			// Champion 5 has a gold price of zero, so the gold label is hidden for it.
+			if(MainMenu.variables.chosenChampion != 5){
+				no.gameObject.GetComponent<TextMesh>().text = cenaGold.ToString();
+			}if(MainMenu.variables.chosenChampion == 5){
+				no.gameObject.SetActive(false);
+			}
+		}else{
+			no.gameObject.GetComponent<TextMesh>().text = cenaPowerCore.ToString();
+		}
+	}
+}

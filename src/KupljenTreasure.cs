@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the sparkle only while MainMenu.ukljuciBlagoSad is set, checked every frame.
+/// </summary>
+public class KupljenTreasure : MonoBehaviour {
+
+public GameObject sparkle;
+
+void Start () {
+	
+}
+
+// Update is called once per frame
+void Update () {
+		if(MainMenu.ukljuciBlagoSad)
+		{
+			sparkle.gameObject.SetActive(true);
+		} else {
+			sparkle.gameObject.SetActive(false);
+		}
+}
+}
