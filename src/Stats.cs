@@ -241,7 +241,7 @@ public class Stats : MonoBehaviour {
 		}
 	}
 	
-	private void ProveritiDaLiSuUpgradiMax()
+	public static void ProveritiDaLiSuUpgradiMax()
 	{
 		// Awarded once, only when both the champion and the vehicle reach 30 upgrades; the flag
 		// prevents repeat rewards.
