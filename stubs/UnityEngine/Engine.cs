@@ -413,17 +413,17 @@ namespace UnityEngine {
 				a.Tick(Time.deltaTime);
 			if (pendingAsync != null)
 				pendingAsync.Tick(dt);
-			GUI.BeginPass(GUI.GuiPass.Layout);
+			GUI.BeginPass(GuiPass.Layout);
 			Broadcast("OnGUI");
 			if (Input.GetMouseButtonDown(0)) {
-				GUI.BeginPass(GUI.GuiPass.MouseDown);
+				GUI.BeginPass(GuiPass.MouseDown);
 				Broadcast("OnGUI");
 			}
 			if (Input.GetMouseButtonUp(0)) {
-				GUI.BeginPass(GUI.GuiPass.MouseUp);
+				GUI.BeginPass(GuiPass.MouseUp);
 				Broadcast("OnGUI");
 			}
-			GUI.BeginPass(GUI.GuiPass.Repaint);
+			GUI.BeginPass(GuiPass.Repaint);
 			Broadcast("OnGUI");
 			RunDestroys();
 			if (pendingLevel >= 0)
