@@ -70,7 +70,7 @@ public class BossEnergyBall : MonoBehaviour {
 
 			// Damage shrinks with armor; example at level 2 is 500 + 30 + 8 minus the armor term,
 			// floored at 0 so armor never heals.
-			float hpts = 500f + MainMenu.level*15 - PlayerCtrl.CalculateAbility(MainMenu.variables.vehicle[MainMenu.variables.chosenVehicle].Armor - 8, 0.10f, 8.0f) + 8f;
+			float hpts = 500f + MainMenu.level*15 - PlayerCtrl.CalculateAbility(MainMenu.variables.vehicle[MainMenu.variables.chosenVehicle].Armor - 8, 0.10f, 8.0f, 1) + 8f;
 				pc.hp -= hpts > 0 ? hpts : 0;
 				
 				Destroy(gameObject);

@@ -77,7 +77,7 @@ public class BossPoSinama : MonoBehaviour {
 	 				
 	 			// Same armor formula as the other boss attacks, with a base of 350; never
 	 			// negative.
-	 			float hpts = 350f + MainMenu.level*15 - PlayerCtrl.CalculateAbility(MainMenu.variables.vehicle[MainMenu.variables.chosenVehicle].Armor - 8, 0.10f, 8.0f) + 8f;
+	 			float hpts = 350f + MainMenu.level*15 - PlayerCtrl.CalculateAbility(MainMenu.variables.vehicle[MainMenu.variables.chosenVehicle].Armor - 8, 0.10f, 8.0f, 1) + 8f;
 	 			pc.hp -= hpts > 0 ? hpts : 0;
 	 			
 	 			pc.skociKadaBossUdari = true;

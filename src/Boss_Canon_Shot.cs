@@ -67,7 +67,7 @@ public class Boss_Canon_Shot : MonoBehaviour {
 		{
 			pc.varnicenje = true;
 			// Example at level 1: 800 + 15 + 8 minus the armor term, clamped to at least 0.
-			float hpts = 800f + MainMenu.level*15 - PlayerCtrl.CalculateAbility(MainMenu.variables.vehicle[MainMenu.variables.chosenVehicle].Armor - 8, 0.10f, 8.0f) + 8f;
+			float hpts = 800f + MainMenu.level*15 - PlayerCtrl.CalculateAbility(MainMenu.variables.vehicle[MainMenu.variables.chosenVehicle].Armor - 8, 0.10f, 8.0f, 1) + 8f;
 			pc.hp -= hpts > 0 ? hpts : 0;
 			
 			Destroy(this.gameObject);

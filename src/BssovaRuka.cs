@@ -37,7 +37,7 @@ public class BssovaRuka : MonoBehaviour {
 	 			
 	 		pc.varnicenje = true;
 
-			float hpts = 200f +  MainMenu.level*15 - PlayerCtrl.CalculateAbility(MainMenu.variables.vehicle[MainMenu.variables.chosenVehicle].Armor - 8, 0.10f, 8.0f) + 8f;
+			float hpts = 200f +  MainMenu.level*15 - PlayerCtrl.CalculateAbility(MainMenu.variables.vehicle[MainMenu.variables.chosenVehicle].Armor - 8, 0.10f, 8.0f, 1) + 8f;
 	 			pc.hp -= hpts > 0 ? hpts : 0;
 		}
 		

@@ -99,7 +99,7 @@ public class GradjenjeNivoa : MonoBehaviour
 			
 			// Each placement moves the next spawn point forward by one segment length: 0, 139.5,
 			// 279, 418.5.
-			NivoElement = PullManager.GetPull(segmenti).PullObject(new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z + pozicijaZaPrikazivanjeSledecegElementa), Vector3.zero, 0).transform;
+			NivoElement = PullManager.GetPull(segmenti).PullObject(new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z + pozicijaZaPrikazivanjeSledecegElementa), Vector3.zero, false).transform;
 			pozicijaZaPrikazivanjeSledecegElementa = pozicijaZaPrikazivanjeSledecegElementa + duzinaElementa;
 			
 			// These choices apply only to the three segments that follow the first one.

@@ -80,7 +80,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		this.maxSpeed = this.starMaxDesperadoSpeed;
 		// In multiplayer the caught player takes lasso damage directly through PogodakMetka. It is
 		// scaled by power above 8, at 15% per point on top of a2Damage.
-		this.uhvaceniLasomObjekt.GetComponent<PlayerCtrl>().PogodakMetka(this.CalculateAbility(this.statsPower - 8, 0.15f, this.a2Damage, 1));
+		this.uhvaceniLasomObjekt.GetComponent<PlayerCtrl>().PogodakMetka(CalculateAbility(this.statsPower - 8, 0.15f, this.a2Damage, 1));
 		UnityEngine.Object.Destroy(this.lasoObjekt);
 		this.lasoAkcija = false;
 		this.unistenUhvacenLasom = false;
@@ -168,7 +168,7 @@ public partial class PlayerCtrl : MonoBehaviour
 			{
 				this.RM_Ulti();
 			}
-			if (this.myCharacter == PlayerCtrl.character.Demon_Lord)
+			if (this.myCharacter == PlayerCtrl.character.DemonLord)
 			{
 				this.ultimateDeamonLord = true;
 			}
@@ -202,7 +202,7 @@ public partial class PlayerCtrl : MonoBehaviour
 	private void PostavljanjeHealtha()
 	{
 		// Health grows by 15% of 800 for each health stat point above 8. The sign argument is 1.
-		this.hp = this.CalculateAbility(this.statsHealth - 8, 0.15f, 800f, 1);
+		this.hp = CalculateAbility(this.statsHealth - 8, 0.15f, 800f, 1);
 	}
 
 	public void DetektovanUltimateVikinga()
@@ -331,7 +331,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		{
 			// This subtracts a stability-based amount with sign -1. The speed is then clamped to 5
 			// so that the slowdown never drops below that.
-			this.speed -= this.CalculateAbility(this.statsStability - 8, 0.2f, 5f, -1);
+			this.speed -= CalculateAbility(this.statsStability - 8, 0.2f, 5f, -1);
 			if (this.speed < 5f)
 			{
 				this.speed = 5f;
@@ -414,7 +414,7 @@ public partial class PlayerCtrl : MonoBehaviour
 			this.DS_UL_FrontBackShotPojava.GetComponent<MetakDS_Ulti>().pc = this;
 			// pc and damageForMp are assigned only in multiplayer, so in single player the bullet
 			// keeps its prefab values.
-			this.DS_UL_FrontBackShotPojava.GetComponent<MetakDS_Ulti>().damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.ultiDamage, 1);
+			this.DS_UL_FrontBackShotPojava.GetComponent<MetakDS_Ulti>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.ultiDamage, 1);
 		}
 		// Every spawned effect is destroyed on a fixed timer, so no other code needs to clean it
 		// up.
@@ -428,7 +428,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		if (MainMenu.multiplayerScene)
 		{
 			this.DS_UL_FrontBackShotPojavaDesna.GetComponent<MetakDS_UltiDesna>().pc = this;
-			this.DS_UL_FrontBackShotPojavaDesna.GetComponent<MetakDS_UltiDesna>().damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.ultiDamage, 1);
+			this.DS_UL_FrontBackShotPojavaDesna.GetComponent<MetakDS_UltiDesna>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.ultiDamage, 1);
 		}
 		UnityEngine.Object.Destroy(this.DS_UL_FrontBackShotPojavaDesna.gameObject, 3f);
 	}
@@ -441,7 +441,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		if (MainMenu.multiplayerScene)
 		{
 			this.pucnjiGO.GetComponent<Metak_DS_AutoAttack>().pc = this;
-			this.pucnjiGO.GetComponent<Metak_DS_AutoAttack>().damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.a1Damage, 1);
+			this.pucnjiGO.GetComponent<Metak_DS_AutoAttack>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.a1Damage, 1);
 		}
 		UnityEngine.Object.Destroy(this.pucnjiGO, 2f);
 		// The muzzle sparks last 0.6 seconds and the bullets 2 seconds.
@@ -454,7 +454,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		if (MainMenu.multiplayerScene)
 		{
 			this.DS_AB2_LassoPojava.GetComponent<Metak_Desperado>().pc = this;
-			this.DS_AB2_LassoPojava.GetComponent<Metak_Desperado>().damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.a2Damage, 1);
+			this.DS_AB2_LassoPojava.GetComponent<Metak_Desperado>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.a2Damage, 1);
 		}
 		UnityEngine.Object.Destroy(this.DS_AB2_LassoPojava.gameObject, 3f);
 	}
@@ -465,10 +465,10 @@ public partial class PlayerCtrl : MonoBehaviour
 		if (MainMenu.multiplayerScene)
 		{
 			this.DL_Ability1Pojava.GetComponent<Metak_AB1>().pc = this;
-			this.DL_Ability1Pojava.GetComponent<Metak_AB1>().damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.a1Damage, 1);
+			this.DL_Ability1Pojava.GetComponent<Metak_AB1>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.a1Damage, 1);
 			// The damage-over-time passive scales from a base of 30 with the same power formula as
 			// the hit.
-			this.DL_Ability1Pojava.GetComponent<Metak_AB1>().damageForPassive = this.CalculateAbility(this.statsPower - 8, 0.15f, 30f, 1);
+			this.DL_Ability1Pojava.GetComponent<Metak_AB1>().damageForPassive = CalculateAbility(this.statsPower - 8, 0.15f, 30f, 1);
 			this.DL_Ability1Pojava.GetComponent<Metak_AB1>().passive = Passive.DL_A1_DOT;
 		}
 		UnityEngine.Object.Destroy(this.DL_Ability1Pojava.gameObject, 3f);
@@ -484,7 +484,7 @@ public partial class PlayerCtrl : MonoBehaviour
 			// damage-over-time passive.
 			this.DL_Ability2Pojava.GetComponent<Metak_AB1>().damageForMp = 0f;
 			this.DL_Ability2Pojava.GetComponent<Metak_AB1>().passive = Passive.DL_A2_DOT_SlowDown;
-			this.DL_Ability2Pojava.GetComponent<Metak_AB1>().damageForPassive = this.CalculateAbility(this.statsPower - 8, 0.15f, 50f, 1);
+			this.DL_Ability2Pojava.GetComponent<Metak_AB1>().damageForPassive = CalculateAbility(this.statsPower - 8, 0.15f, 50f, 1);
 		}
 		UnityEngine.Object.Destroy(this.DL_Ability2Pojava.gameObject, 3f);
 	}
@@ -499,7 +499,7 @@ public partial class PlayerCtrl : MonoBehaviour
 			if (MainMenu.multiplayerScene)
 			{
 				this.DL_UltimatePillarsPojava.GetComponent<KretanjeDLPillara>().pc = this;
-				this.DL_UltimatePillarsPojava.GetComponent<KretanjeDLPillara>().damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.ultiDamage, 1);
+				this.DL_UltimatePillarsPojava.GetComponent<KretanjeDLPillara>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.ultiDamage, 1);
 			}
 			float num = UnityEngine.Random.Range(0f, 4.9f);
 			// Random.Range(0f, 4.9f) truncated to int gives 0 to 4. Cases 1 to 4 snap the pillar
@@ -524,7 +524,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		}
 	}
 
-	private void PojavaDLUltimate(float randValue)
+	private void PojavaDLUltimateUSini(float randValue)
 	{
 		// This is the single-pillar version. The lane choice comes from the caller, while the
 		// forward offset is still rolled here.
@@ -532,7 +532,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		if (MainMenu.multiplayerScene)
 		{
 			this.DL_UltimatePillarsPojava.GetComponent<KretanjeDLPillara>().pc = this;
-			this.DL_UltimatePillarsPojava.GetComponent<KretanjeDLPillara>().damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.ultiDamage, 1);
+			this.DL_UltimatePillarsPojava.GetComponent<KretanjeDLPillara>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.ultiDamage, 1);
 		}
 		// randValue is truncated the same way as in the parameterless overload. Values below 1 or
 		// of 5 and up match no case, and the pillar keeps the player's x.
@@ -562,11 +562,11 @@ public partial class PlayerCtrl : MonoBehaviour
 		{
 			// Under puDamageIncrease the auto-attack damage is doubled. It is computed in every
 			// mode but only passed on in multiplayer.
-			damageForMp = 2f * this.CalculateAbility(this.statsPower - 8, 0.15f, this.aaSmanjenjeEnergije, 1);
+			damageForMp = 2f * CalculateAbility(this.statsPower - 8, 0.15f, this.aaSmanjenjeEnergije, 1);
 		}
 		else
 		{
-			damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.aaSmanjenjeEnergije, 1);
+			damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.aaSmanjenjeEnergije, 1);
 		}
 		if (MainMenu.multiplayerScene)
 		{
@@ -599,7 +599,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		if (MainMenu.multiplayerScene)
 		{
 			this.VK_AB1_ThrowAxePojava.GetComponent<Metak_AB1>().pc = this;
-			this.VK_AB1_ThrowAxePojava.GetComponent<Metak_AB1>().damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.a1Damage, 1);
+			this.VK_AB1_ThrowAxePojava.GetComponent<Metak_AB1>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.a1Damage, 1);
 			this.VK_AB1_ThrowAxePojava.GetComponent<Metak_AB1>().passive = Passive.VK_A1_SlowDown;
 		}
 		this.vikingPasivAA = 0.0;
@@ -613,7 +613,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		{
 			this.RM_UL_MetakPojava.GetComponent<MetakUltimate>().pc = this;
 			// The Roman ultimate bullet uses a2Damage, not ultiDamage.
-			this.RM_UL_MetakPojava.GetComponent<MetakUltimate>().damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.a2Damage, 1);
+			this.RM_UL_MetakPojava.GetComponent<MetakUltimate>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.a2Damage, 1);
 		}
 		UnityEngine.Object.Destroy(this.RM_UL_MetakPojava.gameObject, 3f);
 	}
@@ -646,7 +646,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		if (MainMenu.multiplayerScene)
 		{
 			this.RM_A1_ThrowSpearPojava.GetComponent<Metak_AB1>().pc = this;
-			this.RM_A1_ThrowSpearPojava.GetComponent<Metak_AB1>().damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.a1Damage, 1);
+			this.RM_A1_ThrowSpearPojava.GetComponent<Metak_AB1>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.a1Damage, 1);
 			this.RM_A1_ThrowSpearPojava.GetComponent<Metak_AB1>().passive = Passive.RO_A1_SlowDown;
 		}
 		UnityEngine.Object.Destroy(this.RM_A1_ThrowSpearPojava.gameObject, 3f);
@@ -678,7 +678,7 @@ public partial class PlayerCtrl : MonoBehaviour
 			if (MainMenu.multiplayerScene)
 			{
 				this.pucnjiGO.GetComponent<Metak_DS_AutoAttack>().pc = this;
-				this.pucnjiGO.GetComponent<Metak_DS_AutoAttack>().damageForMp = this.CalculateAbility(this.statsPower - 8, 0.15f, this.a1Damage, 1);
+				this.pucnjiGO.GetComponent<Metak_DS_AutoAttack>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.a1Damage, 1);
 			}
 		}
 	}

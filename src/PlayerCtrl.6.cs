@@ -355,7 +355,7 @@ public partial class PlayerCtrl : MonoBehaviour  {
 				if(insignaTimer>0.05f){
 					InsignaModelPojava = Instantiate (InsignaModel, new Vector3(transform.position.x, transform.position.y + 4.2f, transform.position.z + 7f), transform.rotation) as GameObject;
 					InsignaModelPojava.transform.parent = transform;
-					LateDamage(insignaDamage, 0.34f, PlayerCtrl.Passive.No_Passive, 0f);
+					LateDamage(insignaDamage, 0.34f, Passive.No_Passive, 0f);
 					Destroy(InsignaModelPojava.gameObject, 3.5f);
 					insignaTimer=0f;
 					insigna=false;

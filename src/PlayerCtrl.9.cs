@@ -664,7 +664,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		}
 
 		[RPC]
-		public void RemoteDespParticle (float damageFromAttacker)
+		public void RemoteDespParticleHit (float damageFromAttacker)
 		{
 				PogodakMetka (damageFromAttacker);
 				DesperadoAAParticle ();

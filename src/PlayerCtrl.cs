@@ -682,20 +682,13 @@ public partial class PlayerCtrl : MonoBehaviour
 	public GUIStyle ultimateBarStyle;
 	public float ultimateEnergy;
 	
-	// Character holder or identifier
-	public enum character { DemonLord, Scientist, DesperadoGirl, Viking, Gaia, Roman };
 	/// <summary>
-	/// Serialized as the enum's int. See the ordering rule on the enum declaration.
+	/// Serialized as the enum's int.
 	/// </summary>
 	public character myCharacter;
 
 	/// <summary>
-	/// Cart is 0, Jeep 1 and Buggy 2. The same reordering rule as for the character enum applies,
-	/// although myVehicle is private and not serialized.
-	/// </summary>
-	public enum vehicle { Cart, Jeep, Buggy}
-	/// <summary>
-	/// Private, so it always starts as Cart, the 0 member, until code assigns it.
+	/// Private, so it always starts as vehicleDemonLord, the 0 member, until code assigns it.
 	/// </summary>
 	private vehicle myVehicle;
 	
