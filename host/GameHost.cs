@@ -65,7 +65,7 @@ public static class GameHost {
 		held = true;
 		Frame();
 		for (int i = 0; i < 4; i++) {
-			mouse = mouse + step;
+			mouse = new Vector2(mouse.x + step.x, mouse.y + step.y);
 			Frame();
 		}
 		held = false;
