@@ -22,6 +22,7 @@ namespace UnityEngine {
 		static readonly Stack<Area> areas = new Stack<Area>();
 		static GuiPass pass;
 		static Vector2 press, release;
+		static bool used;
 
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static Color backgroundColor { get; set; } = Color.white;
@@ -29,6 +30,7 @@ namespace UnityEngine {
 		/// <summary>Before every OnGUI of a pass; the mouse passes take the mouse position (GUI space, y down).</summary>
 		internal static void BeginPass(GuiPass p) {
 			pass = p;
+			used = false;
 			matrix = Matrix4x4.identity;
 			backgroundColor = Color.white;
 			areas.Clear();
@@ -96,7 +98,10 @@ namespace UnityEngine {
 		static bool Clicked(Rect position, string content) {
 			Draw("button", content, position);
 			Rect s = Place(position);
-			return pass == GuiPass.MouseUp && Inside(s, press) && Inside(s, release);
+			// The first button that takes the click uses the event up (Unity: hot control, Event.Use).
+			bool hit = !used && pass == GuiPass.MouseUp && Inside(s, press) && Inside(s, release);
+			used |= hit;
+			return hit;
 		}
 
 		static string Name(Texture t) { return t != null ? t.name : "(none)"; }
