@@ -51,13 +51,13 @@ public static partial class Scenes {
 		GameObject light = Obj("MenuLight", menuRoot.transform);
 		Add<Light>(light).intensity = 1.4f;
 		Add<MM_Lighting>(light);
-		Btn<UpaliChat>("ChatToggle", menuRoot.transform, 0f, 2.4f);
+		UpaliChat chatToggle = Btn<UpaliChat>("ChatToggle", menuRoot.transform, 0f, 2.4f);
 		foreach (string medal in new[] { "coin", "head500", "score" }) {
 			GameObject go = Obj("Medal_" + medal, menuRoot.transform, new Vector3(3f, 2f, 10f));
 			Add<SpriteRenderer>(go);
 			Add<MedalShower>(go).staJeOvo = medal;
 		}
-		Add<PowerOffTutorial>(Obj("ChatOffInTutorial", menuRoot.transform)).samoUTutorijalu = chat;
+		Add<PowerOffTutorial>(Obj("ChatOffInTutorial", menuRoot.transform)).samoUTutorijalu = chatToggle.gameObject;
 		Add<PlaySound>(Obj("MenuSound", menuRoot.transform));
 
 		mm.shopObject = BuildShop(shop, menuRoot);

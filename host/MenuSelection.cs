@@ -72,12 +72,14 @@ public static partial class Scenes {
 				up.resetButton = reset;
 			}
 		}
+		// Back to the first slot, where cart 0 (chosenVehicle is 0 here) stands.
 		ShowHideButton chooseChampion = ShowHide("ChooseChampion", champScreen.transform, 0f, -2.5f, "champButton", new[] { champScreen }, new[] { cartScreen });
 		chooseChampion.camera = camObj;
 		chooseChampion.turnCameraIns = true;
 		ShowHide("ChooseCart", cartScreen.transform, 0f, -2.5f, "cartGUI", new[] { cartScreen }, new[] { readyScreen });
 
 		CartCards(readyScreen.transform);
+		// Player clicks the first Button on the object: the ShowHideButton, which shows FinishAnimation.
 		ShowHideButton confirm = ShowHide("Confirm", readyScreen.transform, 0f, -2.5f, "confirm", new GameObject[0], new[] { Finish(root, c) });
 		Add<ConfrmButton>(confirm.gameObject);
 		Add<ConfirmandUpload>(confirm.gameObject);
