@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): the player loop. It keeps the scene's objects, wakes and starts
 // scripts, runs the frame (FixedUpdate, Update, Invoke, coroutines, animations, OnGUI per event, destroys), loads the
 // scenes that the host registers, clones objects for Instantiate, and notes what sounds and animations start.
+// Order in a frame: Start, FixedUpdate and triggers, mouse events, Update, Invoke, coroutines, animations, OnGUI.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -315,7 +316,7 @@ namespace UnityEngine {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (!engineType && !f.IsPublic)
 						continue;
-					if (f.IsInitOnly || f.IsNotSerialized)
+					if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0)
 						continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
@@ -391,7 +392,6 @@ namespace UnityEngine {
 			time += Time.deltaTime;
 			Input.BeginFrame();
 			GUI.draws.Clear();
-			MouseEvents.Process();
 			foreach (MonoBehaviour mb in Scripts())
 				if (!mb.started && Live(mb)) {
 					mb.started = true;
@@ -406,6 +406,7 @@ namespace UnityEngine {
 				Physics.StepTriggers();
 			}
 			Time.deltaTime = frameDelta;
+			MouseEvents.Process();
 			Broadcast("Update");
 			RunInvokes();
 			RunCoroutines();
