@@ -361,11 +361,11 @@ namespace UnityEngine {
 		}
 
 		internal static void LoadScene(int level) {
-			pendingLevel = -1;
-			pendingAsync = null;
 			foreach (GameObject go in SceneObjects())
 				if (go.m_transform.m_parent == null)
 					DestroyNow(go);
+			pendingLevel = -1;
+			pendingAsync = null;
 			objects.Clear();
 			invokes.Clear();
 			coroutines.Clear();
