@@ -42,7 +42,7 @@ public static class Placeholders {
 		return component;
 	}
 
-	static int Length(string field) {
+	internal static int Length(string field) {
 		int n;
 		return lengths.TryGetValue(field, out n) ? n : DefaultLength;
 	}
