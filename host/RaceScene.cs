@@ -19,14 +19,16 @@ public static partial class Scenes {
 		player.tag = "Player";
 		PlayerCtrl pc = player.GetComponent<PlayerCtrl>();
 		pc.BotPlayer = new List<GameObject>();
-		if (multiplayer)
+		if (multiplayer) {
+			Stats(pc, MainMenu.variables.chosenChampion, MainMenu.variables.chosenVehicle);
 			for (int i = 0; i < 3; i++)
 				pc.BotPlayer.Add(Bot(racer, i));
+		}
 		Pools();
 		Obj("GradjenjeNivoa").AddComponent<GradjenjeNivoa>();
 		if (multiplayer) {
 			// Nothing moves the racers on z, so the finish line comes toward them like the fog.
-			GameObject finish = Obj("FINISH_MP", null, new Vector3(0.5f, 21.11f, 2500f));
+			GameObject finish = Obj("FINISH_MP", null, new Vector3(0.5f, 21.11f, 1200f));
 			finish.AddComponent<KretanjeMagle>();
 			Box(finish, Vector3.zero, new Vector3(18f, 1.4f, 6f));
 			Obj("PedestalCamera", null, new Vector3(0f, 25f, -10f)).AddComponent<Camera>().enabled = false;
@@ -38,31 +40,37 @@ public static partial class Scenes {
 		}
 	}
 
-	/// <summary>A multiplayer bot: a copy of the racer (so named "_PLAYER(Clone)"), in another lane, with another
-	/// champion and cart at their saved stats, cameras off.</summary>
+	/// <summary>A multiplayer bot: a copy of the racer (so named "_PLAYER(Clone)") with another champion and cart at
+	/// their saved stats, cameras off. Every racer's Start puts it in lane 2 (Sina), so the bots stand in lane 2,
+	/// one ahead of the player and two behind, farther apart than a bump (3.5).</summary>
 	static GameObject Bot(GameObject racer, int i) {
-		GameObject bot = (GameObject)UnityEngine.Object.Instantiate(racer, new Vector3(lanes[i == 0 ? 0 : i + 1], 21.11f, 0f), Quaternion.identity);
+		GameObject bot = (GameObject)UnityEngine.Object.Instantiate(racer, new Vector3(lanes[1], 21.11f, new[] { 8f, -8f, -16f }[i]), Quaternion.identity);
 		PlayerCtrl b = bot.GetComponent<PlayerCtrl>();
 		b.IsPlayer = false;
 		b.autoRevive = true;
 		b.BotPlayer = new List<GameObject>();
 		b.MainCamera.gameObject.SetActive(false);
 		b.BackCamera.gameObject.SetActive(false);
-		Variables v = MainMenu.variables;
-		b.statsSelectedChampion = (v.chosenChampion + 1 + i) % v.champions.Count;
-		b.statsSelectedVehicle = (v.chosenVehicle + 1 + i) % v.vehicle.Count;
-		Champion c = v.champions[b.statsSelectedChampion];
-		Vehicle k = v.vehicle[b.statsSelectedVehicle];
-		b.statsPower = c.Power;
-		b.statsStamina = c.Stamina;
-		b.statsHealth = c.Health;
-		b.statsDefaultStamina = c.DefaultStamina;
-		b.statsSkin = c.Skin;
-		b.statsSpeed = k.Speed;
-		b.statsArmor = k.Armor;
-		b.statsStability = k.Stability;
-		b.statsSkinVehicle = k.Skin;
+		Stats(b, (MainMenu.variables.chosenChampion + 1 + i) % 6, (MainMenu.variables.chosenVehicle + 1 + i) % 6);
 		return bot;
+	}
+
+	/// <summary>A racer's champion and cart stats, which PlayerCtrl.Start loads itself only outside multiplayer
+	/// (PlayerCtrl.2.cs:154).</summary>
+	static void Stats(PlayerCtrl pc, int champion, int vehicle) {
+		Champion c = MainMenu.variables.champions[champion];
+		Vehicle v = MainMenu.variables.vehicle[vehicle];
+		pc.statsSelectedChampion = champion;
+		pc.statsSelectedVehicle = vehicle;
+		pc.statsPower = c.Power;
+		pc.statsStamina = c.Stamina;
+		pc.statsHealth = c.Health;
+		pc.statsDefaultStamina = c.DefaultStamina;
+		pc.statsSkin = c.Skin;
+		pc.statsSpeed = v.Speed;
+		pc.statsArmor = v.Armor;
+		pc.statsStability = v.Stability;
+		pc.statsSkinVehicle = v.Skin;
 	}
 
 	/// <summary>The racer (prefab part): MissionControl before PlayerCtrl (its Start sets what PlayerCtrl.Start
