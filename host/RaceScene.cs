@@ -159,9 +159,10 @@ public static partial class Scenes {
 		Engine.resources["w_Gaia_touchSine"] = Asset(() => {
 			GameObject g = Obj("w_Gaia_touchSine");
 			g.AddComponent<Gaia_TouchSine>();
-			// The picker stands at x -1.818354, 8.85 ahead (PlayerCtrl.2.cs:10); one tap target per lane.
+			// The picker stands at x -1.818354, y 23, 8.85 ahead (PlayerCtrl.2.cs:10); one tap target per lane, from 6 to
+			// 46 ahead of it, above the minions' auto-attack triggers.
 			for (int i = 0; i < 4; i++)
-				Box(Obj("Sina" + (i + 1), g.transform, new Vector3(lanes[i] + 1.818354f, -1.9f, 26f)), Vector3.zero, new Vector3(3.8f, 0.2f, 40f));
+				Box(Obj("Sina" + (i + 1), g.transform, new Vector3(lanes[i] + 1.818354f, 0f, 26f)), Vector3.zero, new Vector3(3.8f, 0.2f, 40f));
 			return g;
 		});
 		Dictionary<string, string[]> bones = new Dictionary<string, string[]> {
@@ -326,8 +327,9 @@ public static partial class Scenes {
 			capsule.radius = 1f;
 			Add<AudioSource>(b);
 			BossHPCtrl bars = b.AddComponent<BossHPCtrl>();
-			// Behind the boss toward the racer (the boss faces +z), between the racer's ray origins.
-			Box(Obj("CollidingBoss", b.transform), new Vector3(0f, 0f, -21f), new Vector3(2f, 1.4f, 38f));
+			// Behind the boss down to the racer (the boss keeps a little over 40 ahead, facing +z), between the racer's
+			// ray origins.
+			Box(Obj("CollidingBoss", b.transform), new Vector3(0f, 0f, -24f), new Vector3(2f, 1.4f, 44f));
 			GameObject hp = Obj("hpBar", b.transform, new Vector3(0f, 6f, 0f));
 			bars.prednjiHP = HpBar("prednjiHP", hp.transform);
 			bars.zadnjiHP = HpBar("zadnjiHP", hp.transform);
