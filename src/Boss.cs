@@ -589,8 +589,8 @@ public class Boss : MonoBehaviour {
 					// Attacks start from a middle lane, so lanes 1 and 4 hop inward first.
 					SkociUSrednjuTraku ();
 
-					// The pause is already ended above, so zeroing the ability here skips this
-					// attack round without restarting the 5 s wait.
+					// Zeroing the ability here skips this attack round, and the 5 s wait starts
+					// again.
 					if (pc.trajanjeRevive) {
 						ability = 0;
 					}
@@ -602,6 +602,7 @@ public class Boss : MonoBehaviour {
 					if (HP <= 0) {
 						ability = 0;
 					}
+					pauzaIzmedjuAtaka = ability == 0;
 					
 				}
 			}
