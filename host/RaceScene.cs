@@ -34,7 +34,7 @@ public static partial class Scenes {
 			Obj("PedestalCamera", null, new Vector3(0f, 25f, -10f)).AddComponent<Camera>().enabled = false;
 			Obj("Pedestal");
 			Obj("PedestalCart");
-			GameObject quit = Obj("QuitMP", null, new Vector3(0f, 40f, 30f));
+			GameObject quit = Obj("QuitMP", null, new Vector3(8.5f, 24f, 25f));
 			quit.AddComponent<QuitMP>();
 			Box(quit, Vector3.zero, Vector3.one);
 		}
@@ -187,8 +187,9 @@ public static partial class Scenes {
 
 	/// <summary>The object pools (PullManager), each with its prefab.</summary>
 	static void Pools() {
-		// Track segments, 139.5 long. Each pool's segment holds one kind of marker, away from lane 2 (the start
-		// lane) and in the far half, so the start stays clear; swiping over meets each branch of PlayerCtrl.OnEnter.
+		// Track segments, 139.5 long. Each pool's segment holds a few markers, each in its own lane but never in lane 2
+		// (the start lane), so a racer that stays put runs clear and one that swipes over meets each branch of
+		// PlayerCtrl.OnEnter.
 		Pool("levels", Segment("levels", "jump", 0, "AirJumper", 2, "duck", 3));
 		Pool("levelsTime", Segment("levelsTime", "stop", 3, "Prazno", 0, "oneKill", 2));
 		Pool("level1", Segment("level1"));
@@ -222,7 +223,8 @@ public static partial class Scenes {
 	}
 
 	static void Pool(string name, GameObject prefab) {
-		PullManager p = Obj(name).AddComponent<PullManager>();
+		// Named apart from its objects ("BigMinion", "magla"), which are looked up by name.
+		PullManager p = Obj("pull " + name).AddComponent<PullManager>();
 		p.pullName = name;
 		p.prefab = prefab;
 	}
