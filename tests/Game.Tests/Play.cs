@@ -11,6 +11,7 @@ static class Play {
 		Environment.SetEnvironmentVariable("GAME_DATA", Directory.CreateTempSubdirectory("game-test").FullName);
 		Time.timeScale = 1f;
 		Engine.errors.Clear();
+		Engine.events.Clear();
 		GameHost.Start();
 	}
 
