@@ -327,6 +327,8 @@ public static partial class Scenes {
 			capsule.center = new Vector3(0f, 1.5f, 0f);
 			capsule.height = 5f;
 			capsule.radius = 1f;
+			// The body the shots and the minions' rays hit, inside the capsule (the tap target, moved with the curved view).
+			Box(b, new Vector3(0f, 1.5f, 0f), new Vector3(1.2f, 3f, 1.2f));
 			Add<AudioSource>(b);
 			BossHPCtrl bars = b.AddComponent<BossHPCtrl>();
 			// Behind the boss down to the racer (the boss keeps a little over 40 ahead, facing +z), between the racer's
@@ -348,7 +350,8 @@ public static partial class Scenes {
 			boss.stomak = Obj("stomak", b.transform, new Vector3(0f, 2f, 0f));
 			boss.ruka = Obj("ruka", b.transform, new Vector3(0f, 0f, -3f));
 			boss.ruka.AddComponent<BssovaRuka>();
-			Box(boss.ruka, Vector3.zero, new Vector3(3f, 2f, 3f)).isTrigger = true;
+			// The swung arm reaches back over the four lanes to the racer (a little over 40 behind), around its ray origins.
+			Box(boss.ruka, new Vector3(-2f, 0.5f, -38f), new Vector3(24f, 4f, 8f)).isTrigger = true;
 			boss.energyBall = Prefab("energyBall", typeof(BossEnergyBall));
 			Obj("curving", boss.energyBall.transform).AddComponent<ParticleCurvingEnergyBall>();
 			boss.canonShot = Prefab("canonShot", typeof(Boss_Canon_Shot));
