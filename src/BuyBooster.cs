@@ -12,6 +12,10 @@ public class BuyBooster : MonoBehaviour {
 	int trenutniNivoZaCenu;
 	int trenutniNivoZaPC;
 	AudioClip klikcanje;
+	// The shared click sound, as ShopBuyButton takes it; not in Start, which Update calls every frame.
+	void Awake () {
+		klikcanje = GameObject.Find("w_muzika").GetComponent<Klikcanje>().klik;
+	}
 	// Use this for initialization
 	void Start () {
 		
