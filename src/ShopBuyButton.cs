@@ -49,7 +49,12 @@ public class ShopBuyButton : MonoBehaviour {
 	#region UpKlikButton
 	void OnMouseUpAsButton()
 	{
-     
+		// The store's answer: a paid pack adds its power cores; unpaid (the stand-in's answer) adds nothing.
+		if(Billing.Buy())
+		{
+			buyedPowerCores += wantedPowerCores;
+			MainMenu.variables.powercores += wantedPowerCores;
+		}
 	}
 	#endregion
 }
