@@ -287,6 +287,31 @@ public class ShopTests {
 		Assert.Equal(2, V.champions[3].Locked);
 	}
 
+	[Fact]
+	public void InTheRaceCoinsBananasAndAvatarsAreCollected() {
+		OpenReadyScreen(0);
+		Tap("Confirm");
+		GameHost.Wait(4f);
+		GameObject racer = GameObject.Find("_PLAYER");
+		int gold = V.gold;
+		Pickup("coins", racer);
+		Assert.Equal(gold + 2, V.gold);
+		Pickup("banane", racer);
+		Assert.Equal(1, racer.GetComponent<PlayerCtrl>().banane);
+		Assert.Equal(gold + 2, V.gold);
+		Pickup("avatari", racer);
+		Assert.Equal(gold + 3, V.gold);
+		Assert.Equal(15, V.powercores);
+		Assert.Contains("texture pokAvatar10pcTxt", GameHost.Look());
+		NoErrors();
+	}
+
+	/// <summary>One from the pool a little ahead of the racer in its lane, where the run brings it to the cart.</summary>
+	static void Pickup(string pool, GameObject racer) {
+		PullManager.GetPull(pool).PullObject(racer.transform.position + new Vector3(0f, 0f, 5f), Vector3.zero, false);
+		GameHost.Wait(0.5f);
+	}
+
 	// Rules
 
 	[Fact]
