@@ -325,6 +325,28 @@ public class MainMenu : MonoBehaviour
         variables.powerUpUltiLevel = powerUpUltiLevel;
         variables.powerUpSpeedLevel = powerUpSpeedLevel;
 
+        variables.bonusScoreBoosterInt = bonusScoreBoosterInt;
+        variables.bonusCoinBoosterInt = bonusCoinBoosterInt;
+        variables.bonusHeadStartInt = bonusHeadStartInt;
+        variables.playerPicture = playerPicture;
+        variables.dailyReward = dailyReward;
+        variables.coinsCollected = coinsCollected;
+        variables.bestDistance = bestDistance;
+        variables.pvpDuel = pvpDuel;
+        variables.pvpEarnings = pvpEarnings;
+        variables.minionsKilled = minionsKilled;
+        variables.playersKilled = playersKilled;
+        variables.achFinishedCampaign = achFinishedCampaign;
+        variables.achKill500minions = achKill500minions;
+        variables.achCollect5000Coins = achCollect5000Coins;
+        variables.achWind50Duels = achWind50Duels;
+        variables.achWind250Duels = achWind250Duels;
+        variables.achKill250Players = achKill250Players;
+        variables.achEvolveAllPowerUps = achEvolveAllPowerUps;
+        variables.ach3StarsFullCampaign = ach3StarsFullCampaign;
+        variables.achPurchasePowerCores = achPurchasePowerCores;
+        variables.achMaxUpgradeChartChamp = achMaxUpgradeChartChamp;
+
         BinaryFormatter formatter = new BinaryFormatter();
         FileStream file = File.Create(Application.persistentDataPath + imeFajlaPlayerInfo);
         formatter.Serialize(file, variables);
@@ -354,6 +376,28 @@ public class MainMenu : MonoBehaviour
             powerUpShieldLevel = variables.powerUpShieldLevel;
             powerUpUltiLevel = variables.powerUpUltiLevel;
             powerUpSpeedLevel = variables.powerUpSpeedLevel;
+
+            bonusScoreBoosterInt = variables.bonusScoreBoosterInt;
+            bonusCoinBoosterInt = variables.bonusCoinBoosterInt;
+            bonusHeadStartInt = variables.bonusHeadStartInt;
+            playerPicture = variables.playerPicture;
+            dailyReward = variables.dailyReward;
+            coinsCollected = variables.coinsCollected;
+            bestDistance = variables.bestDistance;
+            pvpDuel = variables.pvpDuel;
+            pvpEarnings = variables.pvpEarnings;
+            minionsKilled = variables.minionsKilled;
+            playersKilled = variables.playersKilled;
+            achFinishedCampaign = variables.achFinishedCampaign;
+            achKill500minions = variables.achKill500minions;
+            achCollect5000Coins = variables.achCollect5000Coins;
+            achWind50Duels = variables.achWind50Duels;
+            achWind250Duels = variables.achWind250Duels;
+            achKill250Players = variables.achKill250Players;
+            achEvolveAllPowerUps = variables.achEvolveAllPowerUps;
+            ach3StarsFullCampaign = variables.ach3StarsFullCampaign;
+            achPurchasePowerCores = variables.achPurchasePowerCores;
+            achMaxUpgradeChartChamp = variables.achMaxUpgradeChartChamp;
         }
         else
         {
@@ -2807,6 +2851,7 @@ public class MainMenu : MonoBehaviour
         if(snimiMedalju == true)
         {
             snimiMedalju = false;
+            SaveVariables();
         }
 
         if((MainMenu.powerUpPackOfCoinsLevel + MainMenu.powerUpCoinMagnetLevel
