@@ -796,6 +796,8 @@ public class MainMenu : MonoBehaviour
                 {
                     dailyReward = 0;
                 }
+                variables.lastVisit = currentDate.ToString();
+                SaveVariables();
             }
             
 
@@ -1087,6 +1089,7 @@ public class MainMenu : MonoBehaviour
                         ukljuciBlagoSad = true;
                         ponoviBlagoDrugiput = true;
                     }
+                    SaveVariables();
                 }
             }
         }
