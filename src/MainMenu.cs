@@ -578,9 +578,9 @@ public class MainMenu : MonoBehaviour
         if (randomWin == 4)
         {
             winText = "Coin Boost Upgrade";
-            if (MainMenu.powerUpCoinMagnetLevel < 4)
+            if (MainMenu.powerUpPackOfCoinsLevel < 4)
             {
-                MainMenu.powerUpCoinMagnetLevel++;
+                MainMenu.powerUpPackOfCoinsLevel++;
             }
 
             winTexture = winTxts[6];
@@ -693,6 +693,7 @@ public class MainMenu : MonoBehaviour
             variables.powercores = variables.powercores + 2;
             winTexture = winTxts[5];
         }
+        SaveVariables();
     }
 
     void OnGUI()
