@@ -830,6 +830,11 @@ public class MainMenu : MonoBehaviour
                                 MainMenu.multiplayerScene = false;
 
                             }
+
+                            if (GUI.Button(new Rect(0, 522, 133, 118), btnOptions))
+                            {
+                                optionsDlg = true;
+                            }
                         }
                     }
                 }
@@ -2873,6 +2878,7 @@ public class MainMenu : MonoBehaviour
             UkljuciBlago();
         }
 
+        KontrolaMuzike.ukljucenaMuzika = zvuk;
         if (zvuk)
         {
             muzika.GetComponent<AudioSource>().volume = 1f;
