@@ -831,7 +831,7 @@ public class MainMenu : MonoBehaviour
 
                             }
 
-                            if (GUI.Button(new Rect(0, 522, 133, 118), btnOptions))
+                            if (GUI.Button(new Rect(800, 522, 133, 118), btnOptions))
                             {
                                 optionsDlg = true;
                             }
