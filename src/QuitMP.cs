@@ -13,7 +13,6 @@ public class QuitMP : MonoBehaviour
 		{
 				// MainMenu.makeABet is added to gold before leaving for scene 0.
 				MainMenu.variables.gold += MainMenu.makeABet;
-				MainMenu.SaveVariables ();
 				Application.LoadLevel (0);
 
 		}
