@@ -354,7 +354,7 @@ public class MenuTests {
 	[InlineData(99, "2 Power Cores", 0, 2, 0, 0, 0)]
 	public void LotteryPrizeFollowsTheRollsBand(int roll, string prize, int gold, int cores, int packOfCoins, int magnet, int coinBoosters) {
 		Fresh();
-		Variables before = Saved();
+		int gold0 = MainMenu.variables.gold, cores0 = MainMenu.variables.powercores;
 		MainMenu.ukljuciBlagoSad = true;
 		GameHost.Wait(0.1f);
 		NextRoll(roll);
@@ -362,8 +362,8 @@ public class MenuTests {
 		GameHost.Wait(2.3f);
 		Assert.Contains("label \"" + prize + "\"", GameHost.Look());
 		Variables after = Saved();
-		Assert.Equal(before.gold + gold, after.gold);
-		Assert.Equal(before.powercores + cores, after.powercores);
+		Assert.Equal(gold0 + gold, after.gold);
+		Assert.Equal(cores0 + cores, after.powercores);
 		Assert.Equal(packOfCoins, after.powerUpPackOfCoinsLevel);
 		Assert.Equal(magnet, after.powerUpCoinMagnetLevel);
 		Assert.Equal(coinBoosters, after.bonusCoinBoosterInt);
