@@ -21,6 +21,7 @@ public class MenuTests {
 		MainMenu.dailyReward = 0;
 		MainMenu.achEvolveAllPowerUps = false;
 		MainMenu.zvuk = MainMenu.ukljuciChat = true;
+		MainMenu.multiplayerScene = false;
 		Array.Clear(MainMenu.StarsInCampaign, 0, MainMenu.StarsInCampaign.Length);
 		Play.Fresh();
 		GameHost.Wait(0.1f);
@@ -156,6 +157,22 @@ public class MenuTests {
 		GameHost.Wait(0.1f);
 		Assert.True(MainMenu.achEvolveAllPowerUps);
 		Assert.Equal(gold + 10000, MainMenu.variables.gold);
+	}
+
+	[Fact]
+	public void LeavingAMultiplayerRaceKeepsTheStakeRefund() {
+		Fresh();
+		int gold = MainMenu.variables.gold;
+		MainMenu.multiplayerScene = true;
+		Engine.LoadScene(2);
+		GameHost.Wait(0.5f);
+		MainMenu.makeABet = 500;
+		Assert.True(GameHost.Tap("QuitMP"));
+		GameHost.Wait(0.1f);
+		Assert.Equal(0, GameHost.Scene);
+		Assert.Equal(gold + 500, MainMenu.variables.gold);
+		Assert.Equal(gold + 500, Saved().gold);
+		MainMenu.multiplayerScene = false;
 	}
 
 	[Fact]
