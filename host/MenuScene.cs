@@ -10,7 +10,7 @@
 //            (tutorial only); champion screen: ArrowLeft, ArrowRight, BuyGoldChampion, BuyPCChampion, PlusPower,
 //            PlusStamina, PlusHealth, ResetChampion, ChooseChampion; cart screen: CartLeft, CartRight, BuyGoldCart,
 //            BuyPCCart, PlusSpeed, PlusArmor, PlusStability, ResetCart, ChooseCart; on both, per stat X after a plus
-//            without free points: BuyGoldX, BuyPCX, then TimeX (speed the training up); ready screen: CartCards (the
+//            without free points: BuyGoldX, BuyPCX, then TimeX (speed the training up); ready screen: CartCards (the card strip across the middle, slid by `swipe left/right`; the
 //            skin cards' strip), Confirm (saves, shows FinishAnimation, loads scene 1).
 // Shop:      ShopBack, ShopPrev, ShopNext; page 0 power-ups: BuyPackOfCoins, BuyMagnet, BuyDamage, BuyShield,
 //            BuySpeed, BuyUlti (gold) and the same with "PC" appended; page 1 boosters: BuyScoreBooster,

@@ -146,7 +146,7 @@ public static partial class Scenes {
 
 	/// <summary>The cart's name and passive and its three skin cards on a strip that ScrollCard slides.</summary>
 	static void CartCards(Transform parent) {
-		GameObject info = Obj("CartInfo", parent, new Vector3(0f, 1.5f, 5f));
+		GameObject info = Obj("CartInfo", parent, new Vector3(0f, 0.5f, 5f));
 		InfoWritterVehicle iw = Add<InfoWritterVehicle>(info);
 		TextMesh passive = Text("CartPassive", info.transform, 0f, 0.5f);
 		Add<TextMeshMultiline>(passive.gameObject);

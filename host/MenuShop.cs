@@ -65,11 +65,13 @@ public static partial class Scenes {
 		Booster("BuyBundleSpacegirl", p, -1f, -0.5f, 13, false, 5000);
 		Booster("BuyBundleCowboy", p, 1f, -0.5f, 14, false, 5000);
 
-		// Real-money packs: they glow and click, and pay nothing.
+		// Real-money packs with the power cores each would bring: they glow and click, and the store answers unpaid.
 		p = sc.screens[3].transform;
 		string[] packs = { "BuySmallBundle", "BuyMidBundle", "BuyBigBundle", "BuySmallCrate", "BuyMidCrate", "BuyBigCrate" };
+		int[] cores = { 50, 150, 500, 20, 60, 200 };
 		for (int i = 0; i < 6; i++) {
 			ShopBuyButton b = Btn<ShopBuyButton>(packs[i], p, -1.5f + 1.5f * (i % 3), i < 3 ? 1f : -0.5f);
+			b.wantedPowerCores = cores[i];
 			Add<AudioSource>(b.gameObject);
 			b.glow = Obj(packs[i] + "Glow", b.transform);
 			b.glow.SetActive(false);
