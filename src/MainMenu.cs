@@ -783,6 +783,30 @@ public class MainMenu : MonoBehaviour
                                 MainMenu.multiplayerScene = false;
 
                             }
+
+                            if (GUI.Button(new Rect(0, 130, 133, 118), MPTxt))
+                            {
+                                GetComponent<AudioSource>().PlayOneShot(zvukDrveta2);
+                                multiplayerScene = true;
+                                betting = true;
+                            }
+
+                            if (GUI.Button(new Rect(0, 260, 133, 118), btnLeaderboard))
+                            {
+                                GetComponent<AudioSource>().PlayOneShot(zvukDrveta1);
+                                menuMain = false;
+                                menuLeaderboard = true;
+                                playerList = null;
+                            }
+
+                            if (GUI.Button(new Rect(0, 390, 133, 118), btnProfile))
+                            {
+                                GetComponent<AudioSource>().PlayOneShot(zvukDrveta1);
+                                menuMain = false;
+                                menuStat = true;
+                                isPlayer = true;
+                                playerProfile = null;
+                            }
                         }
                     }
                 }
@@ -1058,6 +1082,7 @@ public class MainMenu : MonoBehaviour
                     dlgInvite = false;
                     menuMain = true;
                     menuStat = false;
+                    SaveVariables();
                     GetComponent<AudioSource>().PlayOneShot(zvukDrveta1);
                 }
             }
@@ -2643,6 +2668,7 @@ public class MainMenu : MonoBehaviour
                 invitedPlayer = false;
                 prihvacenInvite = true;
                 multiplayerScene = true;
+                GameServer.Answer(true);
                 SwitchScreen(selectionScreen);
 
                 GameObject pomChat = GameObject.Find("Chat");
@@ -2657,6 +2683,7 @@ public class MainMenu : MonoBehaviour
             {
                 GetComponent<AudioSource>().PlayOneShot(zvukDrveta1);
                 invitedPlayer = false;
+                GameServer.Answer(false);
 
                 GameObject pomChat = GameObject.Find("Chat");
             }
@@ -2837,6 +2864,46 @@ public class MainMenu : MonoBehaviour
         {
             kasniPosleDugmeta += Time.deltaTime;
         }
+
+        //server: own profile up, profile and leaderboard down
+        if ((menuLeaderboard && playerList == null) || (menuStat && playerProfile == null))
+        {
+            GameServer.Upload(MojProfil());
+            DownloadProfile("", GameServer.Profile<PlayerProfileInfo>(menuStat && !isPlayer ? playerList[pritisnutDrugiPlejer].username : null));
+            if (menuLeaderboard)
+            {
+                TestDownloadList("", GameServer.Leaderboard<PlayerLeaderboardInfo>(pritisnutaStat));
+            }
+        }
+
+        //server: my invite sent and answered; presence once a second in the hub, and an invite to me
+        if (invitingPlayer)
+        {
+            invitingPlayer = false;
+            invitedName = playerToInviteName;
+            invitedValue = makeABet;
+            odgovorNaInviteStaJeOdlucio = GameServer.Invite(invitedName, invitedValue);
+            odgovorNaInvite = true;
+        }
+        odgovorNaInviteTimer += Time.deltaTime;
+        if (odgovorNaInviteTimer > 1 && menuMain && !invitedPlayer && !odgovorNaInvite && !dlgInvite && !betInvite)
+        {
+            odgovorNaInviteTimer = 0;
+            invitedPlayer = GameServer.Ping(out invitedName, out invitedValue);
+        }
+    }
+
+    static PlayerProfileInfo MojProfil()
+    {
+        return new PlayerProfileInfo { playerPicture = playerPicture, onlineStatus = onlineStatus, coinsCollected = coinsCollected,
+            bestDistance = bestDistance, pvpDuel = pvpDuel, pvpEarnings = pvpEarnings, unlockedLevel = unlockedLevel,
+            minionsKilled = minionsKilled, playersKilled = playersKilled, bonusScoreBoosterInt = bonusScoreBoosterInt,
+            bonusCoinBoosterInt = bonusCoinBoosterInt, bonusHeadStartInt = bonusHeadStartInt, powerUpPackOfCoinsLevel = powerUpPackOfCoinsLevel,
+            powerUpCoinMagnetLevel = powerUpCoinMagnetLevel, powerUpDamageLevel = powerUpDamageLevel, powerUpShieldLevel = powerUpShieldLevel,
+            powerUpUltiLevel = powerUpUltiLevel, ach3StarsFullCampaign = ach3StarsFullCampaign, achCollect5000Coins = achCollect5000Coins,
+            achEvolveAllPowerUps = achEvolveAllPowerUps, achFinishedCampaign = achFinishedCampaign, achKill250Players = achKill250Players,
+            achKill500minions = achKill500minions, achMaxUpgradeChartChamp = achMaxUpgradeChartChamp,
+            achPurchasePowerCores = achPurchasePowerCores, achWind250Duels = achWind250Duels, achWind50Duels = achWind50Duels };
     }
 
     void OnApplicationQuit()
