@@ -609,6 +609,9 @@ public partial class PlayerCtrl : MonoBehaviour
             campaignMode = 0;
             MainMenu.gameMode = 0;
             MainMenu.igraKrenula = true;
+            // The player's stake is held for the race: QuitMP gives it back, a win pays it twice.
+            if (IsPlayer)
+                MainMenu.variables.gold -= MainMenu.makeABet;
 
         }
 

@@ -485,6 +485,12 @@ public partial class PlayerCtrl : MonoBehaviour  {
 				
 				
 				
+				// The track moves at this player's speed, so from this player's launch a bot moves on z by its
+				// speed less this player's.
+				if(IspaljenPlejer){
+					BotP.transform.Translate(Vector3.forward * (scBOT.speed - speed) * Time.deltaTime, Space.World);
+				}
+				
 				Debug.Log(speed);
 				
 				// From here on the distance is absolute. It is recomputed as signed further down
@@ -500,6 +506,8 @@ public partial class PlayerCtrl : MonoBehaviour  {
 					
 					izgubioMP=true;
 					krajMP=true;
+					// The stake, taken at the start, is lost.
+					MainMenu.makeABet=0;
 				}
 				
 				// Collision in the same lane within 3.5 units, with both carts moving faster than
@@ -630,11 +638,11 @@ public partial class PlayerCtrl : MonoBehaviour  {
 					{
 						
 						preventingAbillities=true;
-						preventingAbillitiesParticlePojava.SetActive(true);
+						scBOT.preventingAbillitiesParticlePojava.SetActive(true);
 					}
 					else{
 						preventingAbillities=false;
-						preventingAbillitiesParticlePojava.SetActive(false);
+						scBOT.preventingAbillitiesParticlePojava.SetActive(false);
 					}
 				}
 				
