@@ -96,8 +96,10 @@ public class SocialTests {
 	}
 
 	[Fact]
-	public void AcceptedDuelOpensTheSelectionForTheMultiplayerScene() {
+	public void AcceptedDuelGoesThroughTheSelectionToTheMultiplayerScene() {
 		Fresh();
+		MainMenu.variables.champions[0].Locked = 2;
+		MainMenu.variables.vehicle[0].Locked = 2;
 		Leaderboard();
 		Row(1);
 		Duel(2);
@@ -111,6 +113,13 @@ public class SocialTests {
 		Assert.False(menu.gameObject.activeSelf);
 		Assert.True(MainMenu.multiplayerScene);
 		Assert.Equal(500, MainMenu.makeABet);
+		foreach (string button in new[] { "ChooseChampion", "ChooseCart", "Confirm" }) {
+			Assert.True(GameHost.Tap(button));
+			GameHost.Wait(1f);
+		}
+		GameHost.Wait(3f);
+		Assert.Equal(2, Engine.loadedLevel);
+		Assert.Equal(19490, MainMenu.variables.gold);
 	}
 
 	[Fact]
