@@ -164,6 +164,7 @@ public class SocialTests {
 		GameHost.Click(440, 455);
 		GameHost.Wait(0.5f);
 		Assert.Equal(0, Engine.loadedLevel);
+		Play.Restart();
 		Assert.Equal(20490, MainMenu.variables.gold);
 		Assert.Empty(Engine.errors);
 	}
@@ -186,6 +187,7 @@ public class SocialTests {
 		GameHost.Tap("QuitMP");
 		GameHost.Wait(0.5f);
 		Assert.Equal(0, Engine.loadedLevel);
+		Play.Restart();
 		Assert.Equal(19490, MainMenu.variables.gold);
 		Assert.Equal(0, MainMenu.pvpDuel);
 	}
