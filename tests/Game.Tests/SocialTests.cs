@@ -109,6 +109,7 @@ public class SocialTests {
 		Assert.True(Shows("label \"Marko\""));
 		MainMenu menu = Menu();
 		GameHost.Click(520, 480);
+		GameHost.Wait(0.5f);
 		Assert.True(menu.selectionScreen.activeSelf);
 		Assert.False(menu.gameObject.activeSelf);
 		Assert.True(MainMenu.multiplayerScene);
