@@ -285,12 +285,23 @@ public class SocialTests {
 	}
 
 	[Fact]
-	public void ATappedBotBecomesThePlayersTarget() {
+	public void AnAbilityAimedByTappingABotHitsIt() {
 		Fresh();
 		PlayerCtrl pc = Race(0);
-		GameObject bot = pc.BotPlayer[0];
-		bot.Send("DodirnutPlayer");
-		Assert.Equal(bot, pc.Target);
+		GameHost.Wait(6f);
+		PlayerCtrl bot = pc.BotPlayer[0].GetComponent<PlayerCtrl>();
+		bot.transform.position = new Vector3(2.496704f, bot.transform.position.y, 25f);
+		// The track's obstacles are taken away, so none stands between the camera and the bot.
+		foreach (KretanjeObjekata k in Engine.Active<KretanjeObjekata>().ToList())
+			k.gameObject.SetActive(false);
+		GameHost.Click(50, 560);
+		GameHost.Wait(0.1f);
+		Vector3 at = pc.MainCamera.WorldToScreenPoint(bot.transform.position + Vector3.up * 0.5f);
+		GameHost.Click(at.x, Screen.height - at.y);
+		Assert.Same(bot.gameObject, pc.Target);
+		float hp = bot.hp;
+		GameHost.Wait(3f);
+		Assert.True(bot.hp < hp);
 		Assert.Empty(Engine.errors);
 	}
 
