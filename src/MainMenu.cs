@@ -325,6 +325,28 @@ public class MainMenu : MonoBehaviour
         variables.powerUpUltiLevel = powerUpUltiLevel;
         variables.powerUpSpeedLevel = powerUpSpeedLevel;
 
+        variables.bonusScoreBoosterInt = bonusScoreBoosterInt;
+        variables.bonusCoinBoosterInt = bonusCoinBoosterInt;
+        variables.bonusHeadStartInt = bonusHeadStartInt;
+        variables.playerPicture = playerPicture;
+        variables.dailyReward = dailyReward;
+        variables.coinsCollected = coinsCollected;
+        variables.bestDistance = bestDistance;
+        variables.pvpDuel = pvpDuel;
+        variables.pvpEarnings = pvpEarnings;
+        variables.minionsKilled = minionsKilled;
+        variables.playersKilled = playersKilled;
+        variables.achFinishedCampaign = achFinishedCampaign;
+        variables.achKill500minions = achKill500minions;
+        variables.achCollect5000Coins = achCollect5000Coins;
+        variables.achWind50Duels = achWind50Duels;
+        variables.achWind250Duels = achWind250Duels;
+        variables.achKill250Players = achKill250Players;
+        variables.achEvolveAllPowerUps = achEvolveAllPowerUps;
+        variables.ach3StarsFullCampaign = ach3StarsFullCampaign;
+        variables.achPurchasePowerCores = achPurchasePowerCores;
+        variables.achMaxUpgradeChartChamp = achMaxUpgradeChartChamp;
+
         BinaryFormatter formatter = new BinaryFormatter();
         FileStream file = File.Create(Application.persistentDataPath + imeFajlaPlayerInfo);
         formatter.Serialize(file, variables);
@@ -354,6 +376,28 @@ public class MainMenu : MonoBehaviour
             powerUpShieldLevel = variables.powerUpShieldLevel;
             powerUpUltiLevel = variables.powerUpUltiLevel;
             powerUpSpeedLevel = variables.powerUpSpeedLevel;
+
+            bonusScoreBoosterInt = variables.bonusScoreBoosterInt;
+            bonusCoinBoosterInt = variables.bonusCoinBoosterInt;
+            bonusHeadStartInt = variables.bonusHeadStartInt;
+            playerPicture = variables.playerPicture;
+            dailyReward = variables.dailyReward;
+            coinsCollected = variables.coinsCollected;
+            bestDistance = variables.bestDistance;
+            pvpDuel = variables.pvpDuel;
+            pvpEarnings = variables.pvpEarnings;
+            minionsKilled = variables.minionsKilled;
+            playersKilled = variables.playersKilled;
+            achFinishedCampaign = variables.achFinishedCampaign;
+            achKill500minions = variables.achKill500minions;
+            achCollect5000Coins = variables.achCollect5000Coins;
+            achWind50Duels = variables.achWind50Duels;
+            achWind250Duels = variables.achWind250Duels;
+            achKill250Players = variables.achKill250Players;
+            achEvolveAllPowerUps = variables.achEvolveAllPowerUps;
+            ach3StarsFullCampaign = variables.ach3StarsFullCampaign;
+            achPurchasePowerCores = variables.achPurchasePowerCores;
+            achMaxUpgradeChartChamp = variables.achMaxUpgradeChartChamp;
         }
         else
         {
@@ -534,9 +578,9 @@ public class MainMenu : MonoBehaviour
         if (randomWin == 4)
         {
             winText = "Coin Boost Upgrade";
-            if (MainMenu.powerUpCoinMagnetLevel < 4)
+            if (MainMenu.powerUpPackOfCoinsLevel < 4)
             {
-                MainMenu.powerUpCoinMagnetLevel++;
+                MainMenu.powerUpPackOfCoinsLevel++;
             }
 
             winTexture = winTxts[6];
@@ -649,6 +693,7 @@ public class MainMenu : MonoBehaviour
             variables.powercores = variables.powercores + 2;
             winTexture = winTxts[5];
         }
+        SaveVariables();
     }
 
     void OnGUI()
@@ -752,6 +797,8 @@ public class MainMenu : MonoBehaviour
                 {
                     dailyReward = 0;
                 }
+                variables.lastVisit = currentDate.ToString();
+                SaveVariables();
             }
             
 
@@ -806,6 +853,11 @@ public class MainMenu : MonoBehaviour
                                 menuStat = true;
                                 isPlayer = true;
                                 playerProfile = null;
+                            }
+
+                            if (GUI.Button(new Rect(800, 522, 133, 118), btnOptions))
+                            {
+                                optionsDlg = true;
                             }
                         }
                     }
@@ -1067,6 +1119,7 @@ public class MainMenu : MonoBehaviour
                         ukljuciBlagoSad = true;
                         ponoviBlagoDrugiput = true;
                     }
+                    SaveVariables();
                 }
             }
         }
@@ -2834,6 +2887,7 @@ public class MainMenu : MonoBehaviour
         if(snimiMedalju == true)
         {
             snimiMedalju = false;
+            SaveVariables();
         }
 
         if((MainMenu.powerUpPackOfCoinsLevel + MainMenu.powerUpCoinMagnetLevel
@@ -2851,6 +2905,7 @@ public class MainMenu : MonoBehaviour
             UkljuciBlago();
         }
 
+        KontrolaMuzike.ukljucenaMuzika = zvuk;
         if (zvuk)
         {
             muzika.GetComponent<AudioSource>().volume = 1f;
