@@ -93,6 +93,9 @@ public class SocialTests {
 		Leaderboard();
 		Assert.Equal(1, MainMenu.playerList.Single(p => p.username == GameServer.Me).playerPicture);
 		Assert.Equal(1234, MainMenu.playerList.Single(p => p.username == GameServer.Me).coinsCollected);
+		MainMenu.playerPicture = 10;
+		Play.Restart();
+		Assert.Equal(1, MainMenu.playerPicture);
 	}
 
 	[Fact]
