@@ -325,6 +325,28 @@ public class MainMenu : MonoBehaviour
         variables.powerUpUltiLevel = powerUpUltiLevel;
         variables.powerUpSpeedLevel = powerUpSpeedLevel;
 
+        variables.bonusScoreBoosterInt = bonusScoreBoosterInt;
+        variables.bonusCoinBoosterInt = bonusCoinBoosterInt;
+        variables.bonusHeadStartInt = bonusHeadStartInt;
+        variables.playerPicture = playerPicture;
+        variables.dailyReward = dailyReward;
+        variables.coinsCollected = coinsCollected;
+        variables.bestDistance = bestDistance;
+        variables.pvpDuel = pvpDuel;
+        variables.pvpEarnings = pvpEarnings;
+        variables.minionsKilled = minionsKilled;
+        variables.playersKilled = playersKilled;
+        variables.achFinishedCampaign = achFinishedCampaign;
+        variables.achKill500minions = achKill500minions;
+        variables.achCollect5000Coins = achCollect5000Coins;
+        variables.achWind50Duels = achWind50Duels;
+        variables.achWind250Duels = achWind250Duels;
+        variables.achKill250Players = achKill250Players;
+        variables.achEvolveAllPowerUps = achEvolveAllPowerUps;
+        variables.ach3StarsFullCampaign = ach3StarsFullCampaign;
+        variables.achPurchasePowerCores = achPurchasePowerCores;
+        variables.achMaxUpgradeChartChamp = achMaxUpgradeChartChamp;
+
         BinaryFormatter formatter = new BinaryFormatter();
         FileStream file = File.Create(Application.persistentDataPath + imeFajlaPlayerInfo);
         formatter.Serialize(file, variables);
@@ -354,6 +376,28 @@ public class MainMenu : MonoBehaviour
             powerUpShieldLevel = variables.powerUpShieldLevel;
             powerUpUltiLevel = variables.powerUpUltiLevel;
             powerUpSpeedLevel = variables.powerUpSpeedLevel;
+
+            bonusScoreBoosterInt = variables.bonusScoreBoosterInt;
+            bonusCoinBoosterInt = variables.bonusCoinBoosterInt;
+            bonusHeadStartInt = variables.bonusHeadStartInt;
+            playerPicture = variables.playerPicture;
+            dailyReward = variables.dailyReward;
+            coinsCollected = variables.coinsCollected;
+            bestDistance = variables.bestDistance;
+            pvpDuel = variables.pvpDuel;
+            pvpEarnings = variables.pvpEarnings;
+            minionsKilled = variables.minionsKilled;
+            playersKilled = variables.playersKilled;
+            achFinishedCampaign = variables.achFinishedCampaign;
+            achKill500minions = variables.achKill500minions;
+            achCollect5000Coins = variables.achCollect5000Coins;
+            achWind50Duels = variables.achWind50Duels;
+            achWind250Duels = variables.achWind250Duels;
+            achKill250Players = variables.achKill250Players;
+            achEvolveAllPowerUps = variables.achEvolveAllPowerUps;
+            ach3StarsFullCampaign = variables.ach3StarsFullCampaign;
+            achPurchasePowerCores = variables.achPurchasePowerCores;
+            achMaxUpgradeChartChamp = variables.achMaxUpgradeChartChamp;
         }
         else
         {
@@ -534,9 +578,9 @@ public class MainMenu : MonoBehaviour
         if (randomWin == 4)
         {
             winText = "Coin Boost Upgrade";
-            if (MainMenu.powerUpCoinMagnetLevel < 4)
+            if (MainMenu.powerUpPackOfCoinsLevel < 4)
             {
-                MainMenu.powerUpCoinMagnetLevel++;
+                MainMenu.powerUpPackOfCoinsLevel++;
             }
 
             winTexture = winTxts[6];
@@ -649,6 +693,7 @@ public class MainMenu : MonoBehaviour
             variables.powercores = variables.powercores + 2;
             winTexture = winTxts[5];
         }
+        SaveVariables();
     }
 
     void OnGUI()
@@ -752,6 +797,8 @@ public class MainMenu : MonoBehaviour
                 {
                     dailyReward = 0;
                 }
+                variables.lastVisit = currentDate.ToString();
+                SaveVariables();
             }
             
 
@@ -782,6 +829,35 @@ public class MainMenu : MonoBehaviour
                                 menuGameMode = true;
                                 MainMenu.multiplayerScene = false;
 
+                            }
+
+                            if (GUI.Button(new Rect(0, 130, 133, 118), MPTxt))
+                            {
+                                GetComponent<AudioSource>().PlayOneShot(zvukDrveta2);
+                                multiplayerScene = true;
+                                betting = true;
+                            }
+
+                            if (GUI.Button(new Rect(0, 260, 133, 118), btnLeaderboard))
+                            {
+                                GetComponent<AudioSource>().PlayOneShot(zvukDrveta1);
+                                menuMain = false;
+                                menuLeaderboard = true;
+                                playerList = null;
+                            }
+
+                            if (GUI.Button(new Rect(0, 390, 133, 118), btnProfile))
+                            {
+                                GetComponent<AudioSource>().PlayOneShot(zvukDrveta1);
+                                menuMain = false;
+                                menuStat = true;
+                                isPlayer = true;
+                                playerProfile = null;
+                            }
+
+                            if (GUI.Button(new Rect(800, 522, 133, 118), btnOptions))
+                            {
+                                optionsDlg = true;
                             }
                         }
                     }
@@ -1043,6 +1119,7 @@ public class MainMenu : MonoBehaviour
                         ukljuciBlagoSad = true;
                         ponoviBlagoDrugiput = true;
                     }
+                    SaveVariables();
                 }
             }
         }
@@ -1058,6 +1135,7 @@ public class MainMenu : MonoBehaviour
                     dlgInvite = false;
                     menuMain = true;
                     menuStat = false;
+                    SaveVariables();
                     GetComponent<AudioSource>().PlayOneShot(zvukDrveta1);
                 }
             }
@@ -2643,6 +2721,7 @@ public class MainMenu : MonoBehaviour
                 invitedPlayer = false;
                 prihvacenInvite = true;
                 multiplayerScene = true;
+                GameServer.Answer(true);
                 SwitchScreen(selectionScreen);
 
                 GameObject pomChat = GameObject.Find("Chat");
@@ -2657,6 +2736,7 @@ public class MainMenu : MonoBehaviour
             {
                 GetComponent<AudioSource>().PlayOneShot(zvukDrveta1);
                 invitedPlayer = false;
+                GameServer.Answer(false);
 
                 GameObject pomChat = GameObject.Find("Chat");
             }
@@ -2807,6 +2887,7 @@ public class MainMenu : MonoBehaviour
         if(snimiMedalju == true)
         {
             snimiMedalju = false;
+            SaveVariables();
         }
 
         if((MainMenu.powerUpPackOfCoinsLevel + MainMenu.powerUpCoinMagnetLevel
@@ -2824,6 +2905,7 @@ public class MainMenu : MonoBehaviour
             UkljuciBlago();
         }
 
+        KontrolaMuzike.ukljucenaMuzika = zvuk;
         if (zvuk)
         {
             muzika.GetComponent<AudioSource>().volume = 1f;
@@ -2837,6 +2919,46 @@ public class MainMenu : MonoBehaviour
         {
             kasniPosleDugmeta += Time.deltaTime;
         }
+
+        //server: own profile up, profile and leaderboard down
+        if ((menuLeaderboard && playerList == null) || (menuStat && playerProfile == null))
+        {
+            GameServer.Upload(MojProfil());
+            DownloadProfile("", GameServer.Profile<PlayerProfileInfo>(menuStat && !isPlayer ? playerList[pritisnutDrugiPlejer].username : null));
+            if (menuLeaderboard)
+            {
+                TestDownloadList("", GameServer.Leaderboard<PlayerLeaderboardInfo>(pritisnutaStat));
+            }
+        }
+
+        //server: my invite sent and answered; presence once a second in the hub, and an invite to me
+        if (invitingPlayer)
+        {
+            invitingPlayer = false;
+            invitedName = playerToInviteName;
+            invitedValue = makeABet;
+            odgovorNaInviteStaJeOdlucio = GameServer.Invite(invitedName, invitedValue);
+            odgovorNaInvite = true;
+        }
+        odgovorNaInviteTimer += Time.deltaTime;
+        if (odgovorNaInviteTimer > 1 && menuMain && !invitedPlayer && !odgovorNaInvite && !dlgInvite && !betInvite)
+        {
+            odgovorNaInviteTimer = 0;
+            invitedPlayer = GameServer.Ping(out invitedName, out invitedValue);
+        }
+    }
+
+    static PlayerProfileInfo MojProfil()
+    {
+        return new PlayerProfileInfo { playerPicture = playerPicture, onlineStatus = onlineStatus, coinsCollected = coinsCollected,
+            bestDistance = bestDistance, pvpDuel = pvpDuel, pvpEarnings = pvpEarnings, unlockedLevel = unlockedLevel,
+            minionsKilled = minionsKilled, playersKilled = playersKilled, bonusScoreBoosterInt = bonusScoreBoosterInt,
+            bonusCoinBoosterInt = bonusCoinBoosterInt, bonusHeadStartInt = bonusHeadStartInt, powerUpPackOfCoinsLevel = powerUpPackOfCoinsLevel,
+            powerUpCoinMagnetLevel = powerUpCoinMagnetLevel, powerUpDamageLevel = powerUpDamageLevel, powerUpShieldLevel = powerUpShieldLevel,
+            powerUpUltiLevel = powerUpUltiLevel, ach3StarsFullCampaign = ach3StarsFullCampaign, achCollect5000Coins = achCollect5000Coins,
+            achEvolveAllPowerUps = achEvolveAllPowerUps, achFinishedCampaign = achFinishedCampaign, achKill250Players = achKill250Players,
+            achKill500minions = achKill500minions, achMaxUpgradeChartChamp = achMaxUpgradeChartChamp,
+            achPurchasePowerCores = achPurchasePowerCores, achWind250Duels = achWind250Duels, achWind50Duels = achWind50Duels };
     }
 
     void OnApplicationQuit()
