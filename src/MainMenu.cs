@@ -835,6 +835,7 @@ public class MainMenu : MonoBehaviour
                             {
                                 GetComponent<AudioSource>().PlayOneShot(zvukDrveta2);
                                 multiplayerScene = true;
+                                gameMode = 0;
                                 betting = true;
                             }
 
@@ -2695,6 +2696,7 @@ public class MainMenu : MonoBehaviour
                 if (odgovorNaInviteStaJeOdlucio)
                 {
                     multiplayerScene = true;
+                    gameMode = 0;
                     invitedPlayer = false;
                     prihvacenInvite = true;
                     makeABet = invitedValue;
@@ -2721,6 +2723,7 @@ public class MainMenu : MonoBehaviour
                 invitedPlayer = false;
                 prihvacenInvite = true;
                 multiplayerScene = true;
+                gameMode = 0;
                 GameServer.Answer(true);
                 SwitchScreen(selectionScreen);
 
