@@ -767,10 +767,8 @@ public class MissionControl : MonoBehaviour {
 			// most 9.
 			for(int i = 0; i < Random.Range(2, 10); i++) {
 				// Spawning goes ahead only when every downward ray hits nothing within 155 units.
-				// The third ray's origin adds transform.position onto an already world-space
-				// point, so it is cast far from the lane.
 				if(!Physics.Raycast(stabloPozicija + 6f*Vector3.forward*i + 2f*Vector3.up, -Vector3.up, 155f) && !Physics.Raycast(stabloPozicija + 2f*Vector3.up + 2f*Vector3.forward, -Vector3.up, 155f)
-				   && !Physics.Raycast(stabloPozicija + transform.position + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
+				   && !Physics.Raycast(stabloPozicija + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
 
 					GameObject go;
 					if(Random.Range(0, 9) > 7) {
@@ -815,7 +813,7 @@ public class MissionControl : MonoBehaviour {
 			
 			for(int i = 0; i < Random.Range(2, 10); i++) {
 				if(!Physics.Raycast(stabloPozicija + 6f*Vector3.forward*i + 2f*Vector3.up, -Vector3.up, 155f) && !Physics.Raycast(stabloPozicija + 2f*Vector3.up + 2f*Vector3.forward, -Vector3.up, 155f)
-				   && !Physics.Raycast(stabloPozicija + transform.position + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
+				   && !Physics.Raycast(stabloPozicija + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
 
 					GameObject go = PullManager.GetPull ("banane").PullObject (new Vector3 (stabloPozicija.x, stabloPozicija.y, stabloPozicija.z) + 6f * Vector3.forward * i, transform.eulerAngles, false);
 					
@@ -851,7 +849,7 @@ public class MissionControl : MonoBehaviour {
 			}
 			
 			if(!Physics.Raycast(stabloPozicija + 6f*Vector3.forward*1 + 2f*Vector3.up, -Vector3.up, 155f) && !Physics.Raycast(stabloPozicija + 2f*Vector3.up + 2f*Vector3.forward, -Vector3.up, 155f)
-			   && !Physics.Raycast(stabloPozicija + transform.position + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
+			   && !Physics.Raycast(stabloPozicija + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
 
 				GameObject go = PullManager.GetPull ("avatari").PullObject (new Vector3 (stabloPozicija.x, stabloPozicija.y, stabloPozicija.z) + 6f * Vector3.forward * 1, transform.eulerAngles, false);
 			}
@@ -892,13 +890,13 @@ public class MissionControl : MonoBehaviour {
 			// time.
 			if(Random.Range(0, 100) > 90f) {	//POWER CORE
 				if(!Physics.Raycast(stabloPozicija + 6f*Vector3.forward*1 + 2f*Vector3.up, -Vector3.up, 155f) && !Physics.Raycast(stabloPozicija + 2f*Vector3.up + 2f*Vector3.forward, -Vector3.up, 155f)
-				   	&& !Physics.Raycast(stabloPozicija + transform.position + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
+				   	&& !Physics.Raycast(stabloPozicija + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
 
 					pojavaPowerUp = Instantiate(pc.ObjectPowerCore, new Vector3(stabloPozicija.x, stabloPozicija.y, stabloPozicija.z) + 6f*Vector3.forward*1, Quaternion.Euler(0f, 180f, 0f)) as GameObject;
 				}
 			} else
 			if(!Physics.Raycast(stabloPozicija + 6f*Vector3.forward*1 + 2f*Vector3.up, -Vector3.up, 155f) && !Physics.Raycast(stabloPozicija + 2f*Vector3.up + 2f*Vector3.forward, -Vector3.up, 155f)
-			   && !Physics.Raycast(stabloPozicija + transform.position + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
+			   && !Physics.Raycast(stabloPozicija + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
 
 				float r = 1;
 				if(MainMenu.gameMode == 1 && !MainMenu.multiplayerScene) {
@@ -933,7 +931,7 @@ public class MissionControl : MonoBehaviour {
 					if(r >= 3f && r < 4f) izabraniPowerUp = pc.powerUpUltimateBoost;
 					if(r >= 0f && r < 1f) izabraniPowerUp = pc.powerUpPackOfCoins;
 					if(r >= 1f && r < 2f) izabraniPowerUp = pc.powerUpShield;
-					if(r >= 2f && r <= 3f) izabraniPowerUp = pc.powerUpDamageIncrease;
+					if(r >= 2f && r < 3f) izabraniPowerUp = pc.powerUpDamageIncrease;
 				}
 
 				if(MainMenu.gameMode == 3) {
@@ -941,7 +939,7 @@ public class MissionControl : MonoBehaviour {
 					if(r >= 3f && r < 4f) izabraniPowerUp = pc.powerUpUltimateBoost;
 					if(r >= 0f && r < 1f) izabraniPowerUp = pc.powerUpPackOfCoins;
 					if(r >= 1f && r < 2f) izabraniPowerUp = pc.powerUpShield;
-					if(r >= 2f && r <= 3f) izabraniPowerUp = pc.powerUpCoinMagnet;
+					if(r >= 2f && r < 3f) izabraniPowerUp = pc.powerUpCoinMagnet;
 				}
 				// This is checked last, so in a multiplayer scene it overrides any pick above.
 				// Rolls 0–2 give ultimate and 3 gives heal.
@@ -1101,7 +1099,7 @@ public class MissionControl : MonoBehaviour {
 				}
 				
 				if(!Physics.Raycast(stabloPozicija + Vector3.up, -Vector3.up, 155f) && !Physics.Raycast(stabloPozicija + Vector3.up + 2f * Vector3.forward, -Vector3.up, 155f)
-				   && !Physics.Raycast(stabloPozicija + transform.position + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
+				   && !Physics.Raycast(stabloPozicija + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
 					if(TestMinionSpawnPosition(stabloPozicija)) {
 						GameObject minion;
 						// This is a float range, so about 75% of spawns are plain "minion" and 25%
