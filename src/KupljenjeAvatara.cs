@@ -64,9 +64,10 @@ public void PokupljenNovcic() {
 	{
 	GetComponent<AudioSource>().volume = 1;
 	GetComponent<AudioSource>().PlayOneShot(zvukCoina);
-	if(gameObject.tag == "avatar")
+	if(gameObject.tag == "avatari")
 	{
-		// Only objects tagged "avatar" pay 1 gold and 10 powercores and show the middle text.
+		// Only objects tagged "avatari" (the pool's avatars) pay 1 gold and 10 powercores and
+		// show the middle text.
 		MainMenu.variables.gold += 1;
 		MainMenu.variables.powercores += 10;
 		pc.SredinaTxt = pc.pokAvatar10pcTxt;
