@@ -543,7 +543,7 @@ public partial class PlayerCtrl : MonoBehaviour
         // every champion ends up with 33.
         aaSmanjenjeEnergije = 33;
 
-        this.bossInScene = false;
+        this.bossInScene = mc && mc.bossInScene;
         this.minionInScene = false;
         this.coinInScene = false;
         this.unistenBoss = false;
