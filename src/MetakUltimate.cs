@@ -45,6 +45,7 @@ public class MetakUltimate : MonoBehaviour
 
 		void Update()
 		{
+		if(Target == null) { Destroy(gameObject); return; }
 		// Aim point is refreshed every frame so the shot follows a moving target.
 		pozicijaTargetaIznad = new Vector3(Target.transform.position.x,Target.transform.position.y + 1f,Target.transform.position.z);
 
