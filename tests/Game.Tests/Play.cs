@@ -19,4 +19,28 @@ static class Play {
 		Engine.LoadScene(0);
 		GameHost.Wait(0.1f);
 	}
+
+	/// <summary>Scene 1 as the menu starts a race (campaign level, or free mode 2/3, with a champion), after its first
+	/// frame; the random source is seeded so a race plays the same each run.</summary>
+	public static PlayerCtrl Race(int level, int gameMode = 1, int champion = 0) {
+		Fresh();
+		MainMenu.level = level;
+		MainMenu.gameMode = gameMode;
+		MainMenu.variables.chosenChampion = champion;
+		// Statics an earlier test may have left on, which a new install starts without.
+		MainMenu.tutorial = MainMenu.multiplayerScene = MainMenu.bonusHeadStart = false;
+		MainMenu.bonusCoinBoosterInt = MainMenu.bonusScoreBoosterInt = MainMenu.bonusHeadStartInt = 0;
+		UnityEngine.Random.Seed(level * 10 + gameMode);
+		Engine.LoadScene(1);
+		GameHost.Wait(GameHost.FrameTime);
+		return GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCtrl>();
+	}
+
+	/// <summary>Runs frames until done holds, for at most the given seconds (at the 60 frames a second); true if it
+	/// came.</summary>
+	public static bool Until(Func<bool> done, float seconds) {
+		for (float t = 0f; t < seconds && !done(); t += GameHost.FrameTime)
+			GameHost.Wait(GameHost.FrameTime);
+		return done();
+	}
 }

@@ -1,0 +1,94 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The single-player race (scene 1), one job a test, driven by clicks, swipes and waits.</summary>
+public class RaceTests {
+	/// <summary>A press at a point of PlayerCtrl's 900x600 GUI.</summary>
+	static void Press(float x, float y) {
+		GameHost.Click(x * Screen.width / 900f, y * Screen.height / 600f);
+	}
+
+	/// <summary>A press where the racer's camera sees the object.</summary>
+	static void TapOn(GameObject go) {
+		Vector3 screen;
+		Assert.True(MouseEvents.ScreenPointOf(go, out screen), go.name + " is not on screen");
+		GameHost.Click(screen.x, Screen.height - screen.y);
+	}
+
+	/// <summary>The active scene objects of that name.</summary>
+	static GameObject[] Active(string name) {
+		return Engine.SceneObjects().Where(g => g.activeInHierarchy && g.name == name).ToArray();
+	}
+
+	/// <summary>The nearest active obstacle of that name ahead of the racer, in its lane (1-4).</summary>
+	static GameObject Ahead(string name, int lane) {
+		return Active(name).Where(g => g.transform.position.z > 0f && Mathf.Abs(g.transform.position.x - Lane(lane)) < 0.5f)
+			.OrderBy(g => g.transform.position.z).FirstOrDefault();
+	}
+
+	static float Lane(int lane) {
+		return -5.567297f + (lane - 1) * 4.032001f;
+	}
+
+	[Fact]
+	public void CountdownHoldsTheCartThenItLaunchesOnATrackLaidAheadFromThePools() {
+		PlayerCtrl pc = Play.Race(2);
+		GameHost.Wait(1f);
+		Assert.Equal(0f, pc.speed);
+		Assert.Contains("texture startTxt", GameHost.Look());
+		Assert.True(Play.Until(() => pc.speed > 30f, 5f));
+		Assert.Contains("sound _PLAYER: Snd_SpeedBoost", GameHost.Look());
+		// Four segments end to end: the first from "levels", the next from the level's own pool.
+		KretanjeObjekata[] track = Engine.Active<KretanjeObjekata>().OrderBy(k => k.transform.position.z).ToArray();
+		Assert.Equal(new[] { "levels", "levelsTime", "levelsTime", "levelsTime" }, track.Select(k => k.name));
+		GameObject first = track[0].gameObject;
+		Assert.True(Play.Until(() => !first.activeSelf, 20f));
+		// The segment left behind went back to its pool and a new one was laid four lengths ahead of it.
+		track = Engine.Active<KretanjeObjekata>().OrderBy(k => k.transform.position.z).ToArray();
+		Assert.Equal(4, track.Length);
+		Assert.All(track, k => Assert.Equal("levelsTime", k.name));
+		Assert.InRange(track[3].transform.position.z - track[0].transform.position.z, 418f, 419f);
+		Assert.InRange(pc.speed, 14f, 40f);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void SwipesChangeLaneJumpDuckAndTakeTheAirJumperPastTheObstaclesOfFreeRide() {
+		// Free ride with obstacles (mode 3): every segment holds a jump (lane 1), an air jumper (lane 3) and a duck
+		// bar (lane 4).
+		PlayerCtrl pc = Play.Race(2, 3);
+		GameHost.Swipe("left");
+		GameHost.Wait(0.5f);
+		Assert.Equal(1, pc.Sina);
+		Assert.Equal(Lane(1), pc.transform.position.x, 3);
+		GameObject jump = Ahead("jump", 1);
+		Assert.True(Play.Until(() => jump.transform.position.z < 7f, 10f));
+		GameHost.Swipe("up");
+		Assert.True(pc.skocioGore);
+		GameHost.Wait(0.6f);
+		Assert.True(jump.transform.position.z < -2f);
+		Assert.Equal(pc.basheHp, pc.hp);
+		GameHost.Swipe("right");
+		GameHost.Wait(0.3f);
+		GameHost.Swipe("right");
+		Assert.True(Play.Until(() => pc.skocioAirJump, 3f));
+		Assert.Equal(3, pc.Sina);
+		Assert.True(Play.Until(() => !pc.skocioAirJump, 4f));
+		GameHost.Swipe("right");
+		GameObject duck = Ahead("duck", 4);
+		Assert.True(Play.Until(() => duck.transform.position.z < 7f, 10f));
+		GameHost.Swipe("down");
+		Assert.True(pc.sageoSe);
+		GameHost.Wait(0.6f);
+		Assert.True(duck.transform.position.z < -2f);
+		Assert.Equal(pc.basheHp, pc.hp);
+		// The next bar, not ducked, costs a third of the health.
+		GameHost.Look();
+		Assert.True(Play.Until(() => pc.hp < pc.basheHp, 10f));
+		Assert.Equal(pc.basheHp * 2f / 3f, pc.hp, 1);
+		Assert.Contains("animation Plejer: ZakacioPrepreku", GameHost.Look());
+		Assert.Empty(Engine.errors);
+	}
+}
