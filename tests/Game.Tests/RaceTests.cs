@@ -28,6 +28,12 @@ public class RaceTests {
 			.OrderBy(g => g.transform.position.z).FirstOrDefault();
 	}
 
+	/// <summary>One swipe toward the lane (1-4), if the racer is not in it.</summary>
+	static void Steer(PlayerCtrl pc, int lane) {
+		if (lane != pc.Sina)
+			GameHost.Swipe(lane < pc.Sina ? "left" : "right");
+	}
+
 	static float Lane(int lane) {
 		return -5.567297f + (lane - 1) * 4.032001f;
 	}
@@ -89,6 +95,36 @@ public class RaceTests {
 		Assert.True(Play.Until(() => pc.hp < pc.basheHp, 10f));
 		Assert.Equal(pc.basheHp * 2f / 3f, pc.hp, 1);
 		Assert.Contains("animation Plejer: ZakacioPrepreku", GameHost.Look());
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void MinionsComeAndShootDieOnContactAndABigOnesArrowIsAnsweredByASwipe() {
+		// Survive (level 3): minions and big minions come every 2 s, up to seven.
+		PlayerCtrl pc = Play.Race(3);
+		float hp = pc.hp;
+		Assert.True(Play.Until(() => pc.hp < hp, 30f));
+		Vehicle cart = MainMenu.variables.vehicle[MainMenu.variables.chosenVehicle];
+		Assert.Equal(hp - (float)pc.minjonDamageBase * (100 - (cart.Armor - 8) * 2) / 100f, pc.hp, 2);
+		Assert.InRange(pc.brojMinjona, 1, 7);
+		Ai_BigMinion big = null;
+		Assert.True(Play.Until(() => (big = Engine.Active<Ai_BigMinion>().FirstOrDefault(m => m.transform.position.z > 30f)) != null, 30f));
+		Assert.True(Play.Until(() => { Steer(pc, big.sina); return pc.QTE; }, 20f));
+		Assert.Equal(0.1f, Time.timeScale);
+		string arrow = pc.smerQTE < 1f ? "left" : pc.smerQTE < 2f ? "right" : pc.smerQTE < 3f ? "up" : "down";
+		Assert.Contains("texture arrow" + char.ToUpper(arrow[0]) + arrow.Substring(1), GameHost.Look());
+		int crashed = pc.minionsCrashed;
+		GameHost.Swipe(arrow);
+		Assert.False(pc.QTE);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(0, big.HP);
+		Assert.Equal(crashed + 1, pc.minionsCrashed);
+		Ai_Minion small = Engine.Active<Ai_Minion>().Where(m => m.transform.position.z > 20f).OrderBy(m => m.transform.position.z).First();
+		GameHost.Look();
+		Assert.True(Play.Until(() => { Steer(pc, small.sina); return small.HP <= 0; }, 20f));
+		Assert.Contains("animation Plejer: Udar_Minjona", GameHost.Look());
+		Assert.True(pc.minionsCrashed > crashed + 1);
+		Assert.True(Play.Until(() => !small.gameObject.activeSelf, 1f));
 		Assert.Empty(Engine.errors);
 	}
 }
