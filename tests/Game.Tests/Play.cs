@@ -39,8 +39,11 @@ static class Play {
 	/// <summary>Runs frames until done holds, for at most the given seconds (at the 60 frames a second); true if it
 	/// came.</summary>
 	public static bool Until(Func<bool> done, float seconds) {
-		for (float t = 0f; t < seconds && !done(); t += GameHost.FrameTime)
+		for (float t = 0f; !done(); t += GameHost.FrameTime) {
+			if (t >= seconds)
+				return false;
 			GameHost.Wait(GameHost.FrameTime);
-		return done();
+		}
+		return true;
 	}
 }

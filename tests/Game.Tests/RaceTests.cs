@@ -10,10 +10,10 @@ public class RaceTests {
 		GameHost.Click(x * Screen.width / 900f, y * Screen.height / 600f);
 	}
 
-	/// <summary>A press where the racer's camera sees the object.</summary>
+	/// <summary>A press where the racer's camera sees the object (once nothing stands in front of it).</summary>
 	static void TapOn(GameObject go) {
-		Vector3 screen;
-		Assert.True(MouseEvents.ScreenPointOf(go, out screen), go.name + " is not on screen");
+		Vector3 screen = Vector3.zero;
+		Assert.True(Play.Until(() => MouseEvents.ScreenPointOf(go, out screen), 1f), go.name + " is not on screen");
 		GameHost.Click(screen.x, Screen.height - screen.y);
 	}
 
@@ -33,6 +33,38 @@ public class RaceTests {
 		if (lane != pc.Sina)
 			GameHost.Swipe(lane < pc.Sina ? "left" : "right");
 	}
+
+	/// <summary>Waits for a minion or big minion between near and far ahead (z), and returns it.</summary>
+	static GameObject MinionAhead(float near, float far, int notInLane = 0) {
+		GameObject found = null;
+		Assert.True(Play.Until(() => (found = Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy
+			&& (g.tag == "minion" || g.tag == "bigminion") && g.transform.position.z > near && g.transform.position.z < far
+			&& LaneOf(g) != notInLane)) != null, 30f));
+		return found;
+	}
+
+	static double HP(GameObject minion) {
+		return minion.GetComponent<Ai_Minion>() ? minion.GetComponent<Ai_Minion>().HP : minion.GetComponent<Ai_BigMinion>().HP;
+	}
+
+	static int LaneOf(GameObject minion) {
+		return minion.GetComponent<Ai_Minion>() ? minion.GetComponent<Ai_Minion>().sina : minion.GetComponent<Ai_BigMinion>().sina;
+	}
+
+	/// <summary>Whether the last frame drew that texture or text.</summary>
+	static bool Drawn(string content) {
+		return GUI.draws.Any(d => d.content == content);
+	}
+
+	/// <summary>Waits until neither ability button shows pressed (a pending target pick holds the other back).</summary>
+	static void Ready() {
+		Assert.True(Play.Until(() => !Drawn("ButtonApressedWithGlow") && !Drawn("ButtonBpressed"), 8f));
+	}
+
+	// PlayerCtrl's buttons (900x600): ability A, ability B, the ultimate.
+	static void A() { Press(50f, 525f); }
+	static void B() { Press(845f, 524f); }
+	static void Ultimate() { Press(670f, 31f); }
 
 	static float Lane(int lane) {
 		return -5.567297f + (lane - 1) * 4.032001f;
@@ -125,6 +157,155 @@ public class RaceTests {
 		Assert.Contains("animation Plejer: Udar_Minjona", GameHost.Look());
 		Assert.True(pc.minionsCrashed > crashed + 1);
 		Assert.True(Play.Until(() => !small.gameObject.activeSelf, 1f));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void VikingThrowsTheAxeShieldsHimselfAndLeapsOnATappedMinion() {
+		PlayerCtrl pc = Play.Race(3, 1, 0);
+		GameObject minion = MinionAhead(40f, 80f);
+		double hp = HP(minion);
+		A();
+		TapOn(minion);
+		Assert.Same(minion, pc.Target);
+		Assert.True(Play.Until(() => HP(minion) < hp, 3f));
+		Assert.Equal(hp - 110, HP(minion), 1);
+		B();
+		Assert.True(pc.neunistivostVikinga);
+		Assert.True(Play.Until(() => !pc.neunistivostVikinga, 3f));
+		// The leap reaches only 30 ahead.
+		minion = MinionAhead(15f, 29f);
+		Ultimate();
+		TapOn(minion);
+		Assert.Equal(0f, pc.ultimateEnergy);
+		Assert.True(Play.Until(() => HP(minion) <= 0, 2f));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void DesperadoLassoesAMinionShootsATappedOneAndFiresBothWays() {
+		PlayerCtrl pc = Play.Race(3, 1, 1);
+		GameObject minion = MinionAhead(40f, 60f);
+		B();
+		TapOn(minion);
+		// The lasso catches it and pulls the cart after it until they meet.
+		Assert.True(Play.Until(() => pc.lasoAkcija, 3f));
+		Assert.Same(minion, pc.uhvaceniLasomObjekt);
+		Assert.True(Play.Until(() => HP(minion) <= 0, 5f));
+		Assert.True(Play.Until(() => !pc.lasoAkcija, 1f));
+		Ready();
+		minion = MinionAhead(40f, 80f);
+		double hp = HP(minion);
+		A();
+		TapOn(minion);
+		Assert.True(Play.Until(() => HP(minion) <= hp - 55, 3f));
+		// The shots keep coming at the target for 7 s.
+		Assert.True(Play.Until(() => HP(minion) <= hp - 110, 3f));
+		Ready();
+		Ultimate();
+		Assert.True(Play.Until(() => Active("DS_UL_FrontBackShot(Clone)").Length > 0 && Active("DS_UL_FrontBackShotDesna(Clone)").Length > 0, 3f));
+		Assert.True(Play.Until(() => pc.ultimateEnergy == 0f, 3f));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void RomanThrowsTheSpearMarksAMinionWithGoldAndRagesForTenSeconds() {
+		PlayerCtrl pc = Play.Race(3, 1, 2);
+		GameObject minion = MinionAhead(40f, 80f);
+		double hp = HP(minion);
+		A();
+		TapOn(minion);
+		Assert.True(Play.Until(() => HP(minion) < hp, 3f));
+		Assert.Equal(hp - 120, HP(minion), 1);
+		Ready();
+		minion = MinionAhead(40f, 60f);
+		B();
+		TapOn(minion);
+		Assert.True(Play.Until(() => HP(minion) <= 0, 4f));
+		GameHost.Wait(3.6f);
+		int power = pc.statsPower;
+		Ultimate();
+		Assert.Equal(power + (int)(power * 0.2f), pc.statsPower);
+		GameHost.Wait(9f);
+		Assert.Equal(power + (int)(power * 0.2f), pc.statsPower);
+		Assert.True(Play.Until(() => pc.statsPower == power, 2f));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void DemonLordBurnsTappedMinionsAndRaisesPillarsInEveryLane() {
+		PlayerCtrl pc = Play.Race(3, 1, 3);
+		GameObject minion = MinionAhead(40f, 80f);
+		double hp = HP(minion);
+		A();
+		TapOn(minion);
+		Assert.True(Play.Until(() => HP(minion) < hp, 3f));
+		Assert.Equal(hp - 100, HP(minion), 1);
+		// The burn: a tenth of the hit each second, for 3 s.
+		GameHost.Wait(1.05f);
+		Assert.Equal(hp - 110, HP(minion), 1);
+		Ready();
+		minion = MinionAhead(40f, 60f);
+		hp = HP(minion);
+		B();
+		TapOn(minion);
+		Assert.True(Play.Until(() => HP(minion) <= hp - 50, 3f));
+		Ultimate();
+		Assert.True(Play.Until(() => Active("DL_UltimatePillars(Clone)").Length == 6, 3f));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void GaiaTeleportsToATappedLaneFiresMissilesAndBeamsDownALane() {
+		PlayerCtrl pc = Play.Race(3, 1, 4);
+		GameHost.Wait(4f);
+		A();
+		GameObject lane3 = null;
+		Assert.True(Play.Until(() => (lane3 = GameObject.Find("Sina3")) != null, 1f));
+		TapOn(lane3);
+		Assert.True(Play.Until(() => pc.Sina == 3, 1f));
+		Assert.Equal(Lane(3), pc.transform.position.x, 3);
+		Ready();
+		GameObject minion = MinionAhead(40f, 60f);
+		double hp = HP(minion);
+		B();
+		TapOn(minion);
+		Assert.True(Play.Until(() => HP(minion) < hp, 3f));
+		GameHost.Wait(1.7f);
+		// One in another lane: a minion ahead in the racer's lane steps aside.
+		minion = MinionAhead(40f, 80f, pc.Sina);
+		Ultimate();
+		GameObject lane = null;
+		Assert.True(Play.Until(() => (lane = GameObject.Find("Sina" + LaneOf(minion))) != null, 1f));
+		TapOn(lane);
+		Assert.True(Play.Until(() => HP(minion) <= 0, 3f));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void MadScientistFiresStraightOffLinksAMinionForHealthAndOverloadsThemAll() {
+		PlayerCtrl pc = Play.Race(3, 1, 5);
+		GameHost.Wait(4f);
+		A();
+		Assert.True(Play.Until(() => Active("SC_A1_GreenRay(Clone)").Length > 0, 2f));
+		// The shot's animation runs 3.4 s; no other ability starts before it ends.
+		GameHost.Wait(3.4f);
+		GameObject minion = MinionAhead(40f, 60f);
+		double hp = HP(minion);
+		pc.hp = pc.basheHp / 2f;
+		B();
+		TapOn(minion);
+		// The link takes its damage from the minion and gives it to the scientist.
+		float last = pc.hp, healed = 0f;
+		Assert.True(Play.Until(() => { healed = pc.hp - last; last = pc.hp; return healed > 0f; }, 3f));
+		Assert.Equal(130f, healed, 1);
+		Assert.True(HP(minion) <= hp - 130);
+		Ready();
+		MinionAhead(20f, 100f);
+		Ultimate();
+		Assert.True(Play.Until(() => pc.OHM3G4, 3f));
+		GameHost.Wait(0.1f);
+		Assert.All(Engine.Active<Ai_Minion>().Where(m => m.transform.position.z > 0f), m => Assert.True(m.HP <= 0));
 		Assert.Empty(Engine.errors);
 	}
 }
