@@ -66,8 +66,7 @@ public void PokupljenNovcic() {
 	GetComponent<AudioSource>().PlayOneShot(zvukCoina);
 	if(gameObject.tag == "avatari")
 	{
-		// Only objects tagged "avatari" (the pool's avatars) pay 1 gold and 10 powercores and
-		// show the middle text.
+		// Only objects tagged "avatari" (the pool's, which PlayerCtrl messages) pay 1 gold and 10 powercores and show the middle text.
 		MainMenu.variables.gold += 1;
 		MainMenu.variables.powercores += 10;
 		pc.SredinaTxt = pc.pokAvatar10pcTxt;
