@@ -31,6 +31,8 @@ static class Play {
 		// Statics an earlier test may have left on, which a new install starts without.
 		MainMenu.tutorial = MainMenu.multiplayerScene = MainMenu.bonusHeadStart = false;
 		MainMenu.bonusCoinBoosterInt = MainMenu.bonusScoreBoosterInt = MainMenu.bonusHeadStartInt = 0;
+		MainMenu.powerUpPackOfCoinsLevel = MainMenu.powerUpCoinMagnetLevel = MainMenu.powerUpDamageLevel = 0;
+		MainMenu.powerUpShieldLevel = MainMenu.powerUpSpeedLevel = MainMenu.powerUpUltiLevel = 0;
 		UnityEngine.Random.Seed(level * 10 + gameMode);
 		Engine.LoadScene(1);
 		GameHost.Wait(GameHost.FrameTime);

@@ -66,6 +66,13 @@ public class RaceTests {
 	static void B() { Press(845f, 524f); }
 	static void Ultimate() { Press(670f, 31f); }
 
+	/// <summary>A power-up as MissionControl puts one out, here a little ahead of the racer in its lane; the run
+	/// brings it to the cart.</summary>
+	static void Take(PlayerCtrl pc, GameObject powerUp) {
+		UnityEngine.Object taken = UnityEngine.Object.Instantiate(powerUp, pc.transform.position + new Vector3(0f, 2f, 6f), Quaternion.Euler(0f, 180f, 0f));
+		Assert.True(Play.Until(() => taken == null, 2f));
+	}
+
 	static float Lane(int lane) {
 		return -5.567297f + (lane - 1) * 4.032001f;
 	}
@@ -306,6 +313,50 @@ public class RaceTests {
 		Assert.True(Play.Until(() => pc.OHM3G4, 3f));
 		GameHost.Wait(0.1f);
 		Assert.All(Engine.Active<Ai_Minion>().Where(m => m.transform.position.z > 0f), m => Assert.True(m.HP <= 0));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void PowerUpsGiveEnergyCoresHealthCoinsAShieldAMagnetDamageAndSpeedForTheirTime() {
+		// Free ride with obstacles (mode 3), in lane 2, clear of them.
+		PlayerCtrl pc = Play.Race(2, 3);
+		MainMenu.powerUpCoinMagnetLevel = 1;
+		GameHost.Wait(1f);
+		pc.ultimateEnergy = 0f;
+		Take(pc, pc.powerUpUltimateBoost);
+		Assert.Equal(20f, pc.ultimateEnergy);
+		Assert.True(pc.ukljuciUltiBoost);
+		int cores = MainMenu.variables.powercores;
+		Take(pc, pc.ObjectPowerCore);
+		Assert.Equal(cores + 1, MainMenu.variables.powercores);
+		Assert.Equal(1, pc.pickedUpPowerCores);
+		pc.hp = pc.basheHp / 2f;
+		Take(pc, pc.powerUpHeal);
+		Assert.Equal(pc.basheHp, pc.hp);
+		int coins = MainMenu.coins;
+		Take(pc, pc.powerUpPackOfCoins);
+		Assert.Equal(coins + 15, MainMenu.coins);
+		Take(pc, pc.powerUpShield);
+		Assert.True(pc.puShield);
+		Take(pc, pc.powerUpDamageIncrease);
+		Assert.True(pc.puDamageIncrease);
+		Take(pc, pc.powerUpCoinMagnet);
+		Assert.True(pc.puCoinMagnet);
+		// The magnet pulls in a coin from another lane.
+		int gold = MainMenu.variables.gold;
+		GameObject coin = PullManager.GetPull("coins").PullObject(new Vector3(Lane(4), pc.transform.position.y + 2f, 30f), Vector3.zero, false);
+		Assert.True(Play.Until(() => MainMenu.variables.gold == gold + 2, 3f));
+		Assert.True(Play.Until(() => !coin.activeSelf, 1f));
+		float speed = pc.speed;
+		Take(pc, pc.powerUpSpeedBoost);
+		Assert.True(pc.speed > speed * 1.09f);
+		// Ten seconds in, the energy boost, the shield and the damage end; the magnet, at its level 1, lasts 15 s.
+		GameHost.Wait(9f);
+		Assert.False(pc.ukljuciUltiBoost);
+		Assert.False(pc.puShield);
+		Assert.False(pc.puDamageIncrease);
+		Assert.True(pc.puCoinMagnet);
+		Assert.True(Play.Until(() => !pc.puCoinMagnet, 6f));
 		Assert.Empty(Engine.errors);
 	}
 }
