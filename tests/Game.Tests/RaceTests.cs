@@ -359,4 +359,32 @@ public class RaceTests {
 		Assert.True(Play.Until(() => !pc.puCoinMagnet, 6f));
 		Assert.Empty(Engine.errors);
 	}
+
+	[Fact]
+	public void ShopBoostersGiveAHeadStartAndDoubleTheCoinsForMinions() {
+		// Free ride with obstacles (mode 3), with a head start bought in the shop.
+		Play.Race(2, 3);
+		MainMenu.bonusHeadStartInt = 1;
+		Engine.LoadScene(1);
+		GameHost.Wait(0.5f);
+		PlayerCtrl pc = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCtrl>();
+		Assert.Equal(0, MainMenu.bonusHeadStartInt);
+		Assert.True(Drawn("headStartTxt"));
+		Assert.True(pc.speed >= 110f);
+		Assert.True(Play.Until(() => !MainMenu.bonusHeadStart, 40f));
+		Assert.True(pc.brojPredjenihMetara > 4000f);
+		Assert.True(pc.speed < 20f);
+		Assert.True(pc.neunistivostPosleHeadStarta);
+		Assert.True(Play.Until(() => !pc.neunistivostPosleHeadStarta, 3.1f));
+		// Free ride with minions (mode 2), with a coin booster: a minion pays 6 coins, not 3.
+		Play.Race(2, 2);
+		MainMenu.bonusCoinBoosterInt = 1;
+		Engine.LoadScene(1);
+		GameHost.Wait(0.5f);
+		Assert.True(Drawn("coinBoosterTxt"));
+		int coins = MainMenu.coins;
+		Assert.True(Play.Until(() => MainMenu.coins != coins, 30f));
+		Assert.Equal(coins + 6, MainMenu.coins);
+		Assert.Empty(Engine.errors);
+	}
 }
