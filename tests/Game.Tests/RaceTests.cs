@@ -387,4 +387,37 @@ public class RaceTests {
 		Assert.Equal(coins + 6, MainMenu.coins);
 		Assert.Empty(Engine.errors);
 	}
+
+	[Fact]
+	public void DeathStopsTheRideAPowerCoreRevivesAndTheNextReviveCostsTwo() {
+		// Free ride with minions (mode 2), in lane 1, where a jump bar stands in every segment.
+		PlayerCtrl pc = Play.Race(2, 2);
+		MainMenu.variables.powercores = 1;
+		GameHost.Swipe("left");
+		Assert.True(Play.Until(() => pc.gameOver, 60f));
+		GameHost.Wait(0.1f);
+		Assert.Equal(0f, pc.speed);
+		Assert.True(Drawn("gameOverPozadina"));
+		Assert.True(Drawn("brojReviveTxt0"));
+		Press(479f, 272f);
+		Assert.False(pc.gameOver);
+		Assert.Equal(0, MainMenu.variables.powercores);
+		Assert.Equal(pc.basheHp, pc.hp);
+		Assert.True(pc.trajanjeRevive);
+		Assert.True(Play.Until(() => pc.gameOver, 60f));
+		GameHost.Wait(0.1f);
+		Assert.True(Drawn("brojReviveTxt1"));
+		Press(479f, 272f);
+		Assert.True(pc.gameOver);
+		// The revive time runs out (5 s after a revive): the rewards, then the menu.
+		Assert.True(Play.Until(() => Drawn("RewardsTxt"), 6f));
+		int gold = MainMenu.variables.gold;
+		int coins = MainMenu.coins;
+		GameHost.Wait(2f);
+		Press(474f, 517f);
+		GameHost.Wait(0.1f);
+		Assert.Equal(0, GameHost.Scene);
+		Assert.Equal(gold + coins + pc.banane / 10, MainMenu.variables.gold);
+		Assert.Empty(Engine.errors);
+	}
 }
