@@ -394,6 +394,9 @@ public class RaceTests {
 		PlayerCtrl pc = Play.Race(2, 2);
 		MainMenu.variables.powercores = 1;
 		GameHost.Swipe("left");
+		GameHost.Wait(1f);
+		// Its board: the distance, the coins and the minions crashed.
+		Assert.True(Drawn("uiFreewithBotsGold") && Drawn("minionEkranPodloga"));
 		Assert.True(Play.Until(() => pc.gameOver, 60f));
 		GameHost.Wait(0.1f);
 		Assert.Equal(0f, pc.speed);
@@ -418,6 +421,50 @@ public class RaceTests {
 		GameHost.Wait(0.1f);
 		Assert.Equal(0, GameHost.Scene);
 		Assert.Equal(gold + coins + pc.banane / 10, MainMenu.variables.gold);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void DistanceAgainstTimeEndsAtTheLineWithStarsForTheTime() {
+		PlayerCtrl pc = Play.Race(2);
+		GameHost.Wait(10f);
+		// The board counts the metres left down from 500 and the seconds left down from 60.
+		Assert.True(Drawn("vremeEkranPodloga"));
+		Assert.True(Drawn(Mathf.Round(pc.GetComponent<MissionControl>().survivalTime).ToString()));
+		// The finish line is put out at 465 m and met soon after.
+		Assert.True(Play.Until(() => pc.zavrsioNivo, 40f));
+		Assert.Equal(500, pc.statistikaMetri);
+		Assert.True(pc.statistikaVreme < 39);
+		Assert.Equal(3, MainMenu.StarsInCampaign[2]);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void SurviveIsLostWhenTheHealthRunsOutAndTheMenuComesBack() {
+		PlayerCtrl pc = Play.Race(3);
+		Assert.True(Play.Until(() => pc.gameOver, 60f));
+		GameHost.Wait(0.1f);
+		Assert.True(Drawn("GameOverBezRevive"));
+		Assert.False(Drawn("gameOverReviveBtn"));
+		Assert.True(Play.Until(() => GameHost.Scene == 0, 9f));
+		Assert.Equal(0, MainMenu.StarsInCampaign[3]);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void KillANumberEndsAtTheFifthMinionWithStarsForTheTime() {
+		// The Mad Scientist's ultimate strikes every minion on the track.
+		PlayerCtrl pc = Play.Race(4, 1, 5);
+		GameHost.Wait(5f);
+		Assert.True(Drawn("minionEkranPodloga"));
+		Assert.True(Drawn("5"));
+		Assert.True(Play.Until(() => Engine.Active<Ai_Minion>().Count(m => m.transform.position.z > 10f) + Engine.Active<Ai_BigMinion>().Count(m => m.transform.position.z > 10f) >= 5, 30f));
+		Ultimate();
+		Assert.True(Play.Until(() => pc.minionsCrashed >= 5, 5f));
+		GameHost.Wait(0.1f);
+		Assert.True(pc.zavrsioNivo);
+		Assert.True(pc.statistikaVreme < 20);
+		Assert.Equal(3, MainMenu.StarsInCampaign[4]);
 		Assert.Empty(Engine.errors);
 	}
 }
