@@ -467,4 +467,38 @@ public class RaceTests {
 		Assert.Equal(3, MainMenu.StarsInCampaign[4]);
 		Assert.Empty(Engine.errors);
 	}
+
+	[Fact]
+	public void AFinishPaysByTheLevelsBandThenWellDoneShowsTheStarsAndContinueOpensTheNextLevel() {
+		// Level 6 (750 m against time), with a score booster bought in the shop: three stars whatever the time.
+		Play.Race(6);
+		MainMenu.bonusScoreBoosterInt = 1;
+		Engine.LoadScene(1);
+		GameHost.Wait(GameHost.FrameTime);
+		PlayerCtrl pc = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCtrl>();
+		Assert.True(Drawn("missionBoosterTxt"));
+		Assert.True(Play.Until(() => pc.zavrsioNivo, 60f));
+		Assert.True(Play.Until(() => Drawn("RewardsTxt"), 3f));
+		int gold = MainMenu.variables.gold, cores = MainMenu.variables.powercores;
+		// Levels 6-10 pay 1000, three stars 1250 and 5 power cores.
+		Press(454f, 517f);
+		Assert.Equal(gold + 2250, MainMenu.variables.gold);
+		Assert.Equal(cores + 5 + pc.pickedUpPowerCores, MainMenu.variables.powercores);
+		GameHost.Wait(0.1f);
+		Assert.True(Drawn("WellDonePodlogaTxt"));
+		Assert.True(Drawn("stars3Txt"));
+		Press(469f, 472f);
+		Assert.True(Drawn("statPodlogaTxt"));
+		Assert.True(Drawn("750"));
+		Press(469f, 532f);
+		Assert.True(Drawn("WellDonePodlogaTxt"));
+		Press(469f, 407f);
+		GameHost.Wait(0.1f);
+		Assert.Equal(1, GameHost.Scene);
+		Assert.Equal(7, MainMenu.level);
+		Assert.Equal(7, MainMenu.unlockedLevel);
+		Assert.Equal(0, MainMenu.bonusScoreBoosterInt);
+		Assert.Equal(2, GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCtrl>().campaignMode);
+		Assert.Empty(Engine.errors);
+	}
 }
