@@ -61,10 +61,12 @@ public class RaceTests {
 		Assert.True(Play.Until(() => !Drawn("ButtonApressedWithGlow") && !Drawn("ButtonBpressed"), 8f));
 	}
 
-	// PlayerCtrl's buttons (900x600): ability A, ability B, the ultimate.
+	// PlayerCtrl's buttons (900x600): ability A, ability B, the ultimate, quit, the back view.
 	static void A() { Press(50f, 525f); }
 	static void B() { Press(845f, 524f); }
 	static void Ultimate() { Press(670f, 31f); }
+	static void Quit() { Press(860f, 300f); }
+	static void BackView() { Press(860f, 370f); }
 
 	/// <summary>A power-up as MissionControl puts one out, here a little ahead of the racer in its lane; the run
 	/// brings it to the cart.</summary>
@@ -499,6 +501,54 @@ public class RaceTests {
 		Assert.Equal(7, MainMenu.unlockedLevel);
 		Assert.Equal(0, MainMenu.bonusScoreBoosterInt);
 		Assert.Equal(2, GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCtrl>().campaignMode);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void QuitAsksFirstThenSavesAndLeavesForTheMenu() {
+		PlayerCtrl pc = Play.Race(3);
+		GameHost.Wait(6f);
+		Quit();
+		Assert.True(Drawn("quitAGame"));
+		Press(506f, 441f);
+		Assert.False(Drawn("quitAGame"));
+		Assert.Equal(1, GameHost.Scene);
+		MainMenu.variables.gold = 1234;
+		Quit();
+		Press(326f, 441f);
+		GameHost.Wait(0.1f);
+		Assert.Equal(0, GameHost.Scene);
+		Play.Restart();
+		Assert.Equal(1234, MainMenu.variables.gold);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void BackViewTurnsTheCameraTheBarAndTheAutoAttackToTheRear() {
+		// Survive (level 3), Roman, whose auto attack strikes at once.
+		PlayerCtrl pc = Play.Race(3, 1, 2);
+		GameHost.Wait(1f);
+		BackView();
+		GameHost.Wait(0.05f);
+		Assert.True(pc.KameraPozadi);
+		Assert.True(pc.BackCamera.enabled);
+		Assert.False(pc.MainCamera.enabled);
+		Assert.True(Drawn("BackView_Glow_Pressed"));
+		Assert.True(pc.zadnjiHP.activeSelf);
+		Assert.False(pc.prednjiHP.activeSelf);
+		// A minion gone past in another lane; the racer moves into that lane, ahead of it.
+		GameObject minion = null;
+		Assert.True(Play.Until(() => (minion = Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == "minion"
+			&& g.transform.position.z < -3f && g.transform.position.z > -20f && LaneOf(g) != pc.Sina)) != null, 30f));
+		double hp = HP(minion);
+		Assert.True(Play.Until(() => { Steer(pc, LaneOf(minion)); return HP(minion) < hp; }, 5f));
+		Assert.Equal(hp - pc.aaSmanjenjeEnergije, HP(minion), 1);
+		BackView();
+		GameHost.Wait(0.05f);
+		Assert.False(pc.KameraPozadi);
+		Assert.True(pc.MainCamera.enabled);
+		Assert.True(Drawn("BackView"));
+		Assert.True(pc.prednjiHP.activeSelf);
 		Assert.Empty(Engine.errors);
 	}
 }
