@@ -551,4 +551,57 @@ public class RaceTests {
 		Assert.True(pc.prednjiHP.activeSelf);
 		Assert.Empty(Engine.errors);
 	}
+
+	[Fact]
+	public void TheTutorialRunsItsPhasesThenLeadsTheMenusStepsAndTheRaceGoesOn() {
+		// New saves start at level 2 (the code keeps the tutorial off); level 1 is still the tutorial.
+		PlayerCtrl pc = Play.Race(1);
+		Assert.True(MainMenu.tutorial);
+		Assert.Equal(3, pc.statsSelectedChampion);
+		bool a = false, b = false;
+		Assert.True(Play.Until(() => {
+			if (GameHost.Scene != 1)
+				return true;
+			GameObject obstacle = Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy && (g.name == "duck" || g.name == "jump")
+				&& g.transform.position.z > 2f && g.transform.position.z < 7f);
+			GameObject shot = Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy && g.GetComponent<Laser>()
+				&& g.transform.position.z > 0f && g.transform.position.z < 12f && Mathf.Abs(g.transform.position.x - pc.transform.position.x) < 2f);
+			Ai_Minion next = Engine.Active<Ai_Minion>().Where(m => m.transform.position.z > 3f).OrderBy(m => m.transform.position.z).FirstOrDefault();
+			if (Drawn("tutNextBtn"))
+				Press(498f, 306f);
+			else if (pc.tutorialPhase == 4 && obstacle != null && !pc.skocioGore && !pc.sageoSe)
+				GameHost.Swipe(obstacle.name == "duck" ? "down" : "up");
+			else if (pc.tutorialPhase == 5 && next != null && next.sina != pc.Sina)
+				Steer(pc, next.sina);
+			else if ((pc.tutorialPhase == 8 || pc.tutorialPhase == 9) && shot != null && !pc.skocioGore)
+				GameHost.Swipe("up");
+			else if (pc.tutorialPhase == 9 && next != null && next.transform.position.z < 60f && (!a || !b && !Drawn("ButtonApressedWithGlow"))) {
+				if (a) B(); else A();
+				TapOn(next.gameObject);
+				b = a;
+				a = true;
+			} else if (pc.tutorialPhase == 11 && pc.ultimateEnergy >= 100f)
+				Ultimate();
+			else
+				GameHost.Wait(GameHost.FrameTime);
+			return false;
+		}, 200f));
+		// The last Next: the menu, the tutorial still on, level 2 open.
+		Assert.Equal(0, GameHost.Scene);
+		Assert.True(MainMenu.tutorial);
+		Assert.Equal(2, MainMenu.level);
+		// The menu's steps: unlock the champion, Next, on to the cart and unlock it, upgrade a stat, confirm.
+		GameHost.Click(60, 60);
+		GameHost.Click(480, 440);
+		GameHost.Wait(1.5f);
+		foreach (string step in new[] { "BuyGoldChampion", "_NEXT", "ChooseChampion", "BuyGoldCart", "PlusSpeed", "BuyGoldSpeed", "ChooseCart", "Confirm" }) {
+			Assert.True(GameHost.Tap(step), step);
+			GameHost.Wait(1f);
+		}
+		Assert.Equal(5, GameObject.Find("_NEXT").GetComponent<TutorialEngine>().tutorialCounter);
+		Assert.NotNull(GameObject.Find("TutorialPopup"));
+		Assert.False(MainMenu.tutorial);
+		Assert.True(Play.Until(() => GameHost.Scene == 1, 5f));
+		Assert.Empty(Engine.errors);
+	}
 }
