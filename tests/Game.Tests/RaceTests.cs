@@ -5,6 +5,13 @@ using Xunit;
 
 /// <summary>The single-player race (scene 1), one job a test, driven by clicks, swipes and waits.</summary>
 public class RaceTests {
+	/// <summary>The race loaded again, as after a change the menu would have made before it.</summary>
+	static PlayerCtrl Again() {
+		Engine.LoadScene(1);
+		GameHost.Wait(GameHost.FrameTime);
+		return GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCtrl>();
+	}
+
 	/// <summary>A press at a point of PlayerCtrl's 900x600 GUI.</summary>
 	static void Press(float x, float y) {
 		GameHost.Click(x * Screen.width / 900f, y * Screen.height / 600f);
@@ -319,6 +326,33 @@ public class RaceTests {
 	}
 
 	[Fact]
+	public void CartsGiveTheirPassives() {
+		// The Viking cart heals 2 % a second in the free modes.
+		PlayerCtrl pc = Play.Race(2, 3);
+		GameHost.Wait(2f);
+		pc.hp = pc.basheHp / 2f;
+		GameHost.Wait(1f);
+		Assert.Equal(pc.basheHp * 0.52f, pc.hp, 1);
+		// The Roman cart takes 35 % off a jump bar's hit (level 2: the first segment's bar stands in lane 1).
+		Play.Race(2);
+		MainMenu.variables.chosenVehicle = 2;
+		pc = Again();
+		GameHost.Swipe("left");
+		Assert.True(Play.Until(() => pc.hp < pc.basheHp, 15f));
+		Assert.Equal(pc.basheHp - pc.basheHp / 3f * 0.65f, pc.hp, 1);
+		// The Demon Lord cart burns a minion that comes within 8.
+		Play.Race(3);
+		MainMenu.variables.chosenVehicle = 3;
+		pc = Again();
+		Ai_Minion minion = null;
+		Assert.True(Play.Until(() => (minion = Engine.Active<Ai_Minion>().FirstOrDefault(m => m.transform.position.z > 8f && m.transform.position.z < 20f)) != null, 30f));
+		double hp = minion.HP;
+		Assert.True(Play.Until(() => minion.pustenDemonBurn, 3f));
+		Assert.Equal(hp - 130f * pc.speed / 10f * 0.03f, minion.HP, 0);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void PowerUpsGiveEnergyCoresHealthCoinsAShieldAMagnetDamageAndSpeedForTheirTime() {
 		// Free ride with obstacles (mode 3), in lane 2, clear of them.
 		PlayerCtrl pc = Play.Race(2, 3);
@@ -367,9 +401,8 @@ public class RaceTests {
 		// Free ride with obstacles (mode 3), with a head start bought in the shop.
 		Play.Race(2, 3);
 		MainMenu.bonusHeadStartInt = 1;
-		Engine.LoadScene(1);
+		PlayerCtrl pc = Again();
 		GameHost.Wait(0.5f);
-		PlayerCtrl pc = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCtrl>();
 		Assert.Equal(0, MainMenu.bonusHeadStartInt);
 		Assert.True(Drawn("headStartTxt"));
 		Assert.True(pc.speed >= 110f);
@@ -381,7 +414,7 @@ public class RaceTests {
 		// Free ride with minions (mode 2), with a coin booster: a minion pays 6 coins, not 3.
 		Play.Race(2, 2);
 		MainMenu.bonusCoinBoosterInt = 1;
-		Engine.LoadScene(1);
+		Again();
 		GameHost.Wait(0.5f);
 		Assert.True(Drawn("coinBoosterTxt"));
 		int coins = MainMenu.coins;
@@ -475,9 +508,7 @@ public class RaceTests {
 		// Level 6 (750 m against time), with a score booster bought in the shop: three stars whatever the time.
 		Play.Race(6);
 		MainMenu.bonusScoreBoosterInt = 1;
-		Engine.LoadScene(1);
-		GameHost.Wait(GameHost.FrameTime);
-		PlayerCtrl pc = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCtrl>();
+		PlayerCtrl pc = Again();
 		Assert.True(Drawn("missionBoosterTxt"));
 		Assert.True(Play.Until(() => pc.zavrsioNivo, 60f));
 		Assert.True(Play.Until(() => Drawn("RewardsTxt"), 3f));
