@@ -33,6 +33,7 @@ static class Play {
 		MainMenu.bonusCoinBoosterInt = MainMenu.bonusScoreBoosterInt = MainMenu.bonusHeadStartInt = 0;
 		MainMenu.powerUpPackOfCoinsLevel = MainMenu.powerUpCoinMagnetLevel = MainMenu.powerUpDamageLevel = 0;
 		MainMenu.powerUpShieldLevel = MainMenu.powerUpSpeedLevel = MainMenu.powerUpUltiLevel = 0;
+		Array.Clear(MainMenu.StarsInCampaign, 0, MainMenu.StarsInCampaign.Length);
 		UnityEngine.Random.Seed(level * 10 + gameMode);
 		Engine.LoadScene(1);
 		GameHost.Wait(GameHost.FrameTime);

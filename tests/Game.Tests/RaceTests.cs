@@ -635,4 +635,116 @@ public class RaceTests {
 		Assert.True(Play.Until(() => GameHost.Scene == 1, 5f));
 		Assert.Empty(Engine.errors);
 	}
+
+	// Rules
+
+	[Fact]
+	public void CalculateAbilityCompoundsTheFactorOncePerLevel() {
+		Assert.Equal(800f * 1.15f * 1.15f, PlayerCtrl.CalculateAbility(2, 0.15f, 800f, 1), 2);
+		Assert.Equal(3f * 0.961f * 0.961f * 0.961f, PlayerCtrl.CalculateAbility(3, 0.039f, 3f, -1), 4);
+		// Levels below one leave the base.
+		Assert.Equal(10f, PlayerCtrl.CalculateAbility(-2, 0.08f, 10f, -1));
+	}
+
+	[Theory]
+	[InlineData(8, 1f)]
+	[InlineData(18, 0.8f)]
+	[InlineData(60, 0f)]
+	public void AMinionsShotLosesTwoPercentForEachPointOfArmourAboveEight(int armour, float share) {
+		Play.Race(3);
+		MainMenu.variables.vehicle[0].Armor = armour;
+		PlayerCtrl pc = Again();
+		Assert.True(Play.Until(() => Active("Laser(Clone)").Length > 0, 30f));
+		GameObject shot = Active("Laser(Clone)")[0];
+		float hp = pc.hp;
+		Assert.True(Play.Until(() => shot == null, 4f));
+		Assert.Equal(hp - (float)pc.minjonDamageBase * share, pc.hp, 2);
+	}
+
+	[Theory]
+	[InlineData(38f, 3)]
+	[InlineData(42f, 2)]
+	[InlineData(47f, 1)]
+	public void DistanceAgainstTimeStarsGoByTheTimeAtTheLine(float time, int stars) {
+		PlayerCtrl pc = Play.Race(2);
+		pc.vreme = time;
+		pc.brojPredjenihMetara = 466f;
+		GameHost.Wait(GameHost.FrameTime);
+		Assert.True(pc.postavljenFinish);
+		Assert.Equal(stars, MainMenu.StarsInCampaign[2]);
+	}
+
+	[Fact]
+	public void DistanceAgainstTimeIsLostPastTheTimeAndStarsAreNeverLowered() {
+		PlayerCtrl pc = Play.Race(2);
+		pc.vreme = 45.5f;
+		GameHost.Wait(GameHost.FrameTime);
+		Assert.True(pc.gameOverKrece);
+		pc = Play.Race(2);
+		MainMenu.StarsInCampaign[2] = 3;
+		pc.vreme = 47f;
+		pc.brojPredjenihMetara = 466f;
+		GameHost.Wait(GameHost.FrameTime);
+		Assert.Equal(3, MainMenu.StarsInCampaign[2]);
+		Assert.True(pc.GetComponent<MissionControl>().nePrikazujZvezdice);
+	}
+
+	[Theory]
+	[InlineData(3, 5, 1)]
+	[InlineData(3, 6, 2)]
+	[InlineData(7, 12, 2)]
+	[InlineData(7, 13, 3)]
+	public void SurviveEndsThreeSecondsEarlyWithStarsForTheMinionsCrashed(int level, int crashed, int stars) {
+		PlayerCtrl pc = Play.Race(level);
+		pc.minionsCrashed = crashed;
+		// The clock runs from the end of the countdown.
+		pc.GetComponent<MissionControl>().survivalTime = 3.01f;
+		Assert.True(Play.Until(() => pc.postavljenFinish, 5f));
+		Assert.Equal(stars, MainMenu.StarsInCampaign[level]);
+	}
+
+	[Theory]
+	[InlineData(8, 7, 29f, 0)]
+	[InlineData(8, 8, 29f, 3)]
+	[InlineData(8, 8, 33f, 2)]
+	[InlineData(19, 18, 75f, 1)]
+	public void KillANumberEndsAtTheLevelsCountWithStarsForTheTime(int level, int crashed, float time, int stars) {
+		PlayerCtrl pc = Play.Race(level);
+		pc.vreme = time;
+		pc.minionsCrashed = crashed;
+		GameHost.Wait(GameHost.FrameTime);
+		Assert.Equal(stars > 0, pc.zavrsioNivo);
+		Assert.Equal(stars, MainMenu.StarsInCampaign[level]);
+	}
+
+	[Fact]
+	public void EachReviveDoublesTheNextCostUpTo64PowerCores() {
+		PlayerCtrl pc = Play.Race(2, 3);
+		MainMenu.variables.powercores = 1000;
+		foreach (int cost in new[] { 1, 2, 4, 8, 16, 32, 64, 64 }) {
+			GameHost.Wait(3.5f);
+			pc.hp = 0f;
+			Assert.True(Play.Until(() => pc.gameOver, 3f));
+			int cores = MainMenu.variables.powercores;
+			Press(479f, 272f);
+			Assert.Equal(cores - cost, MainMenu.variables.powercores);
+		}
+	}
+
+	[Theory]
+	[InlineData(3, 1, 950, 950, 0)]
+	[InlineData(7, 2, 1500, 1500, 0)]
+	[InlineData(12, 3, 2000, 2750, 5)]
+	[InlineData(18, 0, 2000, 2000, 0)]
+	public void TheFinishPaysTheLevelsBandAndTheStarsBonusAndContinuePaysItsOwnTally(int level, int stars, int finish, int rewards, int cores) {
+		PlayerCtrl pc = Play.Race(level);
+		MainMenu.StarsInCampaign[level] = stars;
+		int gold = MainMenu.variables.gold, powercores = MainMenu.variables.powercores;
+		pc.MakeFinish();
+		Assert.Equal(gold + finish, MainMenu.variables.gold);
+		Assert.Equal(powercores + cores, MainMenu.variables.powercores);
+		Assert.True(Play.Until(() => Drawn("RewardsTxt"), 3f));
+		Press(454f, 517f);
+		Assert.Equal(gold + finish + rewards, MainMenu.variables.gold);
+	}
 }
