@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -181,11 +180,21 @@ public class RaceTests {
 		PlayerCtrl pc = Play.Race(3, 1, 0);
 		GameObject minion = MinionAhead(40f, 80f);
 		double hp = HP(minion);
+		Ai_Minion[] others = Engine.Active<Ai_Minion>().Where(m => m.gameObject != minion).ToArray();
+		double[] before = others.Select(m => m.HP).ToArray();
 		A();
 		TapOn(minion);
 		Assert.Same(minion, pc.Target);
 		Assert.True(Play.Until(() => HP(minion) < hp, 3f));
 		Assert.Equal(hp - 110, HP(minion), 1);
+		// His passive: the axe's hit splashes every other minion within 35.
+		int splashed = 0;
+		for (int i = 0; i < others.Length; i++)
+			if (Vector3.Distance(others[i].transform.position, minion.transform.position) < 35f) {
+				Assert.Equal(before[i] - 110, others[i].HP, 1);
+				splashed++;
+			}
+		Assert.True(splashed > 0);
 		B();
 		Assert.True(pc.neunistivostVikinga);
 		Assert.True(Play.Until(() => !pc.neunistivostVikinga, 3f));
