@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -755,5 +756,18 @@ public class RaceTests {
 		Assert.True(Play.Until(() => Drawn("RewardsTxt"), 3f));
 		Press(454f, 517f);
 		Assert.Equal(gold + finish + rewards, MainMenu.variables.gold);
+	}
+
+	[Fact]
+	public void FreeRideWithObstaclesPutsOutEachOfItsFourPowerUps() {
+		Play.Race(2, 3);
+		HashSet<string> seen = new HashSet<string>();
+		Play.Until(() => {
+			foreach (KretanjePowerUpova p in Engine.Active<KretanjePowerUpova>())
+				seen.Add(p.name);
+			return false;
+		}, 200f);
+		Assert.Superset(new HashSet<string> { "mod_ulti_speed(Clone)", "mod_moneyboost(Clone)",
+			"mod_boost_shield(Clone)", "mod_boost_magnet(Clone)" }, seen);
 	}
 }
