@@ -84,9 +84,7 @@ public class MetakAA : MonoBehaviour
 				Destroy(gameObject);
 
 		    }
-			// This branch runs for any collider in multiplayer, not only players, and expects a
-			// PlayerCtrl on the hit object.
-			if(MainMenu.multiplayerScene)
+			if(MainMenu.multiplayerScene && collision.gameObject.name == "_PLAYER(Clone)")
 		    {
 				collision.gameObject.GetComponent<PlayerCtrl>().PogodakMetka(damageForMp);
 				collision.gameObject.GetComponent<PlayerCtrl>().PrimenaPasiva(passive,0);

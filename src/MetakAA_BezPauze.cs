@@ -85,9 +85,7 @@ public class MetakAA_BezPauze : MonoBehaviour
 				Destroy(gameObject);
 
 		    }
-			// A minion hit in multiplayer can reach this block too, because Destroy only takes
-			// effect at end of frame.
-			if(MainMenu.multiplayerScene)
+			if(MainMenu.multiplayerScene && collision.gameObject.name == "_PLAYER(Clone)")
 		    {
 				collision.gameObject.GetComponent<PlayerCtrl>().PogodakMetka(damageForMp);
 				collision.gameObject.GetComponent<PlayerCtrl>().PrimenaPasiva(passive,damageForPassive);

@@ -136,7 +136,7 @@ public class Metak_AB1 : MonoBehaviour
 					pc.GetComponent<PlayerCtrl>().hp = pc.GetComponent<PlayerCtrl>().basheHp;
 					}
                 }
-
+				Destroy(gameObject);
                 }
 			}
 			// In single player the proximity hit applies to minions only, not bosses.

@@ -700,8 +700,8 @@ public partial class PlayerCtrl : MonoBehaviour  {
 			}
 			
 		}
-		// In mode 1 a head start is cancelled as soon as it is seen.
-		if(MainMenu.bonusHeadStart && IsPlayer && MainMenu.gameMode==1){
+		// In mode 1 and in multiplayer a head start is cancelled as soon as it is seen.
+		if(MainMenu.bonusHeadStart && IsPlayer && (MainMenu.gameMode==1 || MainMenu.multiplayerScene)){
 			MainMenu.bonusHeadStart=false;
 		}
 		//This is tutorial

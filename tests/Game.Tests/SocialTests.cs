@@ -51,11 +51,6 @@ public class SocialTests {
 		return (GameObject)typeof(PlayerCtrl).GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(pc);
 	}
 
-	static void Until(System.Func<bool> done, float seconds) {
-		for (float t = 0; t < seconds && !done(); t += 0.5f)
-			GameHost.Wait(0.5f);
-	}
-
 	// Jobs
 
 	[Fact]
@@ -155,7 +150,7 @@ public class SocialTests {
 		foreach (GameObject bot in pc.BotPlayer)
 			bot.transform.position = new Vector3(bot.transform.position.x, bot.transform.position.y, -80f);
 		GameObject.Find("FINISH_MP").transform.position = new Vector3(0.5f, 21.11f, 200f);
-		Until(() => pc.pobedioMP, 40);
+		Play.Until(() => pc.pobedioMP, 40);
 		Assert.True(pc.pobedioMP);
 		Assert.False(pc.izgubioMP);
 		Assert.Equal(20490, MainMenu.variables.gold);
@@ -180,7 +175,7 @@ public class SocialTests {
 		GameObject bot = pc.BotPlayer[0];
 		bot.transform.position = new Vector3(bot.transform.position.x, bot.transform.position.y, 60f);
 		GameObject.Find("FINISH_MP").transform.position = new Vector3(0.5f, 21.11f, 200f);
-		Until(() => pc.izgubioMP, 40);
+		Play.Until(() => pc.izgubioMP, 40);
 		Assert.True(pc.izgubioMP);
 		Assert.True(bot.GetComponent<PlayerCtrl>().pobedioMP);
 		Assert.False(pc.pobedioMP);
@@ -320,6 +315,19 @@ public class SocialTests {
 		GameHost.Wait(0.1f);
 		Assert.True(pc.preventingAbillities);
 		Assert.True(Private(bot, "preventingAbillitiesParticlePojava").activeSelf);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void AnAutoAttackLaserInTheMultiplayerRacePassesNoHitToWhatIsNoRacer() {
+		Fresh();
+		PlayerCtrl pc = Race(0);
+		GameHost.Wait(6f);
+		GameObject box = new GameObject("box");
+		box.AddComponent<BoxCollider>().size = new Vector3(4f, 4f, 1f);
+		box.transform.position = pc.transform.position + new Vector3(0f, 0f, 12f);
+		Object.Instantiate(pc.GY_AA_Laser, pc.transform.position + new Vector3(0f, 0f, 6f), Quaternion.identity);
+		GameHost.Wait(0.3f);
 		Assert.Empty(Engine.errors);
 	}
 }
