@@ -2174,6 +2174,13 @@ public class MainMenu : MonoBehaviour
                     gameMode = 2;
                     SwitchScreen(selectionScreen);
                 }
+                if (GUI.Button(new Rect(180, 520, 599, 97), freeWithObstaclesBtn) && (odgovorNaInvite == false) && (dlgInvite == false))
+                {
+                    GetComponent<AudioSource>().PlayOneShot(zvukDrveta1);
+
+                    gameMode = 3;
+                    SwitchScreen(selectionScreen);
+                }
             }
              
         }

@@ -114,6 +114,20 @@ public class MenuTests {
 	}
 
 	[Fact]
+	public void FreeRaceWithObstaclesGoesToARaceWithoutMinions() {
+		Fresh();
+		Click(StartX, StartY);
+		Click(ModeX, 560);
+		Assert.Equal(3, MainMenu.gameMode);
+		ChooseAndConfirm();
+		GameHost.Wait(1f);
+		Assert.Equal(1, GameHost.Scene);
+		GameHost.Wait(20f);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("minion"));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void CampaignLevelIsChosenItsMissionReadAndTheRaceLoadsBehindTheLoadingScreen() {
 		Fresh();
 		Click(StartX, StartY);
