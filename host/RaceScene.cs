@@ -185,6 +185,17 @@ public static partial class Scenes {
 		}
 	}
 
+	/// <summary>A lava segment with a drill, which drops the boulders through an event of its "drill_1" clip.</summary>
+	static GameObject WithDrill(GameObject segment) {
+		Asset(() => {
+			Drill d = Obj("Drill", segment.transform, new Vector3(lanes[2], 25f, 60f)).AddComponent<Drill>();
+			d.dril = d.gameObject;
+			Clips(d.gameObject, "drill_1", "drill_stop").AddEvent("drill_1", 0.5f, "PustiBolderse");
+			return d.gameObject;
+		});
+		return segment;
+	}
+
 	/// <summary>The object pools (PullManager), each with its prefab.</summary>
 	static void Pools() {
 		// Track segments, 139.5 long. Each pool's segment holds a few markers, each in its own lane but never in lane 2
@@ -193,17 +204,9 @@ public static partial class Scenes {
 		Pool("levels", Segment("levels", "jump", 0, "AirJumper", 2, "duck", 3));
 		Pool("levelsTime", Segment("levelsTime", "stop", 3, "Prazno", 0, "oneKill", 2));
 		Pool("level1", Segment("level1"));
-		GameObject lava = Segment("lavalevels", "stop", 0, "jump", 3);
-		Asset(() => {
-			// The drill drops the boulders through an event of its "drill_1" clip.
-			Drill d = Obj("Drill", lava.transform, new Vector3(lanes[2], 25f, 60f)).AddComponent<Drill>();
-			d.dril = d.gameObject;
-			Clips(d.gameObject, "drill_1", "drill_stop").AddEvent("drill_1", 0.5f, "PustiBolderse");
-			return d.gameObject;
-		});
-		Pool("lavalevels", lava);
+		Pool("lavalevels", WithDrill(Segment("lavalevels", "stop", 0, "jump", 3)));
 		Pool("lavalevelsTime", Segment("lavalevelsTime", "Prazno", 3, "duck", 0));
-		Pool("lavalevel1", Segment("lavalevel1"));
+		Pool("lavalevel1", WithDrill(Segment("lavalevel1")));
 		Pool("blendLevel", Segment("blendLevel"));
 		Pool("minion", Minion(false));
 		Pool("BigMinion", Minion(true));

@@ -366,6 +366,7 @@ namespace UnityEngine {
 					DestroyNow(go);
 			pendingLevel = -1;
 			pendingAsync = null;
+			fixedAccumulator = 0f;
 			objects.Clear();
 			invokes.Clear();
 			coroutines.Clear();

@@ -146,6 +146,12 @@ public class BossTests {
 	}
 
 	[Fact]
+	public void DrillOnTheLavaTrackDropsBouldersAtALateBossLevel() {
+		Play.Race(15);
+		Assert.True(Play.Until(() => UnityEngine.Object.FindObjectsOfType(typeof(FallingBoulders)).Length > 0, 30f));
+	}
+
+	[Fact]
 	public void BossAtHpZeroDiesAndTheLevelIsWonWithItsStars() {
 		PlayerCtrl pc = Play.Race(5);
 		Boss boss = Ahead();
