@@ -16,7 +16,7 @@ namespace UnityEngine {
 		internal static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
 		internal static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
 
-		public static Color Lerp(Color a, Color b, float t) {
+		internal static Color Lerp(Color a, Color b, float t) {
 			t = Mathf.Clamp01(t);
 			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
 		}

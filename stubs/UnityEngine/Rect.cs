@@ -18,7 +18,7 @@ namespace UnityEngine {
 		internal float xMax { get { return m_x + m_width; } }
 		internal float yMax { get { return m_y + m_height; } }
 
-		public bool Contains(Vector2 point) {
+		internal bool Contains(Vector2 point) {
 			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
 		}
 
