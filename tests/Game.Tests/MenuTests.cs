@@ -13,16 +13,8 @@ public class MenuTests {
 	static readonly float[] TileX = { 214, 349, 487, 630, 763 };
 	const float RewardX = 483, RewardY = 420, TryX = 467, TryY = 539, OkX = 473, OkY = 472;
 
-	/// <summary>A new install; the menu's statics are set as a new process has them (they outlive a scene).</summary>
+	/// <summary>A new install, past its first frames.</summary>
 	static void Fresh() {
-		MainMenu.powerUpPackOfCoinsLevel = MainMenu.powerUpCoinMagnetLevel = MainMenu.powerUpDamageLevel = 0;
-		MainMenu.powerUpShieldLevel = MainMenu.powerUpUltiLevel = MainMenu.powerUpSpeedLevel = 0;
-		MainMenu.bonusScoreBoosterInt = MainMenu.bonusCoinBoosterInt = MainMenu.bonusHeadStartInt = 0;
-		MainMenu.dailyReward = 0;
-		MainMenu.achEvolveAllPowerUps = false;
-		MainMenu.zvuk = MainMenu.ukljuciChat = true;
-		MainMenu.multiplayerScene = false;
-		Array.Clear(MainMenu.StarsInCampaign, 0, MainMenu.StarsInCampaign.Length);
 		Play.Fresh();
 		GameHost.Wait(0.1f);
 	}

@@ -12,6 +12,16 @@ static class Play {
 		Time.timeScale = 1f;
 		Engine.errors.Clear();
 		Engine.events.Clear();
+		// MainMenu's statics outlive a scene load, as in the game; a new start of the game has them as declared.
+		MainMenu.powerUpPackOfCoinsLevel = MainMenu.powerUpCoinMagnetLevel = MainMenu.powerUpDamageLevel = 0;
+		MainMenu.powerUpShieldLevel = MainMenu.powerUpUltiLevel = MainMenu.powerUpSpeedLevel = 0;
+		MainMenu.bonusScoreBoosterInt = MainMenu.bonusCoinBoosterInt = MainMenu.bonusHeadStartInt = 0;
+		MainMenu.coinsCollected = MainMenu.bestDistance = MainMenu.pvpDuel = MainMenu.pvpEarnings = MainMenu.minionsKilled = 0;
+		MainMenu.dailyReward = 0;
+		MainMenu.playerPicture = 10;
+		MainMenu.zvuk = MainMenu.ukljuciChat = true;
+		MainMenu.achEvolveAllPowerUps = MainMenu.tutorial = MainMenu.multiplayerScene = MainMenu.bonusHeadStart = false;
+		Array.Clear(MainMenu.StarsInCampaign, 0, MainMenu.StarsInCampaign.Length);
 		GameHost.Start();
 	}
 
@@ -28,12 +38,6 @@ static class Play {
 		MainMenu.level = level;
 		MainMenu.gameMode = gameMode;
 		MainMenu.variables.chosenChampion = champion;
-		// Statics an earlier test may have left on, which a new install starts without.
-		MainMenu.tutorial = MainMenu.multiplayerScene = MainMenu.bonusHeadStart = false;
-		MainMenu.bonusCoinBoosterInt = MainMenu.bonusScoreBoosterInt = MainMenu.bonusHeadStartInt = 0;
-		MainMenu.powerUpPackOfCoinsLevel = MainMenu.powerUpCoinMagnetLevel = MainMenu.powerUpDamageLevel = 0;
-		MainMenu.powerUpShieldLevel = MainMenu.powerUpSpeedLevel = MainMenu.powerUpUltiLevel = 0;
-		Array.Clear(MainMenu.StarsInCampaign, 0, MainMenu.StarsInCampaign.Length);
 		UnityEngine.Random.Seed(level * 10 + gameMode);
 		Engine.LoadScene(1);
 		GameHost.Wait(GameHost.FrameTime);

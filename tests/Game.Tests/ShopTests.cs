@@ -6,18 +6,9 @@ using Xunit;
 public class ShopTests {
 	static Variables V { get { return MainMenu.variables; } }
 
-	/// <summary>A fresh install. The menu's power-up levels and boosters are statics that outlive a scene load, as
-	/// in the game; a new start of the game has them at 0.</summary>
-	static void Fresh() {
-		MainMenu.powerUpPackOfCoinsLevel = MainMenu.powerUpCoinMagnetLevel = MainMenu.powerUpDamageLevel = 0;
-		MainMenu.powerUpShieldLevel = MainMenu.powerUpSpeedLevel = MainMenu.powerUpUltiLevel = 0;
-		MainMenu.bonusScoreBoosterInt = MainMenu.bonusCoinBoosterInt = MainMenu.bonusHeadStartInt = 0;
-		Play.Fresh();
-	}
-
 	/// <summary>The hub's Start, then "free with bots": the selection screen on champion 0.</summary>
 	static Player OpenSelection() {
-		Fresh();
+		Play.Fresh();
 		GameHost.Click(60, 60);
 		GameHost.Click(480, 440);
 		GameHost.Wait(1.5f);
@@ -26,7 +17,7 @@ public class ShopTests {
 
 	/// <summary>The hub's Shop button: the shop on its first page.</summary>
 	static void OpenShop() {
-		Fresh();
+		Play.Fresh();
 		GameHost.Click(800, 60);
 		GameHost.Wait(1f);
 	}

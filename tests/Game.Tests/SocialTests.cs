@@ -18,14 +18,6 @@ public class SocialTests {
 		GameHost.Wait(0.1f);
 	}
 
-	/// <summary>A fresh install; the counters the server ranks by are statics, so an earlier test's are cleared.</summary>
-	static void Fresh() {
-		MainMenu.coinsCollected = MainMenu.bestDistance = MainMenu.pvpDuel = MainMenu.pvpEarnings = MainMenu.minionsKilled = 0;
-		MainMenu.playerPicture = 10;
-		MainMenu.multiplayerScene = false;
-		Play.Fresh();
-	}
-
 	static MainMenu Menu() {
 		return (MainMenu)Object.FindObjectOfType(typeof(MainMenu));
 	}
@@ -55,7 +47,7 @@ public class SocialTests {
 
 	[Fact]
 	public void LeaderboardOpensFromTheHubAndARowOpensThatPlayersProfile() {
-		Fresh();
+		Play.Fresh();
 		Leaderboard();
 		Assert.Equal(new[] { "Nikola", "Marko", "Jelena", GameServer.Me }, Names());
 		Assert.Equal(GameServer.Me, MainMenu.playerProfile.username);
@@ -71,7 +63,7 @@ public class SocialTests {
 
 	[Fact]
 	public void OwnProfileShowsTheGamesCountersAndTakesAnEarnedAchievementAsAvatar() {
-		Fresh();
+		Play.Fresh();
 		MainMenu.coinsCollected = 1234;
 		MainMenu.minionsKilled = 512;
 		MainMenu.achKill500minions = true;
@@ -95,7 +87,7 @@ public class SocialTests {
 
 	[Fact]
 	public void AcceptedDuelGoesThroughTheSelectionToTheMultiplayerScene() {
-		Fresh();
+		Play.Fresh();
 		MainMenu.variables.champions[0].Locked = 2;
 		MainMenu.variables.vehicle[0].Locked = 2;
 		Leaderboard();
@@ -123,7 +115,7 @@ public class SocialTests {
 
 	[Fact]
 	public void AnInviteArrivesInTheHubAndIsDeclinedOrAccepted() {
-		Fresh();
+		Play.Fresh();
 		GameHost.Wait(GameServer.PingsBeforeInvite + 2);
 		Assert.True(MainMenu.invitedPlayer);
 		Assert.Equal("Marko", MainMenu.invitedName);
@@ -144,7 +136,7 @@ public class SocialTests {
 
 	[Fact]
 	public void MultiplayerRaceWonPaysTheStakeTwiceAndShowsThePedestal() {
-		Fresh();
+		Play.Fresh();
 		PlayerCtrl pc = Race(500);
 		Assert.Equal(19490, MainMenu.variables.gold);
 		foreach (GameObject bot in pc.BotPlayer)
@@ -170,7 +162,7 @@ public class SocialTests {
 
 	[Fact]
 	public void MultiplayerRaceLostKeepsTheStake() {
-		Fresh();
+		Play.Fresh();
 		PlayerCtrl pc = Race(500);
 		GameObject bot = pc.BotPlayer[0];
 		bot.transform.position = new Vector3(bot.transform.position.x, bot.transform.position.y, 60f);
@@ -195,7 +187,7 @@ public class SocialTests {
 
 	[Fact]
 	public void LeaderboardRanksByTheChosenTab() {
-		Fresh();
+		Play.Fresh();
 		MainMenu.bestDistance = 4000;
 		Leaderboard();
 		float[] tabs = { 460, 570, 675, 785 };
@@ -216,7 +208,7 @@ public class SocialTests {
 
 	[Fact]
 	public void StakeIsGatedOnGold() {
-		Fresh();
+		Play.Fresh();
 		MainMenu.variables.gold = 300;
 		GameHost.Click(60, 180);
 		Assert.True(MainMenu.betting);
@@ -233,7 +225,7 @@ public class SocialTests {
 		Assert.Equal(250, MainMenu.makeABet);
 		Assert.True(menu.selectionScreen.activeSelf);
 
-		Fresh();
+		Play.Fresh();
 		MainMenu.variables.gold = 300;
 		Leaderboard();
 		Row(1);
@@ -248,7 +240,7 @@ public class SocialTests {
 
 	[Fact]
 	public void InvitedPlayersAnswerByTheirGoldAndPresence() {
-		Fresh();
+		Play.Fresh();
 		Leaderboard();
 		Row(2);
 		Assert.Equal("Jelena", MainMenu.playerProfile.username);
@@ -271,7 +263,7 @@ public class SocialTests {
 
 	[Fact]
 	public void ServerKeepsItsPlayersAndTheUploadedRecordInTheDataFolder() {
-		Fresh();
+		Play.Fresh();
 		MainMenu.pvpDuel = 60;
 		Leaderboard();
 		string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(Application.persistentDataPath, "server-players.txt"));
@@ -284,7 +276,7 @@ public class SocialTests {
 
 	[Fact]
 	public void AnAbilityAimedByTappingABotHitsIt() {
-		Fresh();
+		Play.Fresh();
 		PlayerCtrl pc = Race(0);
 		GameHost.Wait(6f);
 		PlayerCtrl bot = pc.BotPlayer[0].GetComponent<PlayerCtrl>();
@@ -305,7 +297,7 @@ public class SocialTests {
 
 	[Fact]
 	public void AMadScientistBotBlocksThePlayersAbilitiesNearby() {
-		Fresh();
+		Play.Fresh();
 		MainMenu.variables.chosenVehicle = 2;
 		PlayerCtrl pc = Race(0);
 		PlayerCtrl bot = pc.BotPlayer[2].GetComponent<PlayerCtrl>();
@@ -320,7 +312,7 @@ public class SocialTests {
 
 	[Fact]
 	public void AnAutoAttackLaserInTheMultiplayerRacePassesNoHitToWhatIsNoRacer() {
-		Fresh();
+		Play.Fresh();
 		PlayerCtrl pc = Race(0);
 		GameHost.Wait(6f);
 		GameObject box = new GameObject("box");
