@@ -146,7 +146,7 @@ public class BuyBooster : MonoBehaviour {
 		}
 		else
 		{
-		// Levels 0 to 2 cost 600, 1000, 2000 gold; levels 3 and 4 map to 0 and show blank.
+		// Levels 0 to 2 cost 600, 1000, 2000 gold; levels 3 and 4 map to 0, show blank and are not sold for gold.
 		switch(trenutniNivoZaCenu)
 		{
 		case 0:
@@ -267,8 +267,8 @@ public class BuyBooster : MonoBehaviour {
 	//powerUP packs
 	if(poIndex<=3 || (poIndex==11 && !MainMenu.ukljuciBlagoSad))
 		{
-		// Upgrades stop at level 4.
-		if((price<=MainMenu.variables.gold && !isPC && GetLevel()<4) || (price<=MainMenu.variables.powercores && isPC && GetLevel()<4)) 
+		// Upgrades stop at level 4; a gold price of 0 buys nothing.
+		if((price>0 && price<=MainMenu.variables.gold && !isPC && GetLevel()<4) || (price<=MainMenu.variables.powercores && isPC && GetLevel()<4)) 
 			{
 			
 			GetComponent<AudioSource>().PlayOneShot(klikcanje);
@@ -319,7 +319,7 @@ public class BuyBooster : MonoBehaviour {
 	if(poIndex>3)
 		{
 		// Boosters with a true flag in GetBoolLevel can't be bought.
-		if((price<=MainMenu.variables.gold && !isPC && !GetBoolLevel() && GetLevel()<4) || (price<=MainMenu.variables.powercores && isPC && !GetBoolLevel() && GetLevel()<4)) 
+		if((price>0 && price<=MainMenu.variables.gold && !isPC && !GetBoolLevel() && GetLevel()<4) || (price<=MainMenu.variables.powercores && isPC && !GetBoolLevel() && GetLevel()<4)) 
 			{
 			
 			

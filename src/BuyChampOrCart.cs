@@ -23,11 +23,11 @@ public class BuyChampOrCart : MonoBehaviour {
 
 	public void OnMouseDown(){
 		if(isGold){
-			// Equal balance is enough, so a price of zero always succeeds and unlocks for free.
-			if(MainMenu.variables.gold >= cenaGold){
+			// Equal balance is enough; a price of zero means not for gold and buys nothing.
+			if(cenaGold > 0 && MainMenu.variables.gold >= cenaGold){
 				MainMenu.variables.gold -= cenaGold;
 				Otkljucaj();
-			}else if(!MainMenu.tutorial){
+			}else if(!MainMenu.tutorial && cenaGold > 0){
 				gotoShop.SetActive(true);
 			}
 		}else{
@@ -93,10 +93,10 @@ public class BuyChampOrCart : MonoBehaviour {
 		}
 		if(isGold){
 			no.gameObject.SetActive(true);
-			// Champion 5 has a gold price of zero, so the gold label is hidden for it.
-			if(MainMenu.variables.chosenChampion != 5){
+			// Champion and cart 5 have a gold price of zero, so the gold label is hidden for them.
+			if(cenaGold != 0){
 				no.gameObject.GetComponent<TextMesh>().text = cenaGold.ToString();
-			}if(MainMenu.variables.chosenChampion == 5){
+			}if(cenaGold == 0){
 				no.gameObject.SetActive(false);
 			}
 		}else{

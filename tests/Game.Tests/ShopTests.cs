@@ -327,6 +327,18 @@ public class ShopTests {
 	}
 
 	[Fact]
+	public void ChampionFiveIsNotSoldForGold() {
+		OpenSelection();
+		for (int i = 0; i < 5; i++)
+			Tap("ArrowRight");
+		int locked = V.champions[5].Locked;
+		Tap("BuyGoldChampion");
+		Assert.Equal(locked, V.champions[5].Locked);
+		Assert.Equal(19990, V.gold);
+		Assert.False(Shown("GoToShop"));
+	}
+
+	[Fact]
 	public void EachUpgradeCostsAndLastsLongerAndASpeedUpCostsACoreATenMinutes() {
 		OpenSelection();
 		Champion nordic = V.champions[0];
@@ -380,6 +392,18 @@ public class ShopTests {
 		Assert.Equal(100 - 5 - 10 - 30 - 50, V.powercores);
 		Assert.Equal(" ", Text("BuyShieldPC"));
 		Assert.True(Shown("ShieldLevel3"));
+	}
+
+	[Fact]
+	public void GoldDoesNotBuyAPowerUpsFourthLevel() {
+		OpenShop();
+		MainMenu.powerUpShieldLevel = MainMenu.powerUpSpeedLevel = 3;
+		GameHost.Wait(0.1f);
+		Tap("BuyShield");
+		Tap("BuySpeed");
+		Assert.Equal(3, MainMenu.powerUpShieldLevel);
+		Assert.Equal(3, MainMenu.powerUpSpeedLevel);
+		Assert.Equal(19990, V.gold);
 	}
 
 	[Fact]
