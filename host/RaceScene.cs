@@ -268,10 +268,10 @@ public static partial class Scenes {
 			GameObject animating = Clips(Obj("AnimatingMinjon", m.transform), "JumpMinion", "PadanjeMinjona").gameObject;
 			GameObject upper = Clips(Obj("RotatingGornjiDeo", m.transform), "VrtenjeGornjegDelaMinjona180", "VrtenjeGornjegDelaMinjona180a",
 				"VrtenjeGornjegDelaMinjona180b", "IspaljivanjeMinionMetka").gameObject;
-			// Between the racer's ray origins (y 20.11 and 23.11) and below the minion's own (21.89 up), 2-32 toward
-			// the racer in front (the minion faces -z) or behind.
-			Box(Obj("StartAutoAttackMinion", m.transform), new Vector3(0f, 0.15f, 17f), new Vector3(2f, 1.4f, 30f)).isTrigger = true;
-			Box(Obj("StartAutoAttackMinionBack", m.transform), new Vector3(0f, 0.15f, -17f), new Vector3(2f, 1.4f, 30f)).isTrigger = true;
+			// Below the racer's downward ray origin (y 23.11) and the minion's own (21.89 up), around its upward one (20.11,
+			// so that ray passes them to the finish), 2-32 toward the racer in front (the minion faces -z) or behind.
+			Box(Obj("StartAutoAttackMinion", m.transform), new Vector3(0f, -0.15f, 17f), new Vector3(2f, 2f, 30f)).isTrigger = true;
+			Box(Obj("StartAutoAttackMinionBack", m.transform), new Vector3(0f, -0.15f, -17f), new Vector3(2f, 2f, 30f)).isTrigger = true;
 			GameObject target = Obj("target", m.transform, new Vector3(0f, 4f, 0f));
 			GameObject laser = Prefab("Laser", typeof(Laser));
 			if (big) {

@@ -497,6 +497,17 @@ public class RaceTests {
 	}
 
 	[Fact]
+	public void SurviveReachesTheRewardsWithAMinionAheadInTheLaneAtTheFinish() {
+		PlayerCtrl pc = Play.Race(3);
+		pc.GetComponent<MissionControl>().survivalTime = 3.01f;
+		Assert.True(Play.Until(() => pc.postavljenFinish, 5f));
+		// A minion put out level with the finish in lane 1 jumps into the racer's lane, still ahead when the finish passes.
+		PullManager.GetPull("minion").PullObject(new Vector3(Lane(1), 20.89f, 60f), new Vector3(0f, 180f, 0f), false);
+		Assert.True(Play.Until(() => Drawn("RewardsTxt"), 6f));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void KillANumberEndsAtTheFifthMinionWithStarsForTheTime() {
 		// The Mad Scientist's ultimate strikes every minion on the track.
 		PlayerCtrl pc = Play.Race(4, 1, 5);
