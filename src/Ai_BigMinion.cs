@@ -353,7 +353,7 @@ public class Ai_BigMinion : MonoBehaviour {
 		// Shooting is blocked while falling, while lassoed, during revive, while passives prevent
 		// abilities, and after the level ends. The request stays pending until these clear,
 		// because paliLaser is reset only when a shot fires.
-		if (paliLaser && !paoJeUProvaliju && !pc.passivePreventingAbillities && !pc.trajanjeRevive && !uhvacenLasom && !pc.zavrsioNivo) {
+		if (paliLaser && !paoJeUProvaliju && !pc.preventingAbillitiesTimer && !pc.trajanjeRevive && !uhvacenLasom && !pc.zavrsioNivo) {
 
 			// Int Range(0, 5) gives 0 to 4, so only the first five shot clips can be chosen.
 			randomZvuk = Random.Range(0, 5);

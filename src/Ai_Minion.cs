@@ -357,7 +357,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 			// In the tutorial a minion fires at most two shots; paliLaser stays set while blocked,
 			// so a shot fires as soon as the conditions allow.
 			if (tutorialShots < 2 && pc.tutMinionsCantShot == false) {
-				if (paoJeUProvaliju == false && pc.trajanjeRevive == false && pc.passivePreventingAbillities == false && uhvacenLasom == false && pc.zavrsioNivo == false) {
+				if (paoJeUProvaliju == false && pc.trajanjeRevive == false && pc.preventingAbillitiesTimer == false && uhvacenLasom == false && pc.zavrsioNivo == false) {
 
 
 					// Range(0, 5) with integer arguments returns 0 to 4, so only the first five

@@ -595,7 +595,7 @@ public class Boss : MonoBehaviour {
 						ability = 0;
 					}
 					
-					if (pc.passivePreventingAbillities) {
+					if (pc.preventingAbillitiesTimer) {
 						ability = 0;
 					}
 

@@ -363,6 +363,21 @@ public class RaceTests {
 	}
 
 	[Fact]
+	public void TheMadScientistCartHoldsTheMinionsShotsForFiveSecondsFromTwentyIn() {
+		Play.Race(3);
+		MainMenu.variables.chosenVehicle = 5;
+		PlayerCtrl pc = Again();
+		Assert.True(Play.Until(() => Active("Laser(Clone)").Length > 0, 20f));
+		Assert.False(pc.preventingAbillitiesTimer);
+		Assert.True(Play.Until(() => pc.preventingAbillitiesTimer, 20f));
+		HashSet<GameObject> shots = new HashSet<GameObject>(Active("Laser(Clone)"));
+		Assert.False(Play.Until(() => Active("Laser(Clone)").Any(l => !shots.Contains(l)), 4.9f));
+		// A shot held back goes once the window closes.
+		Assert.True(Play.Until(() => Active("Laser(Clone)").Any(l => !shots.Contains(l)), 1f));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void PowerUpsGiveEnergyCoresHealthCoinsAShieldAMagnetDamageAndSpeedForTheirTime() {
 		// Free ride with obstacles (mode 3), in lane 2, clear of them.
 		PlayerCtrl pc = Play.Race(2, 3);
