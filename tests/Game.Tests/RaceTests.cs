@@ -572,6 +572,21 @@ public class RaceTests {
 	}
 
 	[Fact]
+	public void ReplayingALevelLeavesTheLaterLevelsOpen() {
+		PlayerCtrl pc = Play.Race(6);
+		MainMenu.unlockedLevel = 20;
+		pc.MakeFinish();
+		Assert.True(Play.Until(() => Drawn("RewardsTxt"), 3f));
+		Press(454f, 517f);
+		GameHost.Wait(0.1f);
+		Press(469f, 537f);
+		GameHost.Wait(0.1f);
+		Assert.Equal(0, GameHost.Scene);
+		Assert.Equal(20, MainMenu.unlockedLevel);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void QuitAsksFirstThenSavesAndLeavesForTheMenu() {
 		PlayerCtrl pc = Play.Race(3);
 		GameHost.Wait(6f);
