@@ -363,6 +363,21 @@ public class RaceTests {
 	}
 
 	[Fact]
+	public void TheMadScientistCartHoldsTheMinionsShotsForFiveSecondsFromTwentyIn() {
+		Play.Race(3);
+		MainMenu.variables.chosenVehicle = 5;
+		PlayerCtrl pc = Again();
+		Assert.True(Play.Until(() => Active("Laser(Clone)").Length > 0, 20f));
+		Assert.False(pc.preventingAbillitiesTimer);
+		Assert.True(Play.Until(() => pc.preventingAbillitiesTimer, 20f));
+		HashSet<GameObject> shots = new HashSet<GameObject>(Active("Laser(Clone)"));
+		Assert.False(Play.Until(() => Active("Laser(Clone)").Any(l => !shots.Contains(l)), 4.9f));
+		// A shot held back goes once the window closes.
+		Assert.True(Play.Until(() => Active("Laser(Clone)").Any(l => !shots.Contains(l)), 1f));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void PowerUpsGiveEnergyCoresHealthCoinsAShieldAMagnetDamageAndSpeedForTheirTime() {
 		// Free ride with obstacles (mode 3), in lane 2, clear of them.
 		PlayerCtrl pc = Play.Race(2, 3);
@@ -497,6 +512,17 @@ public class RaceTests {
 	}
 
 	[Fact]
+	public void SurviveReachesTheRewardsWithAMinionAheadInTheLaneAtTheFinish() {
+		PlayerCtrl pc = Play.Race(3);
+		pc.GetComponent<MissionControl>().survivalTime = 3.01f;
+		Assert.True(Play.Until(() => pc.postavljenFinish, 5f));
+		// A minion put out level with the finish in lane 1 jumps into the racer's lane, still ahead when the finish passes.
+		PullManager.GetPull("minion").PullObject(new Vector3(Lane(1), 20.89f, 60f), new Vector3(0f, 180f, 0f), false);
+		Assert.True(Play.Until(() => Drawn("RewardsTxt"), 6f));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void KillANumberEndsAtTheFifthMinionWithStarsForTheTime() {
 		// The Mad Scientist's ultimate strikes every minion on the track.
 		PlayerCtrl pc = Play.Race(4, 1, 5);
@@ -542,6 +568,21 @@ public class RaceTests {
 		Assert.Equal(7, MainMenu.unlockedLevel);
 		Assert.Equal(0, MainMenu.bonusScoreBoosterInt);
 		Assert.Equal(2, GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCtrl>().campaignMode);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void ReplayingALevelLeavesTheLaterLevelsOpen() {
+		PlayerCtrl pc = Play.Race(6);
+		MainMenu.unlockedLevel = 20;
+		pc.MakeFinish();
+		Assert.True(Play.Until(() => Drawn("RewardsTxt"), 3f));
+		Press(454f, 517f);
+		GameHost.Wait(0.1f);
+		Press(469f, 537f);
+		GameHost.Wait(0.1f);
+		Assert.Equal(0, GameHost.Scene);
+		Assert.Equal(20, MainMenu.unlockedLevel);
 		Assert.Empty(Engine.errors);
 	}
 
