@@ -40,20 +40,13 @@ public static class GameHost {
 		Frame();
 	}
 
-	/// <summary>A press on the named object: at the pixel where a camera sees it, else straight to its handlers.</summary>
+	/// <summary>A press on the named object at the pixel where a camera sees its enabled collider; false if none is.</summary>
 	public static bool Tap(string name) {
 		GameObject go = GameObject.Find(name);
-		if (go == null)
-			return false;
 		Vector3 screen;
-		if (MouseEvents.ScreenPointOf(go, out screen)) {
-			Click(screen.x, Screen.height - screen.y);
-			return true;
-		}
-		go.Send("OnMouseDown");
-		go.Send("OnMouseUp");
-		go.Send("OnMouseUpAsButton");
-		Frame();
+		if (go == null || !MouseEvents.ScreenPointOf(go, out screen))
+			return false;
+		Click(screen.x, Screen.height - screen.y);
 		return true;
 	}
 
@@ -104,8 +97,9 @@ public static class GameHost {
 			Click(Number(words, 1), Number(words, 2));
 			break;
 		case "tap":
-			if (words.Length < 2 || !Tap(string.Join(" ", words, 1, words.Length - 1)))
-				return "no such object\n" + Look();
+			string name = string.Join(" ", words, 1, words.Length - 1);
+			if (!Tap(name))
+				return (GameObject.Find(name) == null ? "no such object\n" : "nothing under the press\n") + Look();
 			break;
 		case "swipe":
 			if (words.Length < 2 || Array.IndexOf(new[] { "left", "right", "up", "down" }, words[1]) < 0)
