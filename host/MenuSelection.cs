@@ -103,9 +103,8 @@ public static partial class Scenes {
 			rc.levels[s] = Add<AnimationManager>(skin);
 			rc.levels[s].chosenNumb = index;
 			rc.levels[s].isChampion = champion;
-			// "selectidle" loops, as an idle clip does (AnimationManager restarts whatever is not playing).
 			if (champion)
-				Clips(skin, "Select").AddClip("selectidle", float.PositiveInfinity);
+				Clips(skin, "Select", "selectidle");
 			skin.SetActive(s == 0);
 		}
 		rc.fxParticle = Obj(name + "Fx", go.transform);
