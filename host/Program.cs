@@ -17,5 +17,6 @@ public static class Program {
 				break;
 			Console.Write(output);
 		}
+		GameHost.Quit();
 	}
 }
