@@ -50,11 +50,11 @@ public static class GameHost {
 		return true;
 	}
 
-	public static void Swipe(string direction) {
-		Vector2 from = new Vector2(Screen.width / 2f, Screen.height / 2f);
+	/// <summary>A drag of 200 pixels from the window point from (default: the centre).</summary>
+	public static void Swipe(string direction, Vector2? from = null) {
 		Vector2 step = direction == "left" ? new Vector2(-50f, 0f) : direction == "right" ? new Vector2(50f, 0f)
 			: direction == "up" ? new Vector2(0f, -50f) : new Vector2(0f, 50f);
-		mouse = from;
+		mouse = from ?? new Vector2(Screen.width / 2f, Screen.height / 2f);
 		held = true;
 		Frame();
 		for (int i = 0; i < 4; i++) {
@@ -110,14 +110,14 @@ public static class GameHost {
 			break;
 		case "swipe":
 			if (words.Length < 2 || Array.IndexOf(new[] { "left", "right", "up", "down" }, words[1]) < 0)
-				return "swipe left|right|up|down\n";
-			Swipe(words[1]);
+				return "swipe left|right|up|down [X Y]\n";
+			Swipe(words[1], words.Length > 2 ? new Vector2(Number(words, 2), Number(words, 3)) : (Vector2?)null);
 			break;
 		case "wait":
 			Wait(Number(words, 1));
 			break;
 		default:
-			return "commands: click X Y, tap NAME, swipe left|right|up|down, wait SECONDS, look, quit\n";
+			return "commands: click X Y, tap NAME, swipe left|right|up|down [X Y], wait SECONDS, look, quit\n";
 		}
 		return Look();
 	}

@@ -21,7 +21,7 @@ namespace UnityEngine {
 		internal static readonly List<GuiDraw> draws = new List<GuiDraw>();
 		static readonly Stack<Area> areas = new Stack<Area>();
 		static GuiPass pass;
-		static Vector2 press, release;
+		static Vector2 press, release, last, drag;
 		static bool used;
 
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
@@ -37,6 +37,10 @@ namespace UnityEngine {
 			Vector2 mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 			if (p == GuiPass.MouseDown) press = mouse;
 			if (p == GuiPass.MouseUp) release = mouse;
+			if (p != GuiPass.Layout) return;
+			// The mouse's move since the last frame while held (the touch drag that scrolls a scroll view).
+			drag = Input.GetMouseButton(0) && !Input.GetMouseButtonDown(0) ? new Vector2(mouse.x - last.x, mouse.y - last.y) : new Vector2(0f, 0f);
+			last = mouse;
 		}
 
 		public static void Label(Rect position, string text, GUIStyle style) { Draw("label", text, position); }
@@ -53,7 +57,11 @@ namespace UnityEngine {
 		public static void BeginGroup(Rect position) { Push(position, position.x, position.y); }
 		public static void EndGroup() { areas.Pop(); }
 
+		/// <summary>A drag that began inside the view moves its contents with it, kept within viewRect.</summary>
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) {
+			if (pass == GuiPass.Layout && Inside(Place(position), press))
+				scrollPosition = new Vector2(Mathf.Clamp(scrollPosition.x - drag.x, 0f, Math.Max(0f, viewRect.width - position.width)),
+					Mathf.Clamp(scrollPosition.y - drag.y, 0f, Math.Max(0f, viewRect.height - position.height)));
 			Push(position, position.x - scrollPosition.x, position.y - scrollPosition.y);
 			return scrollPosition;
 		}
