@@ -150,6 +150,24 @@ public class MenuTests {
 	}
 
 	[Fact]
+	public void TheTutorialsMenuStepsEndInAPopupWhoseNextLoadsTheRace() {
+		Fresh();
+		MainMenu.tutorial = true;	// as the tutorial race leaves it for the menu
+		Click(StartX, StartY);
+		Click(ModeX, FreeForAllY);
+		GameHost.Wait(1.5f);
+		foreach (string step in new[] { "BuyGoldChampion", "_NEXT", "ChooseChampion", "BuyGoldCart", "PlusSpeed", "BuyGoldSpeed", "ChooseCart", "Confirm" }) {
+			Assert.True(GameHost.Tap(step), step);
+			GameHost.Wait(1f);
+		}
+		GameHost.Wait(3f);
+		Assert.True(Active("TutorialPopup"));
+		Assert.Equal(0, GameHost.Scene);
+		Assert.True(GameHost.Tap("_NEXT"));
+		Assert.True(Play.Until(() => GameHost.Scene == 1, 5f));
+	}
+
+	[Fact]
 	public void EvolveAllPayoutIsSavedAndComesOnce() {
 		Fresh();
 		int gold = MainMenu.variables.gold;

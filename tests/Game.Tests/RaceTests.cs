@@ -642,6 +642,7 @@ public class RaceTests {
 		Assert.Equal(5, GameObject.Find("_NEXT").GetComponent<TutorialEngine>().tutorialCounter);
 		Assert.NotNull(GameObject.Find("TutorialPopup"));
 		Assert.False(MainMenu.tutorial);
+		Assert.True(GameHost.Tap("_NEXT"));
 		Assert.True(Play.Until(() => GameHost.Scene == 1, 5f));
 		Assert.Empty(Engine.errors);
 	}
