@@ -86,6 +86,18 @@ public class SocialTests {
 	}
 
 	[Fact]
+	public void AnAchievementBelowTheFirstThreeIsTakenAsAvatarAfterADragUpTheList() {
+		Play.Fresh();
+		MainMenu.achWind50Duels = true;
+		OwnProfile();
+		GameHost.Click(555, 540);
+		Assert.Equal(10, MainMenu.playerPicture);
+		GameHost.Swipe("up", new Vector2(685, 395));
+		GameHost.Click(555, 540);
+		Assert.Equal(3, MainMenu.playerPicture);
+	}
+
+	[Fact]
 	public void AcceptedDuelGoesThroughTheSelectionToTheMultiplayerScene() {
 		Play.Fresh();
 		MainMenu.variables.champions[0].Locked = 2;
