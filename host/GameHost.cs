@@ -40,28 +40,21 @@ public static class GameHost {
 		Frame();
 	}
 
-	/// <summary>A press on the named object: at the pixel where a camera sees it, else straight to its handlers.</summary>
+	/// <summary>A press on the named object at the pixel where a camera sees its enabled collider; false if none is.</summary>
 	public static bool Tap(string name) {
 		GameObject go = GameObject.Find(name);
-		if (go == null)
-			return false;
 		Vector3 screen;
-		if (MouseEvents.ScreenPointOf(go, out screen)) {
-			Click(screen.x, Screen.height - screen.y);
-			return true;
-		}
-		go.Send("OnMouseDown");
-		go.Send("OnMouseUp");
-		go.Send("OnMouseUpAsButton");
-		Frame();
+		if (go == null || !MouseEvents.ScreenPointOf(go, out screen))
+			return false;
+		Click(screen.x, Screen.height - screen.y);
 		return true;
 	}
 
-	public static void Swipe(string direction) {
-		Vector2 from = new Vector2(Screen.width / 2f, Screen.height / 2f);
+	/// <summary>A drag of 200 pixels from the window point from (default: the centre).</summary>
+	public static void Swipe(string direction, Vector2? from = null) {
 		Vector2 step = direction == "left" ? new Vector2(-50f, 0f) : direction == "right" ? new Vector2(50f, 0f)
 			: direction == "up" ? new Vector2(0f, -50f) : new Vector2(0f, 50f);
-		mouse = from;
+		mouse = from ?? new Vector2(Screen.width / 2f, Screen.height / 2f);
 		held = true;
 		Frame();
 		for (int i = 0; i < 4; i++) {
@@ -70,6 +63,13 @@ public static class GameHost {
 		}
 		held = false;
 		Frame();
+	}
+
+	/// <summary>The player's quit: OnApplicationQuit to the scene's active objects.</summary>
+	public static void Quit() {
+		foreach (GameObject go in Engine.SceneObjects())
+			if (go.activeInHierarchy)
+				go.Send("OnApplicationQuit");
 	}
 
 	public static string Look() {
@@ -104,19 +104,20 @@ public static class GameHost {
 			Click(Number(words, 1), Number(words, 2));
 			break;
 		case "tap":
-			if (words.Length < 2 || !Tap(string.Join(" ", words, 1, words.Length - 1)))
-				return "no such object\n" + Look();
+			string name = string.Join(" ", words, 1, words.Length - 1);
+			if (!Tap(name))
+				return (GameObject.Find(name) == null ? "no such object\n" : "nothing under the press\n") + Look();
 			break;
 		case "swipe":
 			if (words.Length < 2 || Array.IndexOf(new[] { "left", "right", "up", "down" }, words[1]) < 0)
-				return "swipe left|right|up|down\n";
-			Swipe(words[1]);
+				return "swipe left|right|up|down [X Y]\n";
+			Swipe(words[1], words.Length > 2 ? new Vector2(Number(words, 2), Number(words, 3)) : (Vector2?)null);
 			break;
 		case "wait":
 			Wait(Number(words, 1));
 			break;
 		default:
-			return "commands: click X Y, tap NAME, swipe left|right|up|down, wait SECONDS, look, quit\n";
+			return "commands: click X Y, tap NAME, swipe left|right|up|down [X Y], wait SECONDS, look, quit\n";
 		}
 		return Look();
 	}
