@@ -480,7 +480,10 @@ public class Ai_BigMinion : MonoBehaviour {
 			
 			pc.brojMinjona--;
 			pc.comboMinions++;
-			gameObject.SetActive(false);
+			if (ovoJeMetaKojaJeDodirnuta) {
+				pc.Target = null;
+			}
+			DestroyCall();
 			
 		}
 		
@@ -524,6 +527,7 @@ public class Ai_BigMinion : MonoBehaviour {
 				predahPosleSkoka = true;
 			
 				sina++;
+				prethodniSkokJeLevo = false;
 				//pomeranje ukoliko nije bilo savrseno
 				PotvrdaSine();
 			}
@@ -540,7 +544,7 @@ public class Ai_BigMinion : MonoBehaviour {
 				predahPosleSkoka = true;
 
 				// prethodniSkokJeLevo records the direction of the last jump so lanes 2 and 3
-				// prefer to keep moving the same way. An upward jump clears it.
+				// prefer to keep moving the same way. A right or upward jump clears it.
 				sina--;
 				prethodniSkokJeLevo = true;
 				//pomeranje ukoliko nije bilo savrseno
@@ -811,10 +815,11 @@ public class Ai_BigMinion : MonoBehaviour {
 		if (MainMenu.variables.chosenChampion == 5) {
 			
 			// Champion 5 shows the green effect only below 130 HP. It is parented to the upper
-			// body and has no timed Destroy.
+			// body and removed after 0.7 s, as the other champions' explosion.
 			if (HP < 130) {
 				PojavaBooma = Instantiate (zeleniBoom, new Vector3(transform.position.x, transform.position.y + 1.5f, transform.position.z - 7), Quaternion.Euler (new Vector3(20, 0, 0))) as GameObject;
 				PojavaBooma.transform.parent = RotatingGornjiDeo.transform;
+				Destroy(PojavaBooma, 0.7f);
 			}
 		}
 		else {
@@ -836,6 +841,7 @@ public class Ai_BigMinion : MonoBehaviour {
 			if (HP < 130) {
 				PojavaBooma = Instantiate (zeleniBoom, new Vector3(transform.position.x, transform.position.y + 1.5f, transform.position.z - 7), Quaternion.Euler (new Vector3(20, 0, 0))) as GameObject;
 				PojavaBooma.transform.parent = RotatingGornjiDeo.transform;
+				Destroy(PojavaBooma, 0.7f);
 			}
 		}
 		else {

@@ -489,7 +489,10 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 		if (this.gameObject.transform.position.z < -100) {
             pc.brojMinjona--;
             pc.comboMinions ++;
-            this.gameObject.SetActive(false);
+            if (ovoJeMetaKojaJeDodirnuta) {
+                pc.Target = null;
+            }
+            DestroyCall ();
 		}
 		
 		//Insigna od omege.
@@ -523,6 +526,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 				skocioDesnoTimer = 0f;
 				predahPosleSkoka = true;
 				sina += 1;
+				prethodniSkokJeLevo = false;
 				PotvrdaSine ();
 			}
 		}
@@ -766,6 +770,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 			if (HP < 130) {
 				PojavaBooma = Instantiate (zeleniBoom, new Vector3 (transform.position.x, transform.position.y+1.5f, transform.position.z-7), Quaternion.Euler (new Vector3 (20, 0, 0))) as GameObject;
 				PojavaBooma.gameObject.transform.parent = RotatingGornjiDeo.transform;
+				Destroy (PojavaBooma, 0.7f);
 
 			}
 
@@ -782,6 +787,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
             if (HP < 130) {
                 PojavaBooma = Instantiate(zeleniBoom, new Vector3(transform.position.x, transform.position.y + 1.5f, transform.position.z - 7), Quaternion.Euler(new Vector3(20, 0, 0))) as GameObject;
                 PojavaBooma.gameObject.transform.parent = RotatingGornjiDeo.transform;
+                Destroy(PojavaBooma, 0.7f);
 
             }
 

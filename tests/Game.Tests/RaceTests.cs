@@ -177,6 +177,27 @@ public class RaceTests {
 	}
 
 	[Fact]
+	public void AMinionLeftFarBehindGoesBackToItsPoolWithoutItsFireAndNoLongerTheTarget() {
+		PlayerCtrl pc = Play.Race(3, 1, 0);
+		GameObject minion = MinionAhead(40f, 80f);
+		A();
+		TapOn(minion);
+		Assert.True(Play.Until(() => HP(minion) < 99, 3f));
+		// The axe's own explosion is gone by then; the fire of the damage stays.
+		GameHost.Wait(0.6f);
+		Transform animating = minion.GetComponent<Ai_Minion>() ? minion.GetComponent<Ai_Minion>().AnimatingMinjon.transform
+			: minion.GetComponent<Ai_BigMinion>().AnimatingMinjon.transform;
+		Assert.True(animating.childCount > 0);
+		Assert.Same(minion, pc.Target);
+		minion.transform.position = new Vector3(minion.transform.position.x, minion.transform.position.y, -101f);
+		GameHost.Wait(0.1f);
+		Assert.False(minion.activeSelf);
+		Assert.Equal(0, animating.childCount);
+		Assert.Null(pc.Target);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void VikingThrowsTheAxeShieldsHimselfAndLeapsOnATappedMinion() {
 		PlayerCtrl pc = Play.Race(3, 1, 0);
 		GameObject minion = MinionAhead(40f, 80f);
