@@ -481,7 +481,7 @@ public class Boss : MonoBehaviour {
 				pauzaZaAutoAttackZvukTimer = 0f;
 				pauzaZaAutoAttackZvuk = false;
 				SpPassives();
-				HP -= 10f + ((MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power - 8) * 0.15f * MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power);
+				HP -= 10f + ((MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power - 8) * 0.15f * 10f);
 				PerformansPogodkaBossa();
 			}
 		}
@@ -1218,7 +1218,7 @@ public class Boss : MonoBehaviour {
 		// Skipped while the insignia is pending, so the gold dust hit shows only its own effect.
 		if (!insigna) {
 			
-			randomZvuk = UnityEngine.Random.Range (0, 5);
+			randomZvuk = UnityEngine.Random.Range (0, 7);
 			
 			if (randomZvuk >= 0 && randomZvuk < 1) {
 				zvukEksplozije = zvukEksplozije1;
@@ -1235,10 +1235,10 @@ public class Boss : MonoBehaviour {
 			if (randomZvuk >= 4 && randomZvuk < 5) {
 				zvukEksplozije = zvukEksplozije5;
 			}
-			if (randomZvuk >= 4 && randomZvuk < 6) {
+			if (randomZvuk >= 5 && randomZvuk < 6) {
 				zvukEksplozije = zvukEksplozije6;
 			}
-			if (randomZvuk >= 4 && randomZvuk <= 7) {
+			if (randomZvuk >= 6 && randomZvuk < 7) {
 				zvukEksplozije = zvukEksplozije7;
 			}
 
@@ -1267,11 +1267,12 @@ public class Boss : MonoBehaviour {
 				RotatingBoss.GetComponent<Animation>().Play ("BossPogodjen6");
 			}
 
-			// Champion 5 always gets the green boom, which is parented without a destroy timer.
-			// Others get one of two short explosions.
+			// Champion 5 always gets the green boom, parented and removed after 0.7 s. Others get
+			// one of two short explosions.
 			if (MainMenu.variables.chosenChampion == 5) {
 					PojavaBooma = Instantiate (zeleniBoom, new Vector3(transform.position.x, transform.position.y + 1.5f, transform.position.z - 7), Quaternion.Euler(new Vector3(20, 0, 0))) as GameObject;
 					PojavaBooma.gameObject.transform.parent = RotatingUpperBoss.transform;
+					Destroy(PojavaBooma, 0.7f);
 			} else {
 				if (UnityEngine.Random.Range(0f, 1f) > 0.6f) {
 					ExplozijaPojava = Instantiate (Explozija, new Vector3(transform.position.x, transform.position.y + 4, transform.position.z - 2.5f), transform.rotation) as GameObject;

@@ -65,9 +65,10 @@ public class Metak_AB1 : MonoBehaviour
 
 		void Update()
 		{
-		// Losing the player's target drops homing but keeps the shot flying.
+		// Losing the player's target drops homing, and its targeted mark, but keeps the shot flying.
 		if(pc.Target == null)
 		{
+		    OnDestroy();
 		    Target = null;
 		}
 
