@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Straight-flying projectile that probes 2 units ahead each frame and removes itself on hitting a
-/// minion or boss.
+/// Straight-flying projectile that probes its next step (at least 2 units) ahead each frame and
+/// removes itself on hitting a minion or boss.
 /// </summary>
 public class Metak : MonoBehaviour
 {
@@ -53,8 +53,9 @@ public class Metak : MonoBehaviour
 
 		    RaycastHit theHit;
 
-		// The ray is cast before moving, so a hit is checked from where the shot sat last frame.
-		if(Physics.Raycast (transform.position, transform.forward, out theHit, 2f))
+		// The ray is cast before moving, so a hit is checked from where the shot sat last frame,
+		// along the way it flies.
+		if(Physics.Raycast (transform.position, frontView ? transform.forward : -transform.forward, out theHit, Mathf.Max (2f, ProjectileSpeed * Time.deltaTime)))
 		            OnEnter(theHit.collider);
 
 			// Get Movement Vector

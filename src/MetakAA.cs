@@ -52,9 +52,8 @@ public class MetakAA : MonoBehaviour
 
 		    RaycastHit theHit;
 
-		// The ray follows transform.forward even when the shot moves backward, so it probes the
-		// side it is not heading.
-		if(Physics.Raycast (transform.position, transform.forward, out theHit, 2f))
+		// The ray follows the way the shot moves, backward too, over at least its next step.
+		if(Physics.Raycast (transform.position, frontView ? transform.forward : -transform.forward, out theHit, Mathf.Max (2f, ProjectileSpeed * Time.deltaTime)))
 		            OnEnter(theHit.collider);
 
 			// Get Movement Vector

@@ -52,7 +52,7 @@ public class MetakBrz : MonoBehaviour
 
 		    RaycastHit theHit;
 
-		if(Physics.Raycast (transform.position, transform.forward, out theHit, 2f))
+		if(Physics.Raycast (transform.position, frontView ? transform.forward : -transform.forward, out theHit, Mathf.Max (2f, ProjectileSpeed * Time.deltaTime)))
 		            OnEnter(theHit.collider);
 
 			// Get Movement Vector

@@ -117,7 +117,7 @@ public class MetakDS_Ulti : MonoBehaviour
 		    RaycastHit theHit;
 
 		// The ray is cast after moving, along transform.forward, not along the travel direction.
-		if(Physics.Raycast (transform.position, transform.forward, out theHit, 2f))
+		if(Physics.Raycast (transform.position, transform.forward, out theHit, Mathf.Max (2f, ProjectileSpeed * Time.deltaTime)))
 		            OnEnter(theHit.collider);
 
 

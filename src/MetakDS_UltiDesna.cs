@@ -110,7 +110,7 @@ public class MetakDS_UltiDesna : MonoBehaviour
 
 		    RaycastHit theHit;
 
-		if(Physics.Raycast (transform.position, transform.forward, out theHit, 2f))
+		if(Physics.Raycast (transform.position, transform.forward, out theHit, Mathf.Max (2f, ProjectileSpeed * Time.deltaTime)))
 		            OnEnter(theHit.collider);
 
 

@@ -41,7 +41,7 @@ public class MetakSport : MonoBehaviour
 
 		    RaycastHit theHit;
 
-		if(Physics.Raycast (transform.position, transform.forward, out theHit, 2f))
+		if(Physics.Raycast (transform.position, frontView ? transform.forward : -transform.forward, out theHit, 2f))
 		            OnEnter(theHit.collider);
 
 			// Get Movement Vector

@@ -1703,8 +1703,8 @@ public partial class PlayerCtrl : MonoBehaviour  {
 		}
 		
 		if(!pauzaIgre && !gameOver && !gameOverKrece && sacekajPreFinishMenijaTimer<2.5f){
-			// Distance grows per frame, not per second: speed 30 adds 0.58 m each frame.
-			brojPredjenihMetara +=(speed/300)*5.8f;
+			// Distance grows with time: speed 30 adds 0.58 m in each 60th of a second.
+			brojPredjenihMetara +=(speed/300)*5.8f*60f*Time.deltaTime;
 		}
 		
 		if(sacekajPolaSekunde){

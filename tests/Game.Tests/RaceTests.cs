@@ -656,6 +656,42 @@ public class RaceTests {
 	}
 
 	[Fact]
+	public void ABackViewShotHitsWhatItFliesIntoNotWhatItLeavesBehind() {
+		// Gaia's auto-attack laser, fired in the back view, flies toward -z.
+		PlayerCtrl pc = Play.Race(3, 1, 4);
+		GameHost.Wait(1f);
+		BackView();
+		GameObject minion = MinionAhead(40f, 80f);
+		Assert.True(Play.Until(() => Mathf.Abs(minion.transform.position.x - Lane(LaneOf(minion))) < 0.01f, 1f));
+		double hp = HP(minion);
+		Vector3 at = minion.transform.position + new Vector3(0f, 2f, 0f);
+		UnityEngine.Object.Instantiate(pc.GY_AA_Laser, at - new Vector3(0f, 0f, 1.5f), pc.transform.rotation);
+		GameHost.Wait(1f);
+		Assert.Equal(hp, HP(minion));
+		UnityEngine.Object.Instantiate(pc.GY_AA_Laser, minion.transform.position + new Vector3(0f, 2f, 3f), pc.transform.rotation);
+		Assert.True(Play.Until(() => HP(minion) < hp, 1f));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void TheDistanceRunGrowsWithTimeWhateverTheFrameRate() {
+		PlayerCtrl pc = Play.Race(2);
+		Assert.True(Play.Until(() => pc.speed > 30f, 10f));
+		// Metres run for each unit the track moves, over one second at 60 and at 30 frames a second.
+		System.Func<float, float> rate = dt => {
+			float run = pc.brojPredjenihMetara, moved = 0f;
+			for (float t = 0f; t < 1f; t += dt) {
+				moved += pc.speed * dt;
+				Engine.Frame(dt);
+			}
+			return (pc.brojPredjenihMetara - run) / moved;
+		};
+		float at60 = rate(1f / 60f);
+		Assert.Equal(at60, rate(1f / 30f), 1);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void TheTutorialRunsItsPhasesThenLeadsTheMenusStepsAndTheRaceGoesOn() {
 		// New saves start at level 2 (the code keeps the tutorial off); level 1 is still the tutorial.
 		PlayerCtrl pc = Play.Race(1);
