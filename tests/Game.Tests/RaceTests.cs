@@ -414,7 +414,7 @@ public class RaceTests {
 		Assert.Equal(1, pc.pickedUpPowerCores);
 		pc.hp = pc.basheHp / 2f;
 		Take(pc, pc.powerUpHeal);
-		Assert.Equal(pc.basheHp, pc.hp);
+		Assert.Equal(pc.basheHp * 5f / 6f, pc.hp, 1);
 		int coins = MainMenu.coins;
 		Take(pc, pc.powerUpPackOfCoins);
 		Assert.Equal(coins + 15, MainMenu.coins);
