@@ -166,6 +166,25 @@ public class BossTests {
 	}
 
 	[Fact]
+	public void TheLastLevelWonUnlocksTheTwoLockedChampionsAndTheirCartsInTheSave() {
+		PlayerCtrl pc = Play.Race(20);
+		Boss boss = Ahead();
+		boss.HP = 50f;
+		Assert.True(Follow(pc, boss, () => boss.HP <= 0f, 6f));
+		Assert.True(Play.Until(() => GameHost.Look().Contains("texture CongratulationsFinishCampaignTxt"), 10f));
+		// Its continue button (PlayerCtrl's 900x600 GUI).
+		GameHost.Click(439f * Screen.width / 900f, 430f * Screen.height / 600f);
+		GameHost.Wait(0.1f);
+		Assert.Equal(0, GameHost.Scene);
+		Play.Restart();
+		foreach (int i in new[] { 1, 4 }) {
+			Assert.Equal(1, MainMenu.variables.champions[i].Locked);
+			Assert.Equal(1, MainMenu.variables.vehicle[i].Locked);
+		}
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void AttackDroppedDuringARevivePausesAndTheBossAttacksAgain() {
 		PlayerCtrl pc = Play.Race(5);
 		Boss boss = TheBoss();
