@@ -475,9 +475,11 @@ public partial class PlayerCtrl : MonoBehaviour
 		public void SlowDown (float factor, float time)
 		{
 				PokaziSpeedSlowParticle ();
-				// The speed at cast time is saved and written back after `time` seconds. For
-				// example, factor 0.15 on speed 20 gives 17 for the duration.
-				savedSpeedSD = speed;
+				// The speed at cast time is saved and written back after `time` seconds; a slowdown
+				// cast while one is on keeps the speed saved by the first. For example, factor 0.15
+				// on speed 20 gives 17 for the duration.
+				if (!IsInvoking ("RestoreSpeedFromSlowDown"))
+						savedSpeedSD = speed;
 				speed = speed - speed * factor;
 				Invoke ("RestoreSpeedFromSlowDown", time);
 		}

@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace UnityEngine {
 	internal static class Engine {
-		class Invocation {
+		internal class Invocation {
 			internal MonoBehaviour owner;
 			internal string method;
 			internal float due;
@@ -36,7 +36,7 @@ namespace UnityEngine {
 		internal static AsyncOperation pendingAsync;
 		static int pendingLevel = -1;
 		static float fixedAccumulator;
-		static readonly List<Invocation> invokes = new List<Invocation>();
+		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<PendingDestroy> destroys = new List<PendingDestroy>();
 		static readonly Dictionary<string, MethodInfo> methodCache = new Dictionary<string, MethodInfo>();

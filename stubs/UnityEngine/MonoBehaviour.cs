@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): MonoBehaviour, the base of every game script: Invoke,
-// InvokeRepeating and coroutines, all run by the frame loop in Engine.
+// InvokeRepeating, IsInvoking and coroutines, all run by the frame loop in Engine.
 using System.Collections;
 
 namespace UnityEngine {
@@ -13,6 +13,10 @@ namespace UnityEngine {
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate) {
 			Engine.AddInvoke(this, methodName, time, repeatRate);
+		}
+
+		public bool IsInvoking(string methodName) {
+			return Engine.invokes.Exists(i => i.owner == this && i.method == methodName);
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine) {

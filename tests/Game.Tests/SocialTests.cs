@@ -308,6 +308,27 @@ public class SocialTests {
 	}
 
 	[Fact]
+	public void ASlowdownOnTopOfAnotherLeavesTheRacerAtItsSpeedWhenBothEnd() {
+		Play.Fresh();
+		PlayerCtrl pc = Race(0);
+		GameHost.Wait(12f);
+		// The bots far behind: the racer ahead of them speeds up by itself, a little.
+		foreach (GameObject bot in pc.BotPlayer)
+			bot.transform.position = new Vector3(bot.transform.position.x, bot.transform.position.y, -80f);
+		GameHost.Wait(0.1f);
+		float speed = pc.speed;
+		// The Demon Lord's second ability slows by 15% for 1.5 s, each hit.
+		pc.PrimenaPasiva(Passive.DL_A2_DOT_SlowDown, 0f);
+		GameHost.Wait(0.5f);
+		pc.PrimenaPasiva(Passive.DL_A2_DOT_SlowDown, 0f);
+		Assert.True(pc.speed < speed);
+		// The second ends 2 s after the first began.
+		GameHost.Wait(1.6f);
+		Assert.InRange(pc.speed, speed, speed + 1f);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void AMadScientistBotBlocksThePlayersAbilitiesNearby() {
 		Play.Fresh();
 		MainMenu.variables.chosenVehicle = 2;
