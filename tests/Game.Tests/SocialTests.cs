@@ -302,8 +302,11 @@ public class SocialTests {
 		GameHost.Click(at.x, Screen.height - at.y);
 		Assert.Same(bot.gameObject, pc.Target);
 		float hp = bot.hp;
-		GameHost.Wait(3f);
-		Assert.True(bot.hp < hp);
+		Assert.True(Play.Until(() => bot.hp < hp, 3f));
+		// The near hit lands once.
+		hp = bot.hp;
+		GameHost.Wait(0.5f);
+		Assert.Equal(hp, bot.hp);
 		Assert.Empty(Engine.errors);
 	}
 
@@ -352,6 +355,7 @@ public class SocialTests {
 		box.AddComponent<BoxCollider>().size = new Vector3(4f, 4f, 1f);
 		box.transform.position = pc.transform.position + new Vector3(0f, 0f, 12f);
 		Object.Instantiate(pc.GY_AA_Laser, pc.transform.position + new Vector3(0f, 0f, 6f), Quaternion.identity);
+		Object.Instantiate(pc.VK_AA, pc.transform.position + new Vector3(0f, 0f, 6f), Quaternion.identity);
 		GameHost.Wait(0.3f);
 		Assert.Empty(Engine.errors);
 	}
