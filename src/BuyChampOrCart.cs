@@ -60,34 +60,33 @@ public class BuyChampOrCart : MonoBehaviour {
 
 
 	void Update () {
-		// These checks run in order and later ones overwrite earlier ones, so the lowest matching
-		// index decides. Example: champion 1 with vehicle 4 gives 250 cores and 12000 gold from
-		// the index 1 block.
-		if(MainMenu.variables.chosenChampion == 0 || MainMenu.variables.chosenVehicle == 0){
+		// A champion button is priced by the chosen champion, a cart button by the chosen cart.
+		// Example: champion 1 gives 250 cores and 12000 gold whatever cart is chosen.
+		if(isChamp && MainMenu.variables.chosenChampion == 0 || !isChamp && MainMenu.variables.chosenVehicle == 0){
 			cenaPowerCore = 150;//150
 			cenaGold = 8500; //8500
 		}
-		if(MainMenu.variables.chosenChampion == 5){
+		if(isChamp && MainMenu.variables.chosenChampion == 5){
 			cenaPowerCore = 350;//350
 			cenaGold = 0;
 		}
-		if(MainMenu.variables.chosenVehicle == 5){
+		if(!isChamp && MainMenu.variables.chosenVehicle == 5){
 			cenaPowerCore = 350;//350
 			cenaGold = 0;
 		}
-		if(MainMenu.variables.chosenChampion == 4 || MainMenu.variables.chosenVehicle == 4){
+		if(isChamp && MainMenu.variables.chosenChampion == 4 || !isChamp && MainMenu.variables.chosenVehicle == 4){
 			cenaPowerCore = 250;//250
 			cenaGold = 12000; //12000
 		}
-		if(MainMenu.variables.chosenChampion == 3 || MainMenu.variables.chosenVehicle == 3){
+		if(isChamp && MainMenu.variables.chosenChampion == 3 || !isChamp && MainMenu.variables.chosenVehicle == 3){
 			cenaPowerCore = 150;//150
 			cenaGold = 8500; //8500
 		}
-		if(MainMenu.variables.chosenChampion == 2 || MainMenu.variables.chosenVehicle == 2){
+		if(isChamp && MainMenu.variables.chosenChampion == 2 || !isChamp && MainMenu.variables.chosenVehicle == 2){
 			cenaPowerCore = 150;//150
 			cenaGold = 8500; //8500
 		}
-		if(MainMenu.variables.chosenChampion == 1 || MainMenu.variables.chosenVehicle == 1){
+		if(isChamp && MainMenu.variables.chosenChampion == 1 || !isChamp && MainMenu.variables.chosenVehicle == 1){
 			cenaPowerCore = 250;//250
 			cenaGold = 12000; //12000
 		}

@@ -339,6 +339,19 @@ public class ShopTests {
 	}
 
 	[Fact]
+	public void ACartIsPricedByItselfNotByTheChosenChampion() {
+		OpenSelection();
+		V.champions[5].Locked = 2;
+		for (int i = 0; i < 5; i++)
+			Tap("ArrowRight");
+		Tap("ChooseChampion");
+		Assert.Equal("150", Text("BuyPCCartPrice"));
+		Tap("BuyGoldCart");
+		Assert.Equal(2, V.vehicle[0].Locked);
+		Assert.Equal(19990 - 8500, V.gold);
+	}
+
+	[Fact]
 	public void EachUpgradeCostsAndLastsLongerAndASpeedUpCostsACoreATenMinutes() {
 		OpenSelection();
 		Champion nordic = V.champions[0];
