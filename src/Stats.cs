@@ -210,10 +210,10 @@ public class Stats : MonoBehaviour {
 				
 				ProveritiDaLiSuUpgradiMax();
 				return true;
+			}else
+			{
+				gotoShop.SetActive(true);
 			}
-		}else
-		{
-			gotoShop.SetActive(true);
 		}
 		return false;
 	}

@@ -378,6 +378,19 @@ public class ShopTests {
 	}
 
 	[Fact]
+	public void ATrainingShortOfGoldIsRefusedAndOffersTheShop() {
+		OpenSelection();
+		Champion nordic = V.champions[0];
+		nordic.Locked = 2;
+		V.gold = 99;
+		Tap("PlusPower");
+		Tap("BuyGoldPower");
+		Assert.Equal(99, V.gold);
+		Assert.False(nordic.IsTraining(1));
+		Assert.True(Shown("GoToShop"));
+	}
+
+	[Fact]
 	public void ResetIsRefusedBelow350Gold() {
 		OpenSelection();
 		Champion nordic = V.champions[0];
