@@ -367,7 +367,7 @@ public class Stats : MonoBehaviour {
 		
 		if(MainMenu.variables.champions[MainMenu.variables.chosenChampion].UpgradedPoints > 0)
 		{
-			MainMenu.variables.champions[MainMenu.variables.chosenChampion].UnlocatedPoints = MainMenu.variables.champions[MainMenu.variables.chosenChampion].UpgradedPoints;
+			MainMenu.variables.champions[MainMenu.variables.chosenChampion].UnlocatedPoints += MainMenu.variables.champions[MainMenu.variables.chosenChampion].UpgradedPoints;
 			MainMenu.variables.champions[MainMenu.variables.chosenChampion].UpgradedPoints = 0;
 			
 			MainMenu.variables.champions[MainMenu.variables.chosenChampion].Skin = 0;

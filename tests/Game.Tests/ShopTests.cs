@@ -406,6 +406,21 @@ public class ShopTests {
 	}
 
 	[Fact]
+	public void ResetKeepsTheFreePointsNotYetSpent() {
+		OpenSelection();
+		Champion hellboy = V.champions[3];
+		hellboy.Locked = 2;
+		hellboy.Power = 9;
+		hellboy.UpgradedPoints = hellboy.UnlocatedPoints = 1;	// reset once, one of its two points spent again
+		Assert.True(GameHost.Tap("ArrowRight"));
+		GameHost.Wait(0.5f);	// champion 3 is chosen, the reset button not yet hidden for its free point
+		Tap("ResetChampion");
+		Assert.Equal(8, hellboy.Power);
+		Assert.Equal(2, hellboy.UnlocatedPoints);
+		Assert.Equal("2", Text("ChampionPointsText"));
+	}
+
+	[Fact]
 	public void PowerUpLevelsClimbInPriceAndStopAtFour() {
 		OpenShop();
 		for (int i = 0; i < 3; i++)
