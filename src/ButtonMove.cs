@@ -38,7 +38,7 @@ public class ButtonMove : Button
                     gameObject.GetComponent<Collider>().enabled = false;
                 }
             } else {
-                if(GetComponent<Renderer>().sharedMaterial.color!=Color.white) {
+                if(GetComponent<Renderer>().sharedMaterial.color==Color.clear) {
                     GetComponent<Renderer>().sharedMaterial.color = Color.white;
                     gameObject.GetComponent<Collider>().enabled = true;
 				}
@@ -55,7 +55,7 @@ public class ButtonMove : Button
                     gameObject.GetComponent<Collider>().enabled = false;
                 }
             } else {
-                if (GetComponent<Renderer>().sharedMaterial.color != Color.white)
+                if (GetComponent<Renderer>().sharedMaterial.color == Color.clear)
                 {
                     GetComponent<Renderer>().sharedMaterial.color = Color.white;
                     gameObject.GetComponent<Collider>().enabled = true;

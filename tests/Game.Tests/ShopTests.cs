@@ -32,10 +32,10 @@ public class ShopTests {
 		return player;
 	}
 
-	/// <summary>A tap on the named object, then time for the buttons' animations and delayed steps.</summary>
+	/// <summary>A tap on the named object, then time for the buttons' animations (1.1 s out and in) and delayed steps.</summary>
 	static void Tap(string name) {
 		Assert.True(GameHost.Tap(name), name + " is not on the screen");
-		GameHost.Wait(1f);
+		GameHost.Wait(1.2f);
 	}
 
 	static bool Shown(string name) {
@@ -324,6 +324,19 @@ public class ShopTests {
 		Tap("ArrowRight");
 		Assert.False(Shown("BuyGoldChampionPrice"));
 		Assert.Equal("350", Text("BuyPCChampionPrice"));
+	}
+
+	[Fact]
+	public void AQuickSecondTapOnAnArrowDoesNotPassTheListEnd() {
+		Player player = OpenSelection();
+		for (int i = 0; i < 4; i++)
+			Tap("ArrowRight");
+		Assert.True(GameHost.Tap("ArrowRight"));
+		GameHost.Wait(0.1f);
+		GameHost.Tap("ArrowRight");
+		GameHost.Wait(1f);
+		Assert.Equal(5, V.chosenChampion);
+		Assert.Equal((229f + 5 * 60f) % 360f, player.transform.eulerAngles.y, 1);
 	}
 
 	[Fact]
