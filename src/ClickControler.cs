@@ -110,13 +110,13 @@ public class ClickControler : MonoBehaviour {
 	}
 	
 	void TurnOffAllPoints(){
-		// This stops at the first inactive point, so it relies on the active points forming an
-		// unbroken run from slot 0, as SetAll leaves them.
-		for ( int i = 0; stamniaPoints[i].activeSelf; i ++ )
+		// This stops at the first inactive point or after the 35th slot, so it relies on the active
+		// points forming an unbroken run from slot 0, as SetAll leaves them.
+		for ( int i = 0; i < 35 && stamniaPoints[i].activeSelf; i ++ )
 			stamniaPoints[i].SetActive(false);
-		for ( int i = 0; powerPoints[i].activeSelf; i ++ )
+		for ( int i = 0; i < 35 && powerPoints[i].activeSelf; i ++ )
 			powerPoints[i].SetActive(false);
-		for ( int i = 0; healthPoints[i].activeSelf; i ++ )
+		for ( int i = 0; i < 35 && healthPoints[i].activeSelf; i ++ )
 			healthPoints[i].SetActive(false);
 	}
 	
