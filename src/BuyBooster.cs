@@ -251,7 +251,7 @@ public class BuyBooster : MonoBehaviour {
 	case 9:
 	return MainMenu.bonusCoinBooster3;
 	case 11:
-	return MainMenu.ukljuciBlagoSad=true;
+	return MainMenu.ukljuciBlagoSad;
 	
 	
 	
