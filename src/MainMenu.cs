@@ -2491,8 +2491,8 @@ public class MainMenu : MonoBehaviour
             }
 
             if (selektovanMeni == 1) ispisiRace = raceText0;
-            if (selektovanMeni == 2 || selektovanMeni == 6 || selektovanMeni == 9 || selektovanMeni == 13 || selektovanMeni == 17 || selektovanMeni == 18) ispisiRace = raceText1;
-            if (selektovanMeni == 3 || selektovanMeni == 7 || selektovanMeni == 11 || selektovanMeni == 14) ispisiRace = raceText2;
+            if (selektovanMeni == 2 || selektovanMeni == 6 || selektovanMeni == 9 || selektovanMeni == 13 || selektovanMeni == 17) ispisiRace = raceText1;
+            if (selektovanMeni == 3 || selektovanMeni == 7 || selektovanMeni == 11 || selektovanMeni == 14 || selektovanMeni == 18) ispisiRace = raceText2;
             if (selektovanMeni == 4 || selektovanMeni == 8 || selektovanMeni == 12 || selektovanMeni == 16 || selektovanMeni == 19) ispisiRace = raceText3;
             if (selektovanMeni == 5 || selektovanMeni == 10 || selektovanMeni == 15 || selektovanMeni == 20) ispisiRace = raceText4;
 
