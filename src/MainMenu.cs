@@ -1182,8 +1182,8 @@ public class MainMenu : MonoBehaviour
                                 {
                                     if ((dlgInvite == false) && (isPlayer == true))
                                     {
-                                        playerProfile.playerPicture = i;
-                                        playerPicture = i;
+                                        playerProfile.playerPicture = 10;
+                                        playerPicture = 10;
                                     }
                                 }
                             }
