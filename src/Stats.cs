@@ -373,7 +373,8 @@ public class Stats : MonoBehaviour {
 			MainMenu.variables.champions[MainMenu.variables.chosenChampion].Skin = 0;
 		}
 		
-		SetAll();
+		foreach(Stats stats in transform.root.GetComponentsInChildren<Stats>())
+			stats.SetAll();
 	}
 	
 	
