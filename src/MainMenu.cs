@@ -359,8 +359,14 @@ public class MainMenu : MonoBehaviour
         {
             BinaryFormatter formatter = new BinaryFormatter();
             FileStream file = File.Open(Application.persistentDataPath + imeFajlaPlayerInfo, FileMode.Open);
-            variables = (Variables)formatter.Deserialize(file);
-            file.Close();
+            try
+            {
+                variables = (Variables)formatter.Deserialize(file);
+            }
+            finally
+            {
+                file.Close();
+            }
 
             level = variables.level;
             unlockedLevel = variables.unlockedLevel;
