@@ -359,8 +359,14 @@ public class MainMenu : MonoBehaviour
         {
             BinaryFormatter formatter = new BinaryFormatter();
             FileStream file = File.Open(Application.persistentDataPath + imeFajlaPlayerInfo, FileMode.Open);
-            variables = (Variables)formatter.Deserialize(file);
-            file.Close();
+            try
+            {
+                variables = (Variables)formatter.Deserialize(file);
+            }
+            finally
+            {
+                file.Close();
+            }
 
             level = variables.level;
             unlockedLevel = variables.unlockedLevel;
@@ -1182,8 +1188,8 @@ public class MainMenu : MonoBehaviour
                                 {
                                     if ((dlgInvite == false) && (isPlayer == true))
                                     {
-                                        playerProfile.playerPicture = i;
-                                        playerPicture = i;
+                                        playerProfile.playerPicture = 10;
+                                        playerPicture = 10;
                                     }
                                 }
                             }
@@ -2491,8 +2497,8 @@ public class MainMenu : MonoBehaviour
             }
 
             if (selektovanMeni == 1) ispisiRace = raceText0;
-            if (selektovanMeni == 2 || selektovanMeni == 6 || selektovanMeni == 9 || selektovanMeni == 13 || selektovanMeni == 17 || selektovanMeni == 18) ispisiRace = raceText1;
-            if (selektovanMeni == 3 || selektovanMeni == 7 || selektovanMeni == 11 || selektovanMeni == 14) ispisiRace = raceText2;
+            if (selektovanMeni == 2 || selektovanMeni == 6 || selektovanMeni == 9 || selektovanMeni == 13 || selektovanMeni == 17) ispisiRace = raceText1;
+            if (selektovanMeni == 3 || selektovanMeni == 7 || selektovanMeni == 11 || selektovanMeni == 14 || selektovanMeni == 18) ispisiRace = raceText2;
             if (selektovanMeni == 4 || selektovanMeni == 8 || selektovanMeni == 12 || selektovanMeni == 16 || selektovanMeni == 19) ispisiRace = raceText3;
             if (selektovanMeni == 5 || selektovanMeni == 10 || selektovanMeni == 15 || selektovanMeni == 20) ispisiRace = raceText4;
 

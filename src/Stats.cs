@@ -210,10 +210,10 @@ public class Stats : MonoBehaviour {
 				
 				ProveritiDaLiSuUpgradiMax();
 				return true;
+			}else
+			{
+				gotoShop.SetActive(true);
 			}
-		}else
-		{
-			gotoShop.SetActive(true);
 		}
 		return false;
 	}
@@ -367,13 +367,14 @@ public class Stats : MonoBehaviour {
 		
 		if(MainMenu.variables.champions[MainMenu.variables.chosenChampion].UpgradedPoints > 0)
 		{
-			MainMenu.variables.champions[MainMenu.variables.chosenChampion].UnlocatedPoints = MainMenu.variables.champions[MainMenu.variables.chosenChampion].UpgradedPoints;
+			MainMenu.variables.champions[MainMenu.variables.chosenChampion].UnlocatedPoints += MainMenu.variables.champions[MainMenu.variables.chosenChampion].UpgradedPoints;
 			MainMenu.variables.champions[MainMenu.variables.chosenChampion].UpgradedPoints = 0;
 			
 			MainMenu.variables.champions[MainMenu.variables.chosenChampion].Skin = 0;
 		}
 		
-		SetAll();
+		foreach(Stats stats in transform.root.GetComponentsInChildren<Stats>())
+			stats.SetAll();
 	}
 	
 	

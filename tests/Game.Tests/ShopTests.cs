@@ -32,10 +32,10 @@ public class ShopTests {
 		return player;
 	}
 
-	/// <summary>A tap on the named object, then time for the buttons' animations and delayed steps.</summary>
+	/// <summary>A tap on the named object, then time for the buttons' animations (1.1 s out and in) and delayed steps.</summary>
 	static void Tap(string name) {
 		Assert.True(GameHost.Tap(name), name + " is not on the screen");
-		GameHost.Wait(1f);
+		GameHost.Wait(1.2f);
 	}
 
 	static bool Shown(string name) {
@@ -327,6 +327,19 @@ public class ShopTests {
 	}
 
 	[Fact]
+	public void AQuickSecondTapOnAnArrowDoesNotPassTheListEnd() {
+		Player player = OpenSelection();
+		for (int i = 0; i < 4; i++)
+			Tap("ArrowRight");
+		Assert.True(GameHost.Tap("ArrowRight"));
+		GameHost.Wait(0.1f);
+		GameHost.Tap("ArrowRight");
+		GameHost.Wait(1f);
+		Assert.Equal(5, V.chosenChampion);
+		Assert.Equal((229f + 5 * 60f) % 360f, player.transform.eulerAngles.y, 1);
+	}
+
+	[Fact]
 	public void ChampionFiveIsNotSoldForGold() {
 		OpenSelection();
 		for (int i = 0; i < 5; i++)
@@ -336,6 +349,19 @@ public class ShopTests {
 		Assert.Equal(locked, V.champions[5].Locked);
 		Assert.Equal(19990, V.gold);
 		Assert.False(Shown("GoToShop"));
+	}
+
+	[Fact]
+	public void ACartIsPricedByItselfNotByTheChosenChampion() {
+		OpenSelection();
+		V.champions[5].Locked = 2;
+		for (int i = 0; i < 5; i++)
+			Tap("ArrowRight");
+		Tap("ChooseChampion");
+		Assert.Equal("150", Text("BuyPCCartPrice"));
+		Tap("BuyGoldCart");
+		Assert.Equal(2, V.vehicle[0].Locked);
+		Assert.Equal(19990 - 8500, V.gold);
 	}
 
 	[Fact]
@@ -365,6 +391,19 @@ public class ShopTests {
 	}
 
 	[Fact]
+	public void ATrainingShortOfGoldIsRefusedAndOffersTheShop() {
+		OpenSelection();
+		Champion nordic = V.champions[0];
+		nordic.Locked = 2;
+		V.gold = 99;
+		Tap("PlusPower");
+		Tap("BuyGoldPower");
+		Assert.Equal(99, V.gold);
+		Assert.False(nordic.IsTraining(1));
+		Assert.True(Shown("GoToShop"));
+	}
+
+	[Fact]
 	public void ResetIsRefusedBelow350Gold() {
 		OpenSelection();
 		Champion nordic = V.champions[0];
@@ -377,6 +416,21 @@ public class ShopTests {
 		Assert.Equal(10, nordic.Power);
 		Assert.Equal(2, nordic.UpgradedPoints);
 		Assert.True(Shown("GoToShop"));
+	}
+
+	[Fact]
+	public void ResetKeepsTheFreePointsNotYetSpent() {
+		OpenSelection();
+		Champion hellboy = V.champions[3];
+		hellboy.Locked = 2;
+		hellboy.Power = 9;
+		hellboy.UpgradedPoints = hellboy.UnlocatedPoints = 1;	// reset once, one of its two points spent again
+		Assert.True(GameHost.Tap("ArrowRight"));
+		GameHost.Wait(0.5f);	// champion 3 is chosen, the reset button not yet hidden for its free point
+		Tap("ResetChampion");
+		Assert.Equal(8, hellboy.Power);
+		Assert.Equal(2, hellboy.UnlocatedPoints);
+		Assert.Equal("2", Text("ChampionPointsText"));
 	}
 
 	[Fact]
