@@ -383,14 +383,15 @@ public class BuyBooster : MonoBehaviour {
 				MainMenu.bonusHeadStartInt += 2;
 				break;	
 			case 13:
-				// Buying 13 or 14 unlocks a champion and cart together at the same index.
-				MainMenu.variables.champions[4].Locked = 1;
-			MainMenu.variables.vehicle[4].Locked = 1;
+				// Buying 13 or 14 unlocks a champion and cart together at the same index; one
+				// already owned (2) stays owned.
+				MainMenu.variables.champions[4].Locked = Mathf.Max(MainMenu.variables.champions[4].Locked, 1);
+			MainMenu.variables.vehicle[4].Locked = Mathf.Max(MainMenu.variables.vehicle[4].Locked, 1);
 				break;	
 				
 			case 14:
-				MainMenu.variables.champions[1].Locked = 1;
-			MainMenu.variables.vehicle[1].Locked = 1;
+				MainMenu.variables.champions[1].Locked = Mathf.Max(MainMenu.variables.champions[1].Locked, 1);
+			MainMenu.variables.vehicle[1].Locked = Mathf.Max(MainMenu.variables.vehicle[1].Locked, 1);
 				break;	
 				
 				

@@ -9,10 +9,10 @@ public partial class PlayerCtrl : MonoBehaviour
 		this.prikaziSrednjuTxt = true;
 		// The unlock uses fixed indices 1 and 4 in both the champion list and the vehicle list; one
 		// already owned (2) stays owned.
-		MainMenu.variables.champions[1].Locked = Math.Max(MainMenu.variables.champions[1].Locked, 1);
-		MainMenu.variables.champions[4].Locked = Math.Max(MainMenu.variables.champions[4].Locked, 1);
-		MainMenu.variables.vehicle[1].Locked = Math.Max(MainMenu.variables.vehicle[1].Locked, 1);
-		MainMenu.variables.vehicle[4].Locked = Math.Max(MainMenu.variables.vehicle[4].Locked, 1);
+		MainMenu.variables.champions[1].Locked = Mathf.Max(MainMenu.variables.champions[1].Locked, 1);
+		MainMenu.variables.champions[4].Locked = Mathf.Max(MainMenu.variables.champions[4].Locked, 1);
+		MainMenu.variables.vehicle[1].Locked = Mathf.Max(MainMenu.variables.vehicle[1].Locked, 1);
+		MainMenu.variables.vehicle[4].Locked = Mathf.Max(MainMenu.variables.vehicle[4].Locked, 1);
 	}
 
 	public void SmanjiBonuseNakonNivoa()

@@ -13,6 +13,7 @@ namespace UnityEngine {
 		internal static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
 		internal static float Min(float a, float b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
+		public static int Max(int a, int b) { return a > b ? a : b; }
 		internal static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		internal static float Sin(float f) { return (float)Math.Sin(f); }
 		internal static float Cos(float f) { return (float)Math.Cos(f); }

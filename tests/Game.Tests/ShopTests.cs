@@ -237,9 +237,13 @@ public class ShopTests {
 		Tap("BuyBundleSpacegirl");
 		Assert.Equal(1, V.champions[4].Locked);
 		Assert.Equal(1, V.vehicle[4].Locked);
+		// Bought again once the champion is owned, the bundle leaves it owned.
+		V.champions[4].Locked = 2;
+		Tap("BuyBundleSpacegirl");
+		Assert.Equal(2, V.champions[4].Locked);
 		Tap("BuyTreasure");
 		Assert.True(MainMenu.ukljuciBlagoSad);
-		Assert.Equal(19990 - 600 - 200 - 5000 - 1000, V.gold);
+		Assert.Equal(19990 - 600 - 200 - 5000 - 5000 - 1000, V.gold);
 
 		Tap("ShopPrev");
 		Assert.True(Shown("BoostersPage"));
