@@ -313,7 +313,7 @@ public class MainMenu : MonoBehaviour
         variables.level = level;
         variables.unlockedLevel = unlockedLevel;
 
-        for (int i = 0; i < 22; i++)
+        for (int i = 0; i < StarsInCampaign.Length; i++)
         {
             variables.StarsInCampaign[i] = StarsInCampaign[i];
         }
@@ -371,7 +371,7 @@ public class MainMenu : MonoBehaviour
             level = variables.level;
             unlockedLevel = variables.unlockedLevel;
 
-            for (int i = 0; i < 22; i++)
+            for (int i = 0; i < StarsInCampaign.Length; i++)
             {
                 StarsInCampaign[i] = variables.StarsInCampaign[i];
             }
