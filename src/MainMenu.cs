@@ -1149,7 +1149,7 @@ public class MainMenu : MonoBehaviour
 
             GUI.DrawTexture(new Rect(0, 0, 900, 133), playerProfileTxt);
 
-            GUI.DrawTexture(new Rect(0, 0, 960, 640), playerProfilePodloga);
+            GUI.DrawTexture(new Rect(0, 0, native_width, native_height), playerProfilePodloga);
 
             if (invitedPlayer == false)
             {
