@@ -5,7 +5,7 @@
 // while root A is hidden.
 //
 // Objects for `tap NAME` (each in front of its root's camera, with a collider):
-// Menu:      ChatToggle (UpaliChat). The menu's own buttons are GUI: click X Y (rects in notes/menus.md).
+// Menu:      ChatToggle (UpaliChat). The menu's own buttons are GUI: click X Y at their rects.
 // Selection: BackToMenu (to the game-mode/campaign screen), ShopButton, GoToShop (shown when money is short), _NEXT
 //            (tutorial only); champion screen: ArrowLeft, ArrowRight, BuyGoldChampion, BuyPCChampion, PlusPower,
 //            PlusStamina, PlusHealth, ResetChampion, ChooseChampion; cart screen: CartLeft, CartRight, BuyGoldCart,

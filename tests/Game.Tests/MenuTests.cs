@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>The main menu's jobs (scene 0, MainMenu's GUI) by clicks on their rects, then the rules they rest on.</summary>
 public class MenuTests {
-	// Rect centres in the 960x640 window (notes/menus.md).
+	// Rect centres in the 960x640 window.
 	const float StartX = 66, StartY = 59, ShopX = 866, ShopY = 59, OptionsX = 866, OptionsY = 581, BackX = 59, BackY = 61;
 	const float CampaignY = 328, FreeForAllY = 448, ModeX = 480;
 	const float TileY = 424, ChooseX = 495, ChooseY = 587, ContinueX = 506, ContinueY = 609, RightX = 902, ArrowY = 433;

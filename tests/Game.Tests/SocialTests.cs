@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>The leaderboard, profiles, duels and the multiplayer race, through the hub's buttons and the game-server
 /// stand-in (its other players: Marko online with 6000 gold, Jelena online with 200, Nikola offline).</summary>
 public class SocialTests {
-	// Hub buttons (MainMenu.cs), leaderboard rows (scroll view at y 120, rows 57 apart), dialogs (notes/menus.md J7-J13).
+	// Hub buttons (MainMenu.cs), leaderboard rows (scroll view at y 120, rows 57 apart), dialogs.
 	static void Leaderboard() { GameHost.Click(60, 320); GameHost.Wait(0.1f); }
 	static void OwnProfile() { GameHost.Click(60, 450); GameHost.Wait(0.1f); }
 	static void Row(int i) { GameHost.Click(400, 140 + 57 * i); GameHost.Wait(0.1f); }
