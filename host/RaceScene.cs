@@ -55,8 +55,7 @@ public static partial class Scenes {
 		return bot;
 	}
 
-	/// <summary>A racer's champion and cart stats, which PlayerCtrl.Start loads itself only outside multiplayer
-	/// (PlayerCtrl.2.cs:154).</summary>
+	/// <summary>A racer's champion and cart stats, which PlayerCtrl.Start loads itself only outside multiplayer.</summary>
 	static void Stats(PlayerCtrl pc, int champion, int vehicle) {
 		Champion c = MainMenu.variables.champions[champion];
 		Vehicle v = MainMenu.variables.vehicle[vehicle];
@@ -80,7 +79,7 @@ public static partial class Scenes {
 		go.AddComponent<MissionControl>();
 		PlayerCtrl pc = Add<PlayerCtrl>(go);
 		Add<AudioSource>(go);
-		// Tall enough to hold the origins of the racer's own rays (1 below, 1 and 2 above, PlayerCtrl.6.cs:1208-1227).
+		// Tall enough to hold the origins of the racer's own rays (1 below, 1 and 2 above, in PlayerCtrl.Update).
 		Box(go, new Vector3(0f, 0.5f, 0f), new Vector3(2f, 4f, 2f));
 		if (multiplayer)
 			go.AddComponent<MinionTouch>();
@@ -159,7 +158,7 @@ public static partial class Scenes {
 		Engine.resources["w_Gaia_touchSine"] = Asset(() => {
 			GameObject g = Obj("w_Gaia_touchSine");
 			g.AddComponent<Gaia_TouchSine>();
-			// The picker stands at x -1.818354, y 23, 8.85 ahead (PlayerCtrl.2.cs:10); one tap target per lane, from 6 to
+			// The picker stands at x -1.818354, y 23, 8.85 ahead (PlayerCtrl.Awake); one tap target per lane, from 6 to
 			// 46 ahead of it, above the minions' auto-attack triggers.
 			for (int i = 0; i < 4; i++)
 				Box(Obj("Sina" + (i + 1), g.transform, new Vector3(lanes[i] + 1.818354f, 0f, 26f)), Vector3.zero, new Vector3(3.8f, 0.2f, 40f));
@@ -258,7 +257,7 @@ public static partial class Scenes {
 			GameObject m = Obj(big ? "BigMinion" : "MINION");
 			m.tag = big ? "bigminion" : "minion";
 			MonoBehaviour ai = big ? (MonoBehaviour)Add<Ai_BigMinion>(m) : Add<Ai_Minion>(m);
-			// Holds the origins of its own rays (1, 2, 3 above); the big one starts as a trigger (PlayerCtrl.8.cs:554).
+			// Holds the origins of its own rays (1, 2, 3 above); the big one starts as a trigger, which PlayerCtrl.OnEnter turns off.
 			Box(m, new Vector3(0f, 2f, 0f), new Vector3(2f, 5f, 2f)).isTrigger = big;
 			Add<AudioSource>(m);
 			m.AddComponent<MinionTouch>();
