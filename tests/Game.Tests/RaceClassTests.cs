@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The race's missing classes through scene 1: the pools, the swipe reader, the minions' tap receiver.</summary>
+/// <summary>The race's helper classes through scene 1: the pools, the swipe reader, the minions' tap receiver.</summary>
 public class RaceClassTests {
 	[Fact]
 	public void APoolHandsOutItsObjectsPlacedAndTakesThemBackWhenTheyAreTurnedOff() {
