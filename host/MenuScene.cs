@@ -43,7 +43,7 @@ public static partial class Scenes {
 		mm.treasure = Obj("Treasure", menuRoot.transform, new Vector3(0f, 0f, 20f));
 		Clips(mm.treasure, "Take 001", "VratiBlago");
 		mm.achievmentsText = new string[10];
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < mm.achievmentsText.Length; i++)
 			mm.achievmentsText[i] = "achievmentsText" + i;
 		mm.selectionScreen = selection;
 		mm.shopScreen = shop;

@@ -19,7 +19,7 @@ public static partial class Scenes {
 
 		GameObject[] champions = new GameObject[6], carts = new GameObject[6];
 		int[] order = { 0, 3, 2, 1, 4, 5 };
-		for (int slot = 0; slot < 6; slot++) {
+		for (int slot = 0; slot < order.Length; slot++) {
 			int k = order[slot];
 			Vector3 at = Quaternion.Euler(0f, 229f + 60f * slot, 0f) * new Vector3(0f, 0f, 10f);
 			champions[k] = Model("Champion" + k, root.transform, at, cam, k, true);
@@ -155,7 +155,7 @@ public static partial class Scenes {
 		Add<ScrollCard>(strip);
 		iw.cards = new Transform[3];
 		iw.pointsToUnlock = new TextMesh[3];
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < iw.cards.Length; i++) {
 			GameObject card = Obj("Card" + i, strip.transform, new Vector3(1.2f * i, 0f, 0f));
 			foreach (string part in new[] { "imagePlaceHolder", "iconLock", "iconunlock" })
 				Obj(part, card.transform);

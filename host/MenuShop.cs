@@ -29,7 +29,7 @@ public static partial class Scenes {
 		int[] powerUpIndex = { 0, 1, 2, 3, 10, 12 };
 		string[] powerUpBoost = { "gold", "magnet", "damage", "defense", "speed", "ulti" };
 		Transform p = sc.screens[0].transform;
-		for (int i = 0; i < 6; i++) {
+		for (int i = 0; i < powerUps.Length; i++) {
 			float y = 2f - 0.7f * i;
 			GameObject levels = Obj(powerUps[i] + "Levels", p);
 			for (int n = 0; n < 4; n++)
@@ -47,7 +47,7 @@ public static partial class Scenes {
 		string[] boosters = { "ScoreBooster", "CoinBooster", "HeadStart" };
 		int[,] boosterIndex = { { 4, 8 }, { 5, 9 }, { 6, 7 } };
 		string[] boosterKind = { "mission", "coin", "head" };
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < boosters.Length; i++) {
 			float y = 1.5f - 1f * i;
 			Booster("Buy" + boosters[i], p, 0.6f, y, boosterIndex[i, 0], false, 100);
 			Booster("Buy" + boosters[i] + "2", p, 1.4f, y, boosterIndex[i, 1], false, 200);
@@ -69,7 +69,7 @@ public static partial class Scenes {
 		p = sc.screens[3].transform;
 		string[] packs = { "BuySmallBundle", "BuyMidBundle", "BuyBigBundle", "BuySmallCrate", "BuyMidCrate", "BuyBigCrate" };
 		int[] cores = { 50, 150, 500, 20, 60, 200 };
-		for (int i = 0; i < 6; i++) {
+		for (int i = 0; i < packs.Length; i++) {
 			ShopBuyButton b = Btn<ShopBuyButton>(packs[i], p, -1.5f + 1.5f * (i % 3), i < 3 ? 1f : -0.5f);
 			b.wantedPowerCores = cores[i];
 			Add<AudioSource>(b.gameObject);

@@ -160,7 +160,7 @@ public static partial class Scenes {
 			g.AddComponent<Gaia_TouchSine>();
 			// The picker stands at x -1.818354, y 23, 8.85 ahead (PlayerCtrl.Awake); one tap target per lane, from 6 to
 			// 46 ahead of it, above the minions' auto-attack triggers.
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < lanes.Length; i++)
 				Box(Obj("Sina" + (i + 1), g.transform, new Vector3(lanes[i] + 1.818354f, 0f, 26f)), Vector3.zero, new Vector3(3.8f, 0.2f, 40f));
 			return g;
 		});
