@@ -772,9 +772,9 @@ public class MissionControl : MonoBehaviour {
 
 					GameObject go;
 					if(Random.Range(0, 9) > 7) {
-						go = PullManager.GetPull ("coinsSilver").PullObject (new Vector3 (stabloPozicija.x, stabloPozicija.y, stabloPozicija.z) + 6f * Vector3.forward * i, transform.eulerAngles, false);
+						go = PullManager.GetPull ("coinsSilver").PullObject (stabloPozicija + 6f * Vector3.forward * i, transform.eulerAngles, false);
 					} else {
-						go = PullManager.GetPull ("coins").PullObject (new Vector3 (stabloPozicija.x, stabloPozicija.y, stabloPozicija.z) + 6f * Vector3.forward * i, transform.eulerAngles, false);
+						go = PullManager.GetPull ("coins").PullObject (stabloPozicija + 6f * Vector3.forward * i, transform.eulerAngles, false);
 					}
 				}
 				// This flag is cleared inside the loop rather than after it, so one trigger gives
@@ -815,7 +815,7 @@ public class MissionControl : MonoBehaviour {
 				if(!Physics.Raycast(stabloPozicija + 6f*Vector3.forward*i + 2f*Vector3.up, -Vector3.up, 155f) && !Physics.Raycast(stabloPozicija + 2f*Vector3.up + 2f*Vector3.forward, -Vector3.up, 155f)
 				   && !Physics.Raycast(stabloPozicija + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
 
-					GameObject go = PullManager.GetPull ("banane").PullObject (new Vector3 (stabloPozicija.x, stabloPozicija.y, stabloPozicija.z) + 6f * Vector3.forward * i, transform.eulerAngles, false);
+					GameObject go = PullManager.GetPull ("banane").PullObject (stabloPozicija + 6f * Vector3.forward * i, transform.eulerAngles, false);
 					
 				}
 				PraviBananu = false;
@@ -851,7 +851,7 @@ public class MissionControl : MonoBehaviour {
 			if(!Physics.Raycast(stabloPozicija + 6f*Vector3.forward*1 + 2f*Vector3.up, -Vector3.up, 155f) && !Physics.Raycast(stabloPozicija + 2f*Vector3.up + 2f*Vector3.forward, -Vector3.up, 155f)
 			   && !Physics.Raycast(stabloPozicija + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
 
-				GameObject go = PullManager.GetPull ("avatari").PullObject (new Vector3 (stabloPozicija.x, stabloPozicija.y, stabloPozicija.z) + 6f * Vector3.forward * 1, transform.eulerAngles, false);
+				GameObject go = PullManager.GetPull ("avatari").PullObject (stabloPozicija + 6f * Vector3.forward * 1, transform.eulerAngles, false);
 			}
 			PraviAvatara = false;
 		}
@@ -892,7 +892,7 @@ public class MissionControl : MonoBehaviour {
 				if(!Physics.Raycast(stabloPozicija + 6f*Vector3.forward*1 + 2f*Vector3.up, -Vector3.up, 155f) && !Physics.Raycast(stabloPozicija + 2f*Vector3.up + 2f*Vector3.forward, -Vector3.up, 155f)
 				   	&& !Physics.Raycast(stabloPozicija + 2f*transform.up, -transform.up, 155f) && TestStopAround(stabloPozicija)) {
 
-					pojavaPowerUp = Instantiate(pc.ObjectPowerCore, new Vector3(stabloPozicija.x, stabloPozicija.y, stabloPozicija.z) + 6f*Vector3.forward*1, Quaternion.Euler(0f, 180f, 0f)) as GameObject;
+					pojavaPowerUp = Instantiate(pc.ObjectPowerCore, stabloPozicija + 6f*Vector3.forward*1, Quaternion.Euler(0f, 180f, 0f)) as GameObject;
 				}
 			} else
 			if(!Physics.Raycast(stabloPozicija + 6f*Vector3.forward*1 + 2f*Vector3.up, -Vector3.up, 155f) && !Physics.Raycast(stabloPozicija + 2f*Vector3.up + 2f*Vector3.forward, -Vector3.up, 155f)
@@ -955,7 +955,7 @@ public class MissionControl : MonoBehaviour {
 					izabraniPowerUp = null;
 				}
 				if(izabraniPowerUp != null) {
-					pojavaPowerUp = Instantiate(izabraniPowerUp, new Vector3(stabloPozicija.x, stabloPozicija.y, stabloPozicija.z) + 6f*Vector3.forward*1, Quaternion.Euler(0f, 180f, 0f)) as GameObject;
+					pojavaPowerUp = Instantiate(izabraniPowerUp, stabloPozicija + 6f*Vector3.forward*1, Quaternion.Euler(0f, 180f, 0f)) as GameObject;
 				}
 			}
 		}
