@@ -819,7 +819,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 	}
 	
 	public void pojavazlatnaPrasina () {
-        zlatnaPrasinaPojava = Instantiate (zlatnaPrasina, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation) as GameObject;
+        zlatnaPrasinaPojava = Instantiate (zlatnaPrasina, transform.position, transform.rotation) as GameObject;
         zlatnaPrasinaPojava.transform.parent = RotatingGornjiDeo.transform;
         Destroy (zlatnaPrasinaPojava.gameObject, 5f);
 		// Queues the insignia, which spawns on the next frame after 0.05 s and applies a bullet
