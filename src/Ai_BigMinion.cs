@@ -391,7 +391,7 @@ public class Ai_BigMinion : MonoBehaviour {
 			Destroy(IspaljivanjePucnjaMinionaPojava.gameObject, 1);
 			LaserPojava = Instantiate(Laser, new Vector3(transform.position.x, transform.position.y + 3f, transform.position.z), transform.rotation) as GameObject;
 			
-			Laser ls = LaserPojava.gameObject.GetComponent<Laser>();
+			Laser ls = LaserPojava.GetComponent<Laser>();
 			// The laser keeps a reference to the minion that fired it.
 			ls.minjonKojiJePucao = this.gameObject;
 			
@@ -476,7 +476,7 @@ public class Ai_BigMinion : MonoBehaviour {
 			
 		// A minion that drifts past z -100 behind the player is despawned and counted toward the
 		// combo without a kill.
-		if (gameObject.transform.position.z < -100) {
+		if (transform.position.z < -100) {
 			
 			pc.brojMinjona--;
 			pc.comboMinions++;
@@ -1291,7 +1291,7 @@ public class Ai_BigMinion : MonoBehaviour {
 					// Small minions in range 15 and big ones in range 35 take the first ability's
 					// damage.
 					if(dist > 0.0001 && dist < 15.0){
-						enemy.gameObject.GetComponent<Ai_Minion>().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power-8) * 0.15f * pc.a1Damage;
+						enemy.GetComponent<Ai_Minion>().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power-8) * 0.15f * pc.a1Damage;
 					}      
 					
 					
@@ -1302,7 +1302,7 @@ public class Ai_BigMinion : MonoBehaviour {
 					double dist = System.Math.Abs(Vector3.Distance(enemy.transform.position, transform.position));
 					if(dist > 0.0001 && dist < 35.0){
 						
-						enemy.gameObject.GetComponent<Ai_BigMinion>().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power-8) * 0.15f * pc.a1Damage;
+						enemy.GetComponent<Ai_BigMinion>().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power-8) * 0.15f * pc.a1Damage;
 					}   
 				}
 				

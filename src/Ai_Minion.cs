@@ -396,7 +396,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 					Destroy (IspaljivanjePucnjaMinionaPojava.gameObject, 1);
 
 					LaserPojava = Instantiate (Laser, new Vector3 (transform.position.x, transform.position.y + 3f, transform.position.z), transform.rotation) as GameObject;
-					Laser x = LaserPojava.gameObject.GetComponent<Laser> ();
+					Laser x = LaserPojava.GetComponent<Laser> ();
 					x.minjonKojiJePucao = this.gameObject;
 					paliLaser = false;
                     
@@ -486,7 +486,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 		}
 		
 		//Unistavanje minjona koji se spawn-uju u daljini koja bi bila previse niska za igricu da bi nas pravril
-		if (this.gameObject.transform.position.z < -100) {
+		if (transform.position.z < -100) {
             pc.brojMinjona--;
             pc.comboMinions ++;
             if (ovoJeMetaKojaJeDodirnuta) {
@@ -769,7 +769,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 		if (MainMenu.variables.chosenChampion == 5) {
 			if (HP < 130) {
 				PojavaBooma = Instantiate (zeleniBoom, new Vector3 (transform.position.x, transform.position.y+1.5f, transform.position.z-7), Quaternion.Euler (new Vector3 (20, 0, 0))) as GameObject;
-				PojavaBooma.gameObject.transform.parent = RotatingGornjiDeo.transform;
+				PojavaBooma.transform.parent = RotatingGornjiDeo.transform;
 				Destroy (PojavaBooma, 0.7f);
 
 			}
@@ -786,7 +786,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
         if (MainMenu.variables.chosenChampion == 5) {
             if (HP < 130) {
                 PojavaBooma = Instantiate(zeleniBoom, new Vector3(transform.position.x, transform.position.y + 1.5f, transform.position.z - 7), Quaternion.Euler(new Vector3(20, 0, 0))) as GameObject;
-                PojavaBooma.gameObject.transform.parent = RotatingGornjiDeo.transform;
+                PojavaBooma.transform.parent = RotatingGornjiDeo.transform;
                 Destroy(PojavaBooma, 0.7f);
 
             }
@@ -1158,14 +1158,14 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
                         // The lower bound skips this minion itself (distance zero), so only the
                         // others within 35 units take the splash.
                         if (dist > 0.0001 && dist < 35) {
-                            neki.gameObject.GetComponent<Ai_Minion> ().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power - 8) * 0.15f * pc.a1Damage;
+                            neki.GetComponent<Ai_Minion> ().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power - 8) * 0.15f * pc.a1Damage;
                         }
                     }
                     var gameObjects2 = GameObject.FindGameObjectsWithTag ("bigminion");
                     foreach (var neki in gameObjects2) {
                         double dist = Math.Abs (Vector3.Distance (neki.transform.position, transform.position));
                         if (dist > 0.0001 && dist < 35) {
-                            neki.gameObject.GetComponent<Ai_BigMinion> ().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power - 8) * 0.15f * pc.a1Damage;
+                            neki.GetComponent<Ai_BigMinion> ().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power - 8) * 0.15f * pc.a1Damage;
                         }
                     }
                     pc.vEkspl1 = Instantiate (pc.VikingEkslp1, new Vector3 (transform.position.x, transform.position.y + 0.5f, transform.position.z - 1.5f), Quaternion.Euler (new Vector3 (0, 0, 0))) as GameObject;

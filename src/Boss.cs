@@ -189,7 +189,7 @@ public class Boss : MonoBehaviour {
 
 	void Awake () 
 	{
-		anim = AnimatingBoss.gameObject.GetComponent<Animator>();
+		anim = AnimatingBoss.GetComponent<Animator>();
 		idleBool = Animator.StringToHash("Idle");
 		punchBool = Animator.StringToHash("Punch");
 		canonShotBool = Animator.StringToHash("CanonShot");
@@ -1271,7 +1271,7 @@ public class Boss : MonoBehaviour {
 			// one of two short explosions.
 			if (MainMenu.variables.chosenChampion == 5) {
 					PojavaBooma = Instantiate (zeleniBoom, new Vector3(transform.position.x, transform.position.y + 1.5f, transform.position.z - 7), Quaternion.Euler(new Vector3(20, 0, 0))) as GameObject;
-					PojavaBooma.gameObject.transform.parent = RotatingUpperBoss.transform;
+					PojavaBooma.transform.parent = RotatingUpperBoss.transform;
 					Destroy(PojavaBooma, 0.7f);
 			} else {
 				if (UnityEngine.Random.Range(0f, 1f) > 0.6f) {
