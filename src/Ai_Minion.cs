@@ -396,8 +396,8 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 					Destroy (IspaljivanjePucnjaMinionaPojava.gameObject, 1);
 
 					LaserPojava = Instantiate (Laser, new Vector3 (transform.position.x, transform.position.y + 3f, transform.position.z), transform.rotation) as GameObject;
-					Laser x = LaserPojava.GetComponent<Laser> ();
-					x.minjonKojiJePucao = this.gameObject;
+					Laser laser = LaserPojava.GetComponent<Laser> ();
+					laser.minjonKojiJePucao = this.gameObject;
 					paliLaser = false;
                     
 					if (MainMenu.tutorial){
@@ -832,20 +832,20 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 	/// minion or stop block from 7 units behind to 35 ahead, at two heights.
 	/// </summary>
 	public bool IsObstacleRightFar(){
-        RaycastHit hit6;
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        RaycastHit hit;
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5) + (Vector3.forward * 30), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5) + (Vector3.forward * 30), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 3) + Vector3.back * 7, Vector3.forward, out hit6, 42f)) {
-            if (hit6.collider.gameObject.name == "MINION" || hit6.collider.gameObject.name == "stop") {
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 3) + Vector3.back * 7, Vector3.forward, out hit, 42f)) {
+            if (hit.collider.gameObject.name == "MINION" || hit.collider.gameObject.name == "stop") {
                 return true;
             }
         }
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (transform.up) + Vector3.back * 7, Vector3.forward, out hit6, 42f)) {
-            if (hit6.collider.gameObject.name == "MINION" || hit6.collider.gameObject.name == "stop") {
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (transform.up) + Vector3.back * 7, Vector3.forward, out hit, 42f)) {
+            if (hit.collider.gameObject.name == "MINION" || hit.collider.gameObject.name == "stop") {
                 return true;
             }
         }
@@ -853,20 +853,20 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 	}
 
     public bool IsObstacleLeftFar () {
-        RaycastHit hit6;
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        RaycastHit hit;
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5) + (Vector3.forward * 30), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5) + (Vector3.forward * 30), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 3) + Vector3.back * 7, Vector3.forward, out hit6, 42f)) {
-            if (hit6.collider.gameObject.name == "MINION" || hit6.collider.gameObject.name == "stop") {
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 3) + Vector3.back * 7, Vector3.forward, out hit, 42f)) {
+            if (hit.collider.gameObject.name == "MINION" || hit.collider.gameObject.name == "stop") {
                 return true;
             }
         }
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (transform.up) + Vector3.back * 7, Vector3.forward, out hit6, 42f)) {
-            if (hit6.collider.gameObject.name == "MINION" || hit6.collider.gameObject.name == "stop") {
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (transform.up) + Vector3.back * 7, Vector3.forward, out hit, 42f)) {
+            if (hit.collider.gameObject.name == "MINION" || hit.collider.gameObject.name == "stop") {
                 return true;
             }
         }
@@ -877,22 +877,22 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
     /// The hole checks only look 10 units ahead, a shorter range than the far obstacle checks.
     /// </summary>
     public bool IsHoleLeft () {
-        RaycastHit hit6;
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        RaycastHit hit;
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5) + (Vector3.forward * 10), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5) + (Vector3.forward * 10), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
         return false;
     }
     
     public bool IsHoleRight () {
-        RaycastHit hit6;
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        RaycastHit hit;
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5) + (Vector3.forward * 10), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5) + (Vector3.forward * 10), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
         return false;
