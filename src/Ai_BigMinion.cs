@@ -204,17 +204,17 @@ public class Ai_BigMinion : MonoBehaviour {
 	void ZvukSkok(){
 		// Random.Range with int arguments excludes the max, so this yields 0 to 3 and every branch
 		// is reachable.
-		float tackaSkoka = Random.Range(0,4);
-		if (tackaSkoka >= 0 && tackaSkoka < 1) {
+		float rnd = Random.Range(0,4);
+		if (rnd >= 0 && rnd < 1) {
 			zvukSkok = zvukSkok1;
 		}
-		if (tackaSkoka >= 1 && tackaSkoka < 2) {
+		if (rnd >= 1 && rnd < 2) {
 			zvukSkok = zvukSkok2;
 		}
-		if (tackaSkoka >= 2 && tackaSkoka < 3) {
+		if (rnd >= 2 && rnd < 3) {
 			zvukSkok = zvukSkok3;
 		}
-		if (tackaSkoka >= 3 && tackaSkoka <= 4) {
+		if (rnd >= 3 && rnd <= 4) {
 			zvukSkok = zvukSkok4;
 		}
 		GetComponent<AudioSource>().volume = 0.4f + Random.Range (0f, 0.3f);
