@@ -192,8 +192,8 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 		}
 
 		if (MainMenu.gameMode == 2){
-			// Mode 2 adds 15 HP per 500 meters already run; if brojPredjenihMetara is an integer
-			// type, the division truncates first, so 999 meters adds 15.
+			// Mode 2 adds 15 HP per 500 meters already run; brojPredjenihMetara is a float, so
+			// the share is not rounded down, and 999 meters adds about 30.
 			HP += (pc.brojPredjenihMetara / 500 * 15);
 		}
 		if (MainMenu.tutorial) {
