@@ -204,17 +204,17 @@ public class Ai_BigMinion : MonoBehaviour {
 	void ZvukSkok(){
 		// Random.Range with int arguments excludes the max, so this yields 0 to 3 and every branch
 		// is reachable.
-		float tackaSkoka = Random.Range(0,4);
-		if (tackaSkoka >= 0 && tackaSkoka < 1) {
+		float rnd = Random.Range(0,4);
+		if (rnd >= 0 && rnd < 1) {
 			zvukSkok = zvukSkok1;
 		}
-		if (tackaSkoka >= 1 && tackaSkoka < 2) {
+		if (rnd >= 1 && rnd < 2) {
 			zvukSkok = zvukSkok2;
 		}
-		if (tackaSkoka >= 2 && tackaSkoka < 3) {
+		if (rnd >= 2 && rnd < 3) {
 			zvukSkok = zvukSkok3;
 		}
-		if (tackaSkoka >= 3 && tackaSkoka <= 4) {
+		if (rnd >= 3 && rnd <= 4) {
 			zvukSkok = zvukSkok4;
 		}
 		GetComponent<AudioSource>().volume = 0.4f + Random.Range (0f, 0.3f);
@@ -391,7 +391,7 @@ public class Ai_BigMinion : MonoBehaviour {
 			Destroy(IspaljivanjePucnjaMinionaPojava.gameObject, 1);
 			LaserPojava = Instantiate(Laser, new Vector3(transform.position.x, transform.position.y + 3f, transform.position.z), transform.rotation) as GameObject;
 			
-			Laser ls = LaserPojava.gameObject.GetComponent<Laser>();
+			Laser ls = LaserPojava.GetComponent<Laser>();
 			// The laser keeps a reference to the minion that fired it.
 			ls.minjonKojiJePucao = this.gameObject;
 			
@@ -476,7 +476,7 @@ public class Ai_BigMinion : MonoBehaviour {
 			
 		// A minion that drifts past z -100 behind the player is despawned and counted toward the
 		// combo without a kill.
-		if (gameObject.transform.position.z < -100) {
+		if (transform.position.z < -100) {
 			
 			pc.brojMinjona--;
 			pc.comboMinions++;
@@ -1291,7 +1291,7 @@ public class Ai_BigMinion : MonoBehaviour {
 					// Small minions in range 15 and big ones in range 35 take the first ability's
 					// damage.
 					if(dist > 0.0001 && dist < 15.0){
-						enemy.gameObject.GetComponent<Ai_Minion>().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power-8) * 0.15f * pc.a1Damage;
+						enemy.GetComponent<Ai_Minion>().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power-8) * 0.15f * pc.a1Damage;
 					}      
 					
 					
@@ -1302,7 +1302,7 @@ public class Ai_BigMinion : MonoBehaviour {
 					double dist = System.Math.Abs(Vector3.Distance(enemy.transform.position, transform.position));
 					if(dist > 0.0001 && dist < 35.0){
 						
-						enemy.gameObject.GetComponent<Ai_BigMinion>().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power-8) * 0.15f * pc.a1Damage;
+						enemy.GetComponent<Ai_BigMinion>().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power-8) * 0.15f * pc.a1Damage;
 					}   
 				}
 				

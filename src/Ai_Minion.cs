@@ -192,8 +192,8 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 		}
 
 		if (MainMenu.gameMode == 2){
-			// Mode 2 adds 15 HP per 500 meters already run; if brojPredjenihMetara is an integer
-			// type, the division truncates first, so 999 meters adds 15.
+			// Mode 2 adds 15 HP per 500 meters already run; brojPredjenihMetara is a float, so
+			// the share is not rounded down, and 999 meters adds about 30.
 			HP += (pc.brojPredjenihMetara / 500 * 15);
 		}
 		if (MainMenu.tutorial) {
@@ -396,8 +396,8 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 					Destroy (IspaljivanjePucnjaMinionaPojava.gameObject, 1);
 
 					LaserPojava = Instantiate (Laser, new Vector3 (transform.position.x, transform.position.y + 3f, transform.position.z), transform.rotation) as GameObject;
-					Laser x = LaserPojava.gameObject.GetComponent<Laser> ();
-					x.minjonKojiJePucao = this.gameObject;
+					Laser laser = LaserPojava.GetComponent<Laser> ();
+					laser.minjonKojiJePucao = this.gameObject;
 					paliLaser = false;
                     
 					if (MainMenu.tutorial){
@@ -486,7 +486,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 		}
 		
 		//Unistavanje minjona koji se spawn-uju u daljini koja bi bila previse niska za igricu da bi nas pravril
-		if (this.gameObject.transform.position.z < -100) {
+		if (transform.position.z < -100) {
             pc.brojMinjona--;
             pc.comboMinions ++;
             if (ovoJeMetaKojaJeDodirnuta) {
@@ -769,7 +769,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 		if (MainMenu.variables.chosenChampion == 5) {
 			if (HP < 130) {
 				PojavaBooma = Instantiate (zeleniBoom, new Vector3 (transform.position.x, transform.position.y+1.5f, transform.position.z-7), Quaternion.Euler (new Vector3 (20, 0, 0))) as GameObject;
-				PojavaBooma.gameObject.transform.parent = RotatingGornjiDeo.transform;
+				PojavaBooma.transform.parent = RotatingGornjiDeo.transform;
 				Destroy (PojavaBooma, 0.7f);
 
 			}
@@ -786,7 +786,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
         if (MainMenu.variables.chosenChampion == 5) {
             if (HP < 130) {
                 PojavaBooma = Instantiate(zeleniBoom, new Vector3(transform.position.x, transform.position.y + 1.5f, transform.position.z - 7), Quaternion.Euler(new Vector3(20, 0, 0))) as GameObject;
-                PojavaBooma.gameObject.transform.parent = RotatingGornjiDeo.transform;
+                PojavaBooma.transform.parent = RotatingGornjiDeo.transform;
                 Destroy(PojavaBooma, 0.7f);
 
             }
@@ -819,7 +819,7 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 	}
 	
 	public void pojavazlatnaPrasina () {
-        zlatnaPrasinaPojava = Instantiate (zlatnaPrasina, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation) as GameObject;
+        zlatnaPrasinaPojava = Instantiate (zlatnaPrasina, transform.position, transform.rotation) as GameObject;
         zlatnaPrasinaPojava.transform.parent = RotatingGornjiDeo.transform;
         Destroy (zlatnaPrasinaPojava.gameObject, 5f);
 		// Queues the insignia, which spawns on the next frame after 0.05 s and applies a bullet
@@ -832,20 +832,20 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 	/// minion or stop block from 7 units behind to 35 ahead, at two heights.
 	/// </summary>
 	public bool IsObstacleRightFar(){
-        RaycastHit hit6;
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        RaycastHit hit;
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5) + (Vector3.forward * 30), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5) + (Vector3.forward * 30), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 3) + Vector3.back * 7, Vector3.forward, out hit6, 42f)) {
-            if (hit6.collider.gameObject.name == "MINION" || hit6.collider.gameObject.name == "stop") {
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 3) + Vector3.back * 7, Vector3.forward, out hit, 42f)) {
+            if (hit.collider.gameObject.name == "MINION" || hit.collider.gameObject.name == "stop") {
                 return true;
             }
         }
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (transform.up) + Vector3.back * 7, Vector3.forward, out hit6, 42f)) {
-            if (hit6.collider.gameObject.name == "MINION" || hit6.collider.gameObject.name == "stop") {
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (transform.up) + Vector3.back * 7, Vector3.forward, out hit, 42f)) {
+            if (hit.collider.gameObject.name == "MINION" || hit.collider.gameObject.name == "stop") {
                 return true;
             }
         }
@@ -853,20 +853,20 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
 	}
 
     public bool IsObstacleLeftFar () {
-        RaycastHit hit6;
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        RaycastHit hit;
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5) + (Vector3.forward * 30), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5) + (Vector3.forward * 30), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 3) + Vector3.back * 7, Vector3.forward, out hit6, 42f)) {
-            if (hit6.collider.gameObject.name == "MINION" || hit6.collider.gameObject.name == "stop") {
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 3) + Vector3.back * 7, Vector3.forward, out hit, 42f)) {
+            if (hit.collider.gameObject.name == "MINION" || hit.collider.gameObject.name == "stop") {
                 return true;
             }
         }
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (transform.up) + Vector3.back * 7, Vector3.forward, out hit6, 42f)) {
-            if (hit6.collider.gameObject.name == "MINION" || hit6.collider.gameObject.name == "stop") {
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (transform.up) + Vector3.back * 7, Vector3.forward, out hit, 42f)) {
+            if (hit.collider.gameObject.name == "MINION" || hit.collider.gameObject.name == "stop") {
                 return true;
             }
         }
@@ -877,22 +877,22 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
     /// The hole checks only look 10 units ahead, a shorter range than the far obstacle checks.
     /// </summary>
     public bool IsHoleLeft () {
-        RaycastHit hit6;
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        RaycastHit hit;
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5) + (Vector3.forward * 10), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        if (Physics.Raycast(transform.position + (Vector3.left * 4) + (Vector3.up * 5) + (Vector3.forward * 10), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
         return false;
     }
     
     public bool IsHoleRight () {
-        RaycastHit hit6;
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        RaycastHit hit;
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
-        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5) + (Vector3.forward * 10), Vector3.down, out hit6, 25f) && hit6.collider.gameObject.name == "Prazno") {
+        if (Physics.Raycast(transform.position + (Vector3.right * 4) + (Vector3.up * 5) + (Vector3.forward * 10), Vector3.down, out hit, 25f) && hit.collider.gameObject.name == "Prazno") {
             return true;
         }
         return false;
@@ -1158,14 +1158,14 @@ pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<PlayerCtrl>();
                         // The lower bound skips this minion itself (distance zero), so only the
                         // others within 35 units take the splash.
                         if (dist > 0.0001 && dist < 35) {
-                            neki.gameObject.GetComponent<Ai_Minion> ().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power - 8) * 0.15f * pc.a1Damage;
+                            neki.GetComponent<Ai_Minion> ().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power - 8) * 0.15f * pc.a1Damage;
                         }
                     }
                     var gameObjects2 = GameObject.FindGameObjectsWithTag ("bigminion");
                     foreach (var neki in gameObjects2) {
                         double dist = Math.Abs (Vector3.Distance (neki.transform.position, transform.position));
                         if (dist > 0.0001 && dist < 35) {
-                            neki.gameObject.GetComponent<Ai_BigMinion> ().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power - 8) * 0.15f * pc.a1Damage;
+                            neki.GetComponent<Ai_BigMinion> ().HP -= pc.a1Damage + (MainMenu.variables.champions[MainMenu.variables.chosenChampion].Power - 8) * 0.15f * pc.a1Damage;
                         }
                     }
                     pc.vEkspl1 = Instantiate (pc.VikingEkslp1, new Vector3 (transform.position.x, transform.position.y + 0.5f, transform.position.z - 1.5f), Quaternion.Euler (new Vector3 (0, 0, 0))) as GameObject;
