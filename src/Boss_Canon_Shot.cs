@@ -31,7 +31,7 @@ public class Boss_Canon_Shot : MonoBehaviour {
 			target = this.gameObject.transform;
 
 		myTransform.LookAt(target);
-		float udaljenostOdCiljaZaShot = Vector3.Distance(transform.position, target.transform.position);
+		float udaljenostOdCiljaZaShot = Vector3.Distance(transform.position, target.position);
 		
 		if(udaljenostOdCiljaZaShot < 8 && udaljenostOdCiljaZaShot > 4)
 		{

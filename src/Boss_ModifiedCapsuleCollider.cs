@@ -85,7 +85,7 @@ public class Boss_ModifiedCapsuleCollider : MonoBehaviour {
 				// same object.
 				if(Physics.Raycast(ray, out hit, 100) && hit.collider == hit.transform.GetComponent<CapsuleCollider>())
 				{
-						hit.collider.gameObject.transform.gameObject.SendMessage("DodirnutBoss");
+						hit.collider.gameObject.SendMessage("DodirnutBoss");
 						
 				}
 			}

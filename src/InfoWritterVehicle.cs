@@ -26,7 +26,7 @@ public class InfoWritterVehicle : MonoBehaviour
 		{
 			GameObject go = new GameObject(sprite.name);
 			go.AddComponent<SpriteRenderer>().sprite = sprite;
-			go.transform.parent = cards[i].FindChild("imagePlaceHolder").transform;
+			go.transform.parent = cards[i].FindChild("imagePlaceHolder");
 			go.transform.localPosition = Vector3.zero;
 			// The running index prefix keeps icon names distinct even when sprites share a name.
 			go.transform.name = k.ToString() + go.transform.name;

@@ -33,7 +33,7 @@ public class KretanjeObjekata : MonoBehaviour {
 		if(player.GetComponent<PlayerCtrl>().hp > 0)
 		transform.position += Vector3.forward * -player.GetComponent<PlayerCtrl>().speed * Time.deltaTime * 2f;
 		
-		if((transform.position.z - player.transform.position.z) < -180)
+		if((transform.position.z - player.position.z) < -180)
 		{
 			// A segment that has dropped behind is re-queued four lengths ahead of itself, keeping
 			// four segments in view.

@@ -15,9 +15,9 @@ void Start () {
 void Update () {
 		if(MainMenu.ukljuciBlagoSad)
 		{
-			sparkle.gameObject.SetActive(true);
+			sparkle.SetActive(true);
 		} else {
-			sparkle.gameObject.SetActive(false);
+			sparkle.SetActive(false);
 		}
 }
 }

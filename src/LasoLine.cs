@@ -16,7 +16,7 @@ void Start () {
 }
 
 void Update () {
-	transform.GetComponent<LineRenderer>().SetPosition(0, zakacaljka.transform.position + lasoOffset);
-	transform.GetComponent<LineRenderer>().SetPosition(1, pc.AnimatingPlayer.transform.position + playerOffset);
+	transform.GetComponent<LineRenderer>().SetPosition(0, zakacaljka.position + lasoOffset);
+	transform.GetComponent<LineRenderer>().SetPosition(1, pc.AnimatingPlayer.position + playerOffset);
 }
 }
