@@ -24,7 +24,7 @@ using UnityEngine;
 
 		void Start () {
 			rekastovanaEnergija = false;
-			pc = (PlayerCtrl) GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCtrl>();
+			pc = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCtrl>();
 			pozicijaTargetaIznad = new Vector3(pc.transform.position.x, pc.transform.position.y+1.5f, pc.transform.position.z);
 			
 			GameObject tgt = GameObject.Find("_PLAYER");
