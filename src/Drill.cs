@@ -44,7 +44,6 @@ public class Drill : MonoBehaviour {
 	void IskljuciAnimaciju()
 	{
 		kreceDril = false;
-		kreceDril = false;
 		dril.GetComponent<Animation>().Play("drill_stop");
 	}
 }
