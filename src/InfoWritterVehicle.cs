@@ -43,9 +43,9 @@ public class InfoWritterVehicle : MonoBehaviour
 
 	void OnEnable()
 	{
-		foreach(RotateCharacter yield in GameObject.FindObjectsOfType(typeof(RotateCharacter)))
+		foreach(RotateCharacter rc in GameObject.FindObjectsOfType(typeof(RotateCharacter)))
 		{
-			yield.GetComponent<BoxCollider>().enabled = false;
+			rc.GetComponent<BoxCollider>().enabled = false;
 		}
 
 		foreach(TextMesh tm in pointsToUnlock)
@@ -59,9 +59,9 @@ public class InfoWritterVehicle : MonoBehaviour
 
 	void OnDisable()
 	{
-		foreach(RotateCharacter yield in GameObject.FindObjectsOfType(typeof(RotateCharacter)))
+		foreach(RotateCharacter rc in GameObject.FindObjectsOfType(typeof(RotateCharacter)))
 		{
-			yield.GetComponent<BoxCollider>().enabled = true;
+			rc.GetComponent<BoxCollider>().enabled = true;
 		}
 	}
 
