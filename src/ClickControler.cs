@@ -47,7 +47,7 @@ public class ClickControler : MonoBehaviour {
 		powerPoints = new GameObject[35];
 		healthPoints = new GameObject[35];
 		
-		for ( int i = 0; i < 35; i++ ){
+		for ( int i = 0; i < stamniaPoints.Length; i++ ){
 			stamniaPoints[i] = (GameObject)Instantiate(stamniaPoint);
 			stamniaPoints[i].transform.parent = stamniaPoint.transform.parent;
 			// Each copy is shifted 0.144 units to the right of the template, so slot 10 sits 1.44
@@ -55,13 +55,13 @@ public class ClickControler : MonoBehaviour {
 			stamniaPoints[i].transform.position = stamniaPoint.transform.position + .144f * i * Vector3.right;
 		}
 		
-		for ( int i = 0; i < 35; i++ ){
+		for ( int i = 0; i < powerPoints.Length; i++ ){
 			powerPoints[i] = (GameObject)Instantiate(powerPoint);
 			powerPoints[i].transform.parent = powerPoint.transform.parent;
 			powerPoints[i].transform.position = powerPoint.transform.position + .144f * i * Vector3.right;
 		}
 		
-		for ( int i = 0; i < 35; i++ ){
+		for ( int i = 0; i < healthPoints.Length; i++ ){
 			healthPoints[i] = (GameObject)Instantiate(healthPoint);
 			healthPoints[i].transform.parent = healthPoint.transform.parent;
 			healthPoints[i].transform.position = healthPoint.transform.position + .144f * i * Vector3.right;
@@ -112,11 +112,11 @@ public class ClickControler : MonoBehaviour {
 	void TurnOffAllPoints(){
 		// This stops at the first inactive point or after the 35th slot, so it relies on the active
 		// points forming an unbroken run from slot 0, as SetAll leaves them.
-		for ( int i = 0; i < 35 && stamniaPoints[i].activeSelf; i ++ )
+		for ( int i = 0; i < stamniaPoints.Length && stamniaPoints[i].activeSelf; i ++ )
 			stamniaPoints[i].SetActive(false);
-		for ( int i = 0; i < 35 && powerPoints[i].activeSelf; i ++ )
+		for ( int i = 0; i < powerPoints.Length && powerPoints[i].activeSelf; i ++ )
 			powerPoints[i].SetActive(false);
-		for ( int i = 0; i < 35 && healthPoints[i].activeSelf; i ++ )
+		for ( int i = 0; i < healthPoints.Length && healthPoints[i].activeSelf; i ++ )
 			healthPoints[i].SetActive(false);
 	}
 	
