@@ -74,7 +74,7 @@ public class ClickControler : MonoBehaviour {
 		}
 		
 		// The templates keep the training material, and the copies made above keep the material
-		// they had before this change.
+		// they were copied with.
 		stamniaPoint.GetComponent<Renderer>().sharedMaterial = training;
 		powerPoint.GetComponent<Renderer>().sharedMaterial = training;
 		healthPoint.GetComponent<Renderer>().sharedMaterial = training;
