@@ -37,7 +37,7 @@ public class KretanjeObjekata : MonoBehaviour {
 		{
 			// A segment that has dropped behind is re-queued four lengths ahead of itself, keeping
 			// four segments in view.
-			GradjenjeNivoa.pozicijaZaPrikazivanjeSledecegElementa = transform.position.z + (4 * GradjenjeNivoa.duzinaElementa);
+			GradjenjeNivoa.pozicijaZaPrikazivanjeSledecegElementa = transform.position.z + (GradjenjeNivoa.brojPrikazanihElemenata * GradjenjeNivoa.duzinaElementa);
 			this.GradjenjeNivoa.NapravinovuTuru();
 			this.gameObject.SetActive(false);
 		}
