@@ -11,8 +11,7 @@ public class Champion
     /// </summary>
     public object[] SerializeToArray() {
         object[] ret = new object[2];
-        object intIn = new int[] {Power,Stamina,Health,DefaultStamina};
-        ret[0] = intIn;
+        ret[0] = new int[] {Power,Stamina,Health,DefaultStamina};
         ret[1] = Skin;
         return ret;
     }
