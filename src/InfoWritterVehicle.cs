@@ -26,7 +26,7 @@ public class InfoWritterVehicle : MonoBehaviour
 		{
 			GameObject go = new GameObject(sprite.name);
 			go.AddComponent<SpriteRenderer>().sprite = sprite;
-			go.transform.parent = cards[i].FindChild("imagePlaceHolder").transform;
+			go.transform.parent = cards[i].FindChild("imagePlaceHolder");
 			go.transform.localPosition = Vector3.zero;
 			// The running index prefix keeps icon names distinct even when sprites share a name.
 			go.transform.name = k.ToString() + go.transform.name;
@@ -43,9 +43,9 @@ public class InfoWritterVehicle : MonoBehaviour
 
 	void OnEnable()
 	{
-		foreach(RotateCharacter yield in GameObject.FindObjectsOfType(typeof(RotateCharacter)))
+		foreach(RotateCharacter rc in GameObject.FindObjectsOfType(typeof(RotateCharacter)))
 		{
-			yield.GetComponent<BoxCollider>().enabled = false;
+			rc.GetComponent<BoxCollider>().enabled = false;
 		}
 
 		foreach(TextMesh tm in pointsToUnlock)
@@ -59,9 +59,9 @@ public class InfoWritterVehicle : MonoBehaviour
 
 	void OnDisable()
 	{
-		foreach(RotateCharacter yield in GameObject.FindObjectsOfType(typeof(RotateCharacter)))
+		foreach(RotateCharacter rc in GameObject.FindObjectsOfType(typeof(RotateCharacter)))
 		{
-			yield.GetComponent<BoxCollider>().enabled = true;
+			rc.GetComponent<BoxCollider>().enabled = true;
 		}
 	}
 
