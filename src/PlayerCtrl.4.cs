@@ -40,7 +40,7 @@ public partial class PlayerCtrl : MonoBehaviour
 
 	public void ZapratiZaLasom()
 	{
-		((Vignetting)this.MainCamera.transform.GetComponent<Vignetting>()).enabled = true;
+		this.MainCamera.transform.GetComponent<Vignetting>().enabled = true;
 		// The speed is saved before it is doubled so that VratiDesperadoBrzinu can restore the
 		// value from before the lasso. maxSpeed is saved but not changed here.
 		this.starDesperadoSpeed = this.speed;
@@ -52,7 +52,7 @@ public partial class PlayerCtrl : MonoBehaviour
 
 	public void VratiDesperadoBrzinu()
 	{
-		((Vignetting)this.MainCamera.transform.GetComponent<Vignetting>()).enabled = false;
+		this.MainCamera.transform.GetComponent<Vignetting>().enabled = false;
 		// Single player ends the lasso by sending UnistenjeMinjona to the target and to the caught
 		// object. Multiplayer damages the caught player instead.
 		if (!MainMenu.multiplayerScene)
@@ -76,7 +76,7 @@ public partial class PlayerCtrl : MonoBehaviour
 
 	public void VratiDesperadoBrzinuMultiplayer()
 	{
-		((Vignetting)this.MainCamera.transform.GetComponent<Vignetting>()).enabled = false;
+		this.MainCamera.transform.GetComponent<Vignetting>().enabled = false;
 		this.speed = this.starDesperadoSpeed;
 		this.maxSpeed = this.starMaxDesperadoSpeed;
 		// In multiplayer the caught player takes lasso damage directly through PogodakMetka. It is
@@ -144,7 +144,7 @@ public partial class PlayerCtrl : MonoBehaviour
 			// A champion without an ultimate sound has a null entry, so the sound is skipped.
 			if (this.Snd_Ulti[this.statsSelectedChampion] != null)
 			{
-				((AudioSource)base.GetComponent<AudioSource>()).PlayOneShot(this.Snd_Ulti[this.statsSelectedChampion]);
+				base.GetComponent<AudioSource>().PlayOneShot(this.Snd_Ulti[this.statsSelectedChampion]);
 			}
 			// Gaia does not set ultimate or the ultimate animation. Its ultimate instead restarts
 			// the growing ability through GajaRasteAbility1.
@@ -215,7 +215,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		this.ultimateEnergy = 0f;
 		if (this.Snd_Ulti[this.statsSelectedChampion] != null)
 		{
-			((AudioSource)base.GetComponent<AudioSource>()).PlayOneShot(this.Snd_Ulti[this.statsSelectedChampion]);
+			base.GetComponent<AudioSource>().PlayOneShot(this.Snd_Ulti[this.statsSelectedChampion]);
 		}
 		this.ultimate = true;
 		this.stopAutoAttack = true;
@@ -237,7 +237,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		{
 			if (this.Snd_AB_1[this.statsSelectedChampion] != null)
 			{
-				((AudioSource)base.GetComponent<AudioSource>()).PlayOneShot(this.Snd_AB_1[this.statsSelectedChampion]);
+				base.GetComponent<AudioSource>().PlayOneShot(this.Snd_AB_1[this.statsSelectedChampion]);
 			}
 			if (this.myCharacter == PlayerCtrl.character.Desperado)
 			{
@@ -275,7 +275,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		{
 			if (this.Snd_AB_2[this.statsSelectedChampion] != null)
 			{
-				((AudioSource)base.GetComponent<AudioSource>()).PlayOneShot(this.Snd_AB_2[this.statsSelectedChampion]);
+				base.GetComponent<AudioSource>().PlayOneShot(this.Snd_AB_2[this.statsSelectedChampion]);
 			}
 			if (this.myCharacter == PlayerCtrl.character.Gaia)
 			{
