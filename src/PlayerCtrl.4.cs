@@ -409,7 +409,7 @@ public partial class PlayerCtrl : MonoBehaviour
 	private void PojavaDS_UL_FrontBackShot()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.DesperadoShot);
-		this.DS_UL_FrontBackShotPojava = (UnityEngine.Object.Instantiate(this.DS_UL_FrontBackShot, new Vector3(this.StoljpiPozicija1.transform.position.x, this.StoljpiPozicija1.transform.position.y, this.StoljpiPozicija1.transform.position.z), base.transform.rotation) as GameObject);
+		this.DS_UL_FrontBackShotPojava = (UnityEngine.Object.Instantiate(this.DS_UL_FrontBackShot, this.StoljpiPozicija1.position, base.transform.rotation) as GameObject);
 		if (MainMenu.multiplayerScene)
 		{
 			this.DS_UL_FrontBackShotPojava.GetComponent<MetakDS_Ulti>().pc = this;
@@ -425,7 +425,7 @@ public partial class PlayerCtrl : MonoBehaviour
 	private void PojavaDS_UL_FrontBackShotDesna()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.DesperadoShot);
-		this.DS_UL_FrontBackShotPojavaDesna = (UnityEngine.Object.Instantiate(this.DS_UL_FrontBackShotDesna, new Vector3(this.StoljpiPozicija.transform.position.x, this.StoljpiPozicija.transform.position.y, this.StoljpiPozicija.transform.position.z), base.transform.rotation) as GameObject);
+		this.DS_UL_FrontBackShotPojavaDesna = (UnityEngine.Object.Instantiate(this.DS_UL_FrontBackShotDesna, this.StoljpiPozicija.position, base.transform.rotation) as GameObject);
 		if (MainMenu.multiplayerScene)
 		{
 			this.DS_UL_FrontBackShotPojavaDesna.GetComponent<MetakDS_UltiDesna>().pc = this;
@@ -438,7 +438,7 @@ public partial class PlayerCtrl : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.DesperadoShot);
 		this.DS_AB1Pojava = (UnityEngine.Object.Instantiate(this.DS_AB1_IskrePistolja, new Vector3(this.StoljpiPozicija.transform.position.x, this.StoljpiPozicija.transform.position.y + 3f, this.StoljpiPozicija.transform.position.z), base.transform.rotation) as GameObject);
-		this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AB1, new Vector3(this.StoljpiPozicija.transform.position.x, this.StoljpiPozicija.transform.position.y, this.StoljpiPozicija.transform.position.z), base.transform.rotation) as GameObject);
+		this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AB1, this.StoljpiPozicija.position, base.transform.rotation) as GameObject);
 		if (MainMenu.multiplayerScene)
 		{
 			this.pucnjiGO.GetComponent<Metak_DS_AutoAttack>().pc = this;
@@ -666,16 +666,16 @@ public partial class PlayerCtrl : MonoBehaviour
 
 	private void PojavaIskriOdPistolja()
 	{
-		this.PojavaIskriVar = (UnityEngine.Object.Instantiate(this.DesperadoPucanjPistolja, new Vector3(this.StoljpiPozicija.position.x, this.StoljpiPozicija.position.y, this.StoljpiPozicija.position.z), base.transform.rotation) as Transform);
+		this.PojavaIskriVar = (UnityEngine.Object.Instantiate(this.DesperadoPucanjPistolja, this.StoljpiPozicija.position, base.transform.rotation) as Transform);
 		// autoAttack and ability1 can both be true. Then two bullets spawn, pucnjiGO keeps the
 		// ability one, and only that bullet gets pc and damage.
 		if (this.autoAttack)
 		{
-			this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AutoAttackBullet, new Vector3(this.StoljpiPozicija.position.x, this.StoljpiPozicija.position.y, this.StoljpiPozicija.position.z), base.transform.rotation) as GameObject);
+			this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AutoAttackBullet, this.StoljpiPozicija.position, base.transform.rotation) as GameObject);
 		}
 		if (this.ability1)
 		{
-			this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AB1, new Vector3(this.StoljpiPozicija.position.x, this.StoljpiPozicija.position.y, this.StoljpiPozicija.position.z), base.transform.rotation) as GameObject);
+			this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AB1, this.StoljpiPozicija.position, base.transform.rotation) as GameObject);
 			if (MainMenu.multiplayerScene)
 			{
 				this.pucnjiGO.GetComponent<Metak_DS_AutoAttack>().pc = this;
