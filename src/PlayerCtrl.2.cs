@@ -359,7 +359,7 @@ public partial class PlayerCtrl : MonoBehaviour
         if (this.myCharacter == character.DemonLord)
         {
             this.championModel = (GameObject)Instantiate(Resources.Load(skinPlejera));
-            this.championModel.gameObject.transform.position = new Vector3(-1.553668f, 21.35F - offsetPlejera, 0.007293311f);
+            this.championModel.transform.position = new Vector3(-1.553668f, 21.35F - offsetPlejera, 0.007293311f);
 
             RukaDemonLorda = GameObject.Find("DeamonLord_RIG:rightFinger3_Joint1").transform;
             macDemonLorda = GameObject.Find("DemonLord_Sword").transform;
@@ -376,7 +376,7 @@ public partial class PlayerCtrl : MonoBehaviour
         else if (this.myCharacter == character.Desperado)
         {
             this.championModel = (GameObject)Instantiate(Resources.Load(skinPlejera));
-            this.championModel.gameObject.transform.position = new Vector3(-1.553668f, 21.35f - offsetPlejera, 0.007293311f);
+            this.championModel.transform.position = new Vector3(-1.553668f, 21.35f - offsetPlejera, 0.007293311f);
             StoljpiPozicija = GameObject.Find("desperado_RIG_LowRes:gun_R_JNT").transform;
             StoljpiPozicija1 = GameObject.Find("desperado_RIG_LowRes:gun_L_JNT").transform;
             if (MainMenu.multiplayerScene)
@@ -387,7 +387,7 @@ public partial class PlayerCtrl : MonoBehaviour
         else
         {
             this.championModel = (GameObject)Instantiate(Resources.Load(skinPlejera));
-            this.championModel.gameObject.transform.position = new Vector3(-1.553668f, 21.35F - offsetPlejera, 0.007293311f);
+            this.championModel.transform.position = new Vector3(-1.553668f, 21.35F - offsetPlejera, 0.007293311f);
             if (this.myCharacter == character.MadScientist)
             {
                 ScientistRuka = GameObject.Find("Mad_Scientist_RIG:Mad_Scientist_RIG:leftThumb1_Joint3").transform;
@@ -399,8 +399,8 @@ public partial class PlayerCtrl : MonoBehaviour
         }
 
         this.cartModel = (GameObject)Instantiate(Resources.Load(skinKarta));
-        this.cartModel.gameObject.transform.position = new Vector3(-1.567967f, 21.38364f - offsetPlejera, -0.1633998f);
-        this.cartModel.gameObject.transform.rotation = Quaternion.Euler(new Vector3(0, 0, offsetKarta));
+        this.cartModel.transform.position = new Vector3(-1.567967f, 21.38364f - offsetPlejera, -0.1633998f);
+        this.cartModel.transform.rotation = Quaternion.Euler(new Vector3(0, 0, offsetKarta));
 
         // The cart is parented under AnimatingPlayer and the champion under the cart, so that they
         // move together. This happens after the world positions are set, so both objects keep
@@ -410,7 +410,7 @@ public partial class PlayerCtrl : MonoBehaviour
 
         // The local rotation is reset after parenting so that the champion sits upright relative
         // to the cart.
-        this.championModel.gameObject.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
+        this.championModel.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
 
         // The passive particles are created before the cart exists, so they can only be parented
         // to it now.

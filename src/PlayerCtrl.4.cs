@@ -223,7 +223,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		this.zapamcenaRotacijaVikingaPreIskakanje.x = this.championModel.transform.rotation.x;
 		this.zapamcenaRotacijaVikingaPreIskakanje.y = this.championModel.transform.rotation.y;
 		this.zapamcenaRotacijaVikingaPreIskakanje.z = this.championModel.transform.rotation.z;
-		this.zapamcenaPozicijaVikingaPreIskakanje = this.championModel.gameObject.transform.position;
+		this.zapamcenaPozicijaVikingaPreIskakanje = this.championModel.transform.position;
 		this.vikingSkace = true;
 		// The model is parented to this transform for the jump. The position and rotation saved
 		// above let it return afterwards.
@@ -381,12 +381,12 @@ public partial class PlayerCtrl : MonoBehaviour
 			this.championModel.transform.rotation = Quaternion.Euler(new Vector3(0f, 180f, 0f));
 			// Turning to the back view moves the model 0.5 back in z, and turning to the front
 			// moves it 0.5 forward. Paired toggles cancel out, so the calls must alternate.
-			this.championModel.transform.position = new Vector3(this.championModel.gameObject.transform.position.x, this.championModel.gameObject.transform.position.y, this.championModel.gameObject.transform.position.z - 0.5f);
+			this.championModel.transform.position = new Vector3(this.championModel.transform.position.x, this.championModel.transform.position.y, this.championModel.transform.position.z - 0.5f);
 		}
 		else
 		{
 			this.championModel.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
-			this.championModel.transform.position = new Vector3(this.championModel.gameObject.transform.position.x, this.championModel.gameObject.transform.position.y, this.championModel.gameObject.transform.position.z + 0.5f);
+			this.championModel.transform.position = new Vector3(this.championModel.transform.position.x, this.championModel.transform.position.y, this.championModel.transform.position.z + 0.5f);
 		}
 	}
 
@@ -397,12 +397,12 @@ public partial class PlayerCtrl : MonoBehaviour
 		if (this.KameraPozadi)
 		{
 			this.championModel.transform.rotation = Quaternion.Euler(new Vector3(0f, 180f, 0f));
-			this.championModel.transform.position = new Vector3(this.championModel.gameObject.transform.position.x, this.championModel.gameObject.transform.position.y, this.championModel.gameObject.transform.position.z - 0.5f);
+			this.championModel.transform.position = new Vector3(this.championModel.transform.position.x, this.championModel.transform.position.y, this.championModel.transform.position.z - 0.5f);
 		}
 		else
 		{
 			this.championModel.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
-			this.championModel.transform.position = new Vector3(this.championModel.gameObject.transform.position.x, this.championModel.gameObject.transform.position.y, this.championModel.gameObject.transform.position.z + 0.5f);
+			this.championModel.transform.position = new Vector3(this.championModel.transform.position.x, this.championModel.transform.position.y, this.championModel.transform.position.z + 0.5f);
 		}
 	}
 
