@@ -346,9 +346,9 @@ public partial class PlayerCtrl : MonoBehaviour
 		// and is removed after 3 seconds.
 		if (!this.gameOver && !this.gameOverKrece)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.speedBoostPartikl, new Vector3(base.transform.position.x, base.transform.position.y + 0.7f, base.transform.position.z - 1.5f), base.transform.rotation) as GameObject;
-			gameObject.transform.parent = this.AnimatingPlayer.transform;
-			UnityEngine.Object.Destroy(gameObject, 3f);
+			GameObject speedBoostPartiklPojava = UnityEngine.Object.Instantiate(this.speedBoostPartikl, new Vector3(base.transform.position.x, base.transform.position.y + 0.7f, base.transform.position.z - 1.5f), base.transform.rotation) as GameObject;
+			speedBoostPartiklPojava.transform.parent = this.AnimatingPlayer.transform;
+			UnityEngine.Object.Destroy(speedBoostPartiklPojava, 3f);
 		}
 	}
 
@@ -502,11 +502,11 @@ public partial class PlayerCtrl : MonoBehaviour
 				this.DL_UltimatePillarsPojava.GetComponent<KretanjeDLPillara>().pc = this;
 				this.DL_UltimatePillarsPojava.GetComponent<KretanjeDLPillara>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.ultiDamage, 1);
 			}
-			float num = UnityEngine.Random.Range(0f, 4.9f);
+			float randValue = UnityEngine.Random.Range(0f, 4.9f);
 			// Random.Range(0f, 4.9f) truncated to int gives 0 to 4. Cases 1 to 4 snap the pillar
 			// to a fixed x, while 0 has no case and leaves it at the player's x. For example, 3.7
 			// becomes 3, so x is 2.496704.
-			switch ((int)num)
+			switch ((int)randValue)
 			{
 			case 1:
 				this.DL_UltimatePillarsPojava.transform.position = new Vector3(-5.567297f, this.DL_UltimatePillarsPojava.transform.position.y, this.DL_UltimatePillarsPojava.transform.position.z);
