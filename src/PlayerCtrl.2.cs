@@ -30,8 +30,7 @@ public partial class PlayerCtrl : MonoBehaviour
         // value.
         this.baseSpeed = this.speed;
         brojMinjona = 0;
-        // The static camera copies let other code reach this racer's cameras without holding a
-        // reference to it.
+        // Other scripts (touch, curving) read this racer's cameras through these copies.
         BackCameraStatic = BackCamera;
         MainCameraStatic = MainCamera;
         Plejer = transform.GetChild(0).GetChild(0).gameObject;
