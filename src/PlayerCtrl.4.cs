@@ -40,7 +40,7 @@ public partial class PlayerCtrl : MonoBehaviour
 
 	public void ZapratiZaLasom()
 	{
-		((Vignetting)this.MainCamera.transform.GetComponent<Vignetting>()).enabled = true;
+		this.MainCamera.transform.GetComponent<Vignetting>().enabled = true;
 		// The speed is saved before it is doubled so that VratiDesperadoBrzinu can restore the
 		// value from before the lasso. maxSpeed is saved but not changed here.
 		this.starDesperadoSpeed = this.speed;
@@ -52,7 +52,7 @@ public partial class PlayerCtrl : MonoBehaviour
 
 	public void VratiDesperadoBrzinu()
 	{
-		((Vignetting)this.MainCamera.transform.GetComponent<Vignetting>()).enabled = false;
+		this.MainCamera.transform.GetComponent<Vignetting>().enabled = false;
 		// Single player ends the lasso by sending UnistenjeMinjona to the target and to the caught
 		// object. Multiplayer damages the caught player instead.
 		if (!MainMenu.multiplayerScene)
@@ -76,7 +76,7 @@ public partial class PlayerCtrl : MonoBehaviour
 
 	public void VratiDesperadoBrzinuMultiplayer()
 	{
-		((Vignetting)this.MainCamera.transform.GetComponent<Vignetting>()).enabled = false;
+		this.MainCamera.transform.GetComponent<Vignetting>().enabled = false;
 		this.speed = this.starDesperadoSpeed;
 		this.maxSpeed = this.starMaxDesperadoSpeed;
 		// In multiplayer the caught player takes lasso damage directly through PogodakMetka. It is
@@ -144,7 +144,7 @@ public partial class PlayerCtrl : MonoBehaviour
 			// A champion without an ultimate sound has a null entry, so the sound is skipped.
 			if (this.Snd_Ulti[this.statsSelectedChampion] != null)
 			{
-				((AudioSource)base.GetComponent<AudioSource>()).PlayOneShot(this.Snd_Ulti[this.statsSelectedChampion]);
+				base.GetComponent<AudioSource>().PlayOneShot(this.Snd_Ulti[this.statsSelectedChampion]);
 			}
 			// Gaia does not set ultimate or the ultimate animation. Its ultimate instead restarts
 			// the growing ability through GajaRasteAbility1.
@@ -215,7 +215,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		this.ultimateEnergy = 0f;
 		if (this.Snd_Ulti[this.statsSelectedChampion] != null)
 		{
-			((AudioSource)base.GetComponent<AudioSource>()).PlayOneShot(this.Snd_Ulti[this.statsSelectedChampion]);
+			base.GetComponent<AudioSource>().PlayOneShot(this.Snd_Ulti[this.statsSelectedChampion]);
 		}
 		this.ultimate = true;
 		this.stopAutoAttack = true;
@@ -223,7 +223,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		this.zapamcenaRotacijaVikingaPreIskakanje.x = this.championModel.transform.rotation.x;
 		this.zapamcenaRotacijaVikingaPreIskakanje.y = this.championModel.transform.rotation.y;
 		this.zapamcenaRotacijaVikingaPreIskakanje.z = this.championModel.transform.rotation.z;
-		this.zapamcenaPozicijaVikingaPreIskakanje = this.championModel.gameObject.transform.position;
+		this.zapamcenaPozicijaVikingaPreIskakanje = this.championModel.transform.position;
 		this.vikingSkace = true;
 		// The model is parented to this transform for the jump. The position and rotation saved
 		// above let it return afterwards.
@@ -237,7 +237,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		{
 			if (this.Snd_AB_1[this.statsSelectedChampion] != null)
 			{
-				((AudioSource)base.GetComponent<AudioSource>()).PlayOneShot(this.Snd_AB_1[this.statsSelectedChampion]);
+				base.GetComponent<AudioSource>().PlayOneShot(this.Snd_AB_1[this.statsSelectedChampion]);
 			}
 			if (this.myCharacter == PlayerCtrl.character.Desperado)
 			{
@@ -275,7 +275,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		{
 			if (this.Snd_AB_2[this.statsSelectedChampion] != null)
 			{
-				((AudioSource)base.GetComponent<AudioSource>()).PlayOneShot(this.Snd_AB_2[this.statsSelectedChampion]);
+				base.GetComponent<AudioSource>().PlayOneShot(this.Snd_AB_2[this.statsSelectedChampion]);
 			}
 			if (this.myCharacter == PlayerCtrl.character.Gaia)
 			{
@@ -346,9 +346,9 @@ public partial class PlayerCtrl : MonoBehaviour
 		// and is removed after 3 seconds.
 		if (!this.gameOver && !this.gameOverKrece)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.speedBoostPartikl, new Vector3(base.transform.position.x, base.transform.position.y + 0.7f, base.transform.position.z - 1.5f), base.transform.rotation) as GameObject;
-			gameObject.transform.parent = this.AnimatingPlayer.transform;
-			UnityEngine.Object.Destroy(gameObject, 3f);
+			GameObject speedBoostPartiklPojava = UnityEngine.Object.Instantiate(this.speedBoostPartikl, new Vector3(base.transform.position.x, base.transform.position.y + 0.7f, base.transform.position.z - 1.5f), base.transform.rotation) as GameObject;
+			speedBoostPartiklPojava.transform.parent = this.AnimatingPlayer.transform;
+			UnityEngine.Object.Destroy(speedBoostPartiklPojava, 3f);
 		}
 	}
 
@@ -381,12 +381,12 @@ public partial class PlayerCtrl : MonoBehaviour
 			this.championModel.transform.rotation = Quaternion.Euler(new Vector3(0f, 180f, 0f));
 			// Turning to the back view moves the model 0.5 back in z, and turning to the front
 			// moves it 0.5 forward. Paired toggles cancel out, so the calls must alternate.
-			this.championModel.transform.position = new Vector3(this.championModel.gameObject.transform.position.x, this.championModel.gameObject.transform.position.y, this.championModel.gameObject.transform.position.z - 0.5f);
+			this.championModel.transform.position = new Vector3(this.championModel.transform.position.x, this.championModel.transform.position.y, this.championModel.transform.position.z - 0.5f);
 		}
 		else
 		{
 			this.championModel.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
-			this.championModel.transform.position = new Vector3(this.championModel.gameObject.transform.position.x, this.championModel.gameObject.transform.position.y, this.championModel.gameObject.transform.position.z + 0.5f);
+			this.championModel.transform.position = new Vector3(this.championModel.transform.position.x, this.championModel.transform.position.y, this.championModel.transform.position.z + 0.5f);
 		}
 	}
 
@@ -397,19 +397,19 @@ public partial class PlayerCtrl : MonoBehaviour
 		if (this.KameraPozadi)
 		{
 			this.championModel.transform.rotation = Quaternion.Euler(new Vector3(0f, 180f, 0f));
-			this.championModel.transform.position = new Vector3(this.championModel.gameObject.transform.position.x, this.championModel.gameObject.transform.position.y, this.championModel.gameObject.transform.position.z - 0.5f);
+			this.championModel.transform.position = new Vector3(this.championModel.transform.position.x, this.championModel.transform.position.y, this.championModel.transform.position.z - 0.5f);
 		}
 		else
 		{
 			this.championModel.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
-			this.championModel.transform.position = new Vector3(this.championModel.gameObject.transform.position.x, this.championModel.gameObject.transform.position.y, this.championModel.gameObject.transform.position.z + 0.5f);
+			this.championModel.transform.position = new Vector3(this.championModel.transform.position.x, this.championModel.transform.position.y, this.championModel.transform.position.z + 0.5f);
 		}
 	}
 
 	private void PojavaDS_UL_FrontBackShot()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.DesperadoShot);
-		this.DS_UL_FrontBackShotPojava = (UnityEngine.Object.Instantiate(this.DS_UL_FrontBackShot, new Vector3(this.StoljpiPozicija1.transform.position.x, this.StoljpiPozicija1.transform.position.y, this.StoljpiPozicija1.transform.position.z), base.transform.rotation) as GameObject);
+		this.DS_UL_FrontBackShotPojava = (UnityEngine.Object.Instantiate(this.DS_UL_FrontBackShot, this.StoljpiPozicija1.position, base.transform.rotation) as GameObject);
 		if (MainMenu.multiplayerScene)
 		{
 			this.DS_UL_FrontBackShotPojava.GetComponent<MetakDS_Ulti>().pc = this;
@@ -425,7 +425,7 @@ public partial class PlayerCtrl : MonoBehaviour
 	private void PojavaDS_UL_FrontBackShotDesna()
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.DesperadoShot);
-		this.DS_UL_FrontBackShotPojavaDesna = (UnityEngine.Object.Instantiate(this.DS_UL_FrontBackShotDesna, new Vector3(this.StoljpiPozicija.transform.position.x, this.StoljpiPozicija.transform.position.y, this.StoljpiPozicija.transform.position.z), base.transform.rotation) as GameObject);
+		this.DS_UL_FrontBackShotPojavaDesna = (UnityEngine.Object.Instantiate(this.DS_UL_FrontBackShotDesna, this.StoljpiPozicija.position, base.transform.rotation) as GameObject);
 		if (MainMenu.multiplayerScene)
 		{
 			this.DS_UL_FrontBackShotPojavaDesna.GetComponent<MetakDS_UltiDesna>().pc = this;
@@ -438,7 +438,7 @@ public partial class PlayerCtrl : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().PlayOneShot(this.DesperadoShot);
 		this.DS_AB1Pojava = (UnityEngine.Object.Instantiate(this.DS_AB1_IskrePistolja, new Vector3(this.StoljpiPozicija.transform.position.x, this.StoljpiPozicija.transform.position.y + 3f, this.StoljpiPozicija.transform.position.z), base.transform.rotation) as GameObject);
-		this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AB1, new Vector3(this.StoljpiPozicija.transform.position.x, this.StoljpiPozicija.transform.position.y, this.StoljpiPozicija.transform.position.z), base.transform.rotation) as GameObject);
+		this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AB1, this.StoljpiPozicija.position, base.transform.rotation) as GameObject);
 		if (MainMenu.multiplayerScene)
 		{
 			this.pucnjiGO.GetComponent<Metak_DS_AutoAttack>().pc = this;
@@ -502,11 +502,11 @@ public partial class PlayerCtrl : MonoBehaviour
 				this.DL_UltimatePillarsPojava.GetComponent<KretanjeDLPillara>().pc = this;
 				this.DL_UltimatePillarsPojava.GetComponent<KretanjeDLPillara>().damageForMp = CalculateAbility(this.statsPower - 8, 0.15f, this.ultiDamage, 1);
 			}
-			float num = UnityEngine.Random.Range(0f, 4.9f);
+			float randValue = UnityEngine.Random.Range(0f, 4.9f);
 			// Random.Range(0f, 4.9f) truncated to int gives 0 to 4. Cases 1 to 4 snap the pillar
 			// to a fixed x, while 0 has no case and leaves it at the player's x. For example, 3.7
 			// becomes 3, so x is 2.496704.
-			switch ((int)num)
+			switch ((int)randValue)
 			{
 			case 1:
 				this.DL_UltimatePillarsPojava.transform.position = new Vector3(-5.567297f, this.DL_UltimatePillarsPojava.transform.position.y, this.DL_UltimatePillarsPojava.transform.position.z);
@@ -666,16 +666,16 @@ public partial class PlayerCtrl : MonoBehaviour
 
 	private void PojavaIskriOdPistolja()
 	{
-		this.PojavaIskriVar = (UnityEngine.Object.Instantiate(this.DesperadoPucanjPistolja, new Vector3(this.StoljpiPozicija.position.x, this.StoljpiPozicija.position.y, this.StoljpiPozicija.position.z), base.transform.rotation) as Transform);
+		this.PojavaIskriVar = (UnityEngine.Object.Instantiate(this.DesperadoPucanjPistolja, this.StoljpiPozicija.position, base.transform.rotation) as Transform);
 		// autoAttack and ability1 can both be true. Then two bullets spawn, pucnjiGO keeps the
 		// ability one, and only that bullet gets pc and damage.
 		if (this.autoAttack)
 		{
-			this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AutoAttackBullet, new Vector3(this.StoljpiPozicija.position.x, this.StoljpiPozicija.position.y, this.StoljpiPozicija.position.z), base.transform.rotation) as GameObject);
+			this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AutoAttackBullet, this.StoljpiPozicija.position, base.transform.rotation) as GameObject);
 		}
 		if (this.ability1)
 		{
-			this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AB1, new Vector3(this.StoljpiPozicija.position.x, this.StoljpiPozicija.position.y, this.StoljpiPozicija.position.z), base.transform.rotation) as GameObject);
+			this.pucnjiGO = (UnityEngine.Object.Instantiate(this.DS_AB1, this.StoljpiPozicija.position, base.transform.rotation) as GameObject);
 			if (MainMenu.multiplayerScene)
 			{
 				this.pucnjiGO.GetComponent<Metak_DS_AutoAttack>().pc = this;
