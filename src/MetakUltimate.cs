@@ -61,7 +61,7 @@ public class MetakUltimate : MonoBehaviour
 			// Move the object
 			if(frontView)
 			{
-			            if (Target.gameObject != null)
+			            if (Target != null)
 			{
             myTransform.LookAt(pozicijaTargetaIznad);
         	}
@@ -71,7 +71,7 @@ public class MetakUltimate : MonoBehaviour
 			}
 			else
 			{
-			            if (Target.gameObject != null)
+			            if (Target != null)
 			{
             myTransform.LookAt(pozicijaTargetaIznad);
        			}
@@ -86,11 +86,11 @@ public class MetakUltimate : MonoBehaviour
         	{
                 // Proximity hit: within 3.5 units a player target is struck even without a ray
                 // hit.
-                if(udaljenost < 3.5f && Target.gameObject.name == "_PLAYER(Clone)")
+                if(udaljenost < 3.5f && Target.name == "_PLAYER(Clone)")
                 {
                 // insignaDamage is set before the call so pojavazlatnaPrasina can read it.
-                Target.gameObject.GetComponent<PlayerCtrl>().insignaDamage = damageForMp;
-                Target.gameObject.GetComponent<PlayerCtrl>().pojavazlatnaPrasina();
+                Target.GetComponent<PlayerCtrl>().insignaDamage = damageForMp;
+                Target.GetComponent<PlayerCtrl>().pojavazlatnaPrasina();
                 Destroy(gameObject); 
                 }
 			}

@@ -49,7 +49,7 @@ public class Metak_AB1 : MonoBehaviour
 		    if(MainMenu.multiplayerScene)
 		        {
 		    // targeted is cleared again in OnDestroy; both need the target to carry PlayerCtrl.
-		    Target.gameObject.GetComponent<PlayerCtrl>().targeted = true;
+		    Target.GetComponent<PlayerCtrl>().targeted = true;
 		        }
 
 		    }
@@ -79,7 +79,7 @@ public class Metak_AB1 : MonoBehaviour
 
             if(MainMenu.multiplayerScene)
 		        {
-		    Target.gameObject.GetComponent<PlayerCtrl>().targeted = true;
+		    Target.GetComponent<PlayerCtrl>().targeted = true;
 		        }
 		}
 
@@ -123,10 +123,10 @@ public class Metak_AB1 : MonoBehaviour
         	if(MainMenu.multiplayerScene)
         	{
                 // Proximity hit within 5.5 units of the target's pivot.
-                if(udaljenost < 5.5f && Target.gameObject.name == "_PLAYER(Clone)")
+                if(udaljenost < 5.5f && Target.name == "_PLAYER(Clone)")
                 {
-				Target.gameObject.GetComponent<PlayerCtrl>().PogodakMetka(damageForMp);
-				Target.gameObject.GetComponent<PlayerCtrl>().PrimenaPasiva(passive,damageForPassive);
+				Target.GetComponent<PlayerCtrl>().PogodakMetka(damageForMp);
+				Target.GetComponent<PlayerCtrl>().PrimenaPasiva(passive,damageForPassive);
 		        // Heal passive gives the shooter as much hp as damage dealt.
 		        if(passive == Passive.SC_A2_Heal)
 		        {
@@ -146,9 +146,9 @@ public class Metak_AB1 : MonoBehaviour
                 if(udaljenost < 5.5f )
                 {
 
-		            if(Target.gameObject.tag == "minion"||Target.gameObject.name == "BigMinion")
+		            if(Target.tag == "minion"||Target.name == "BigMinion")
 		                {
-                		Target.gameObject.SendMessage("PogodakMetka");
+                		Target.SendMessage("PogodakMetka");
 					    Destroy(gameObject);
 
 
@@ -200,7 +200,7 @@ public class Metak_AB1 : MonoBehaviour
 	{
 	if(MainMenu.multiplayerScene && Target != null)
 	{
-		    Target.gameObject.GetComponent<PlayerCtrl>().targeted = false;
+		    Target.GetComponent<PlayerCtrl>().targeted = false;
 
 	}	
 
