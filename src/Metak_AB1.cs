@@ -130,11 +130,11 @@ public class Metak_AB1 : MonoBehaviour
 		        // Heal passive gives the shooter as much hp as damage dealt.
 		        if(passive == Passive.SC_A2_Heal)
 		        {
-					pc.GetComponent<PlayerCtrl>().hp += damageForMp;
+					pc.hp += damageForMp;
 					// hp is capped at basheHp; example: hp 90, heal 20, basheHp 100 ends at 100.
-					if(pc.GetComponent<PlayerCtrl>().hp > pc.GetComponent<PlayerCtrl>().basheHp)
+					if(pc.hp > pc.basheHp)
 					{
-					pc.GetComponent<PlayerCtrl>().hp = pc.GetComponent<PlayerCtrl>().basheHp;
+					pc.hp = pc.basheHp;
 					}
                 }
 				Destroy(gameObject);
@@ -182,10 +182,10 @@ public class Metak_AB1 : MonoBehaviour
 		        // Same heal and cap as the proximity hit.
 		        if(passive == Passive.SC_A2_Heal)
 		        {
-					pc.GetComponent<PlayerCtrl>().hp += damageForMp;
-					if(pc.GetComponent<PlayerCtrl>().hp > pc.GetComponent<PlayerCtrl>().basheHp)
+					pc.hp += damageForMp;
+					if(pc.hp > pc.basheHp)
 					{
-					pc.GetComponent<PlayerCtrl>().hp = pc.GetComponent<PlayerCtrl>().basheHp;
+					pc.hp = pc.basheHp;
 					}
                 }
 				            Destroy(gameObject);
