@@ -55,9 +55,6 @@ public class MetakUltimate : MonoBehaviour
 		if(Physics.Raycast (transform.position, transform.forward, out theHit, 1.5f))
 		            OnEnter(theHit.collider);
 
-			// Get Movement Vector
-			float dist = ProjectileSpeed * Time.deltaTime;
-			
 			// Move the object
 			if(frontView)
 			{

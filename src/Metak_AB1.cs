@@ -109,9 +109,6 @@ public class Metak_AB1 : MonoBehaviour
 		if(Physics.Raycast (transform.position, transform.forward, out theHit, 1.5f))
 		            OnEnter(theHit.collider);
 
-			// Get Movement Vector
-			float dist = ProjectileSpeed * Time.deltaTime;
-
 			// Without a target only ray hits can end the shot.
 			if(Target == null)
 			{
