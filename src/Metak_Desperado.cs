@@ -59,7 +59,7 @@ public class Metak_Desperado : MonoBehaviour
 			{
 				Uhvati(collision.gameObject);
 				collision.gameObject.GetComponent<PlayerCtrl>().UhvacenLasom(pc);
-				// The caught racer is held still; PlayerCtrl.6.cs:372, 380 free it when the lasso lets go.
+				// The caught racer is held still; its PlayerCtrl frees it when the lasso lets go.
 				collision.gameObject.GetComponent<PlayerCtrl>().PrimenaPasiva(Passive.DS_A2_IMMOBILE);
 			}
 		}
