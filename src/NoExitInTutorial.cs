@@ -15,11 +15,11 @@ public class NoExitInTutorial : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(MainMenu.tutorial){
-			ex1.gameObject.SetActive(false);
-			ex2.gameObject.SetActive(false);
+			ex1.SetActive(false);
+			ex2.SetActive(false);
 		}else{
-			ex1.gameObject.SetActive(true);
-			ex2.gameObject.SetActive(true);
+			ex1.SetActive(true);
+			ex2.SetActive(true);
 		}
 	}
 }

@@ -294,7 +294,7 @@ public class Stats : MonoBehaviour {
 		case Player.StatsType.Stability: MainMenu.variables.vehicle[MainMenu.variables.chosenVehicle].Stability ++;break;
 		}
 
-		point.gameObject.SetActive(false);
+		point.SetActive(false);
 		SetAll();
 	}
 	
