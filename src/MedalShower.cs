@@ -6,7 +6,7 @@ using UnityEngine;
 public class MedalShower : MonoBehaviour {
 
 	public string staJeOvo;
-	private bool currentBool;
+	private bool shown;
 
 
 	// Use this for initialization
@@ -19,20 +19,20 @@ public class MedalShower : MonoBehaviour {
 
 		if (staJeOvo=="coin" && MainMenu.bonusCoinBoosterInt>0)
 		{
-			// currentBool is never reset to false, so once shown the sprite stays on even if the
+			// shown is never reset to false, so once shown the sprite stays on even if the
 			// level drops back to zero.
-			currentBool = true;
+			shown = true;
 		}
 		if (staJeOvo=="head500" && MainMenu.bonusHeadStartInt>0)
 		{
-			currentBool = true;
+			shown = true;
 		}
 		if (staJeOvo=="score" && MainMenu.bonusScoreBoosterInt>0)
 		{
-			currentBool = true;
+			shown = true;
 		}
 		
-		if (currentBool)
+		if (shown)
 		{
 			GetComponent<SpriteRenderer>().enabled = true;
 		}
