@@ -267,25 +267,25 @@ public class Vehicle {
 
     public int Skin {
         get {
-            int temp = 0;
+            int training = 0;
 
             if (IsTraining(0))
             {
-                temp--;
+                training--;
             }
             if (IsTraining(1))
             {
-                temp--;
+                training--;
             }
             if (IsTraining(2))
             {
-                temp--;
+                training--;
             }
 
             // Each active training takes one point off before the division, and C# integer
             // division truncates toward zero. Example: 47 upgraded points with two trainings gives
             // (47 - 2) / 15 = 3; 0 points with one training gives -1 / 15 = 0, not -1.
-            return (UpgradedPoints+temp) / 15;
+            return (UpgradedPoints+training) / 15;
         }
 
         // The getter never reads this field; the returned level always comes from UpgradedPoints
