@@ -37,7 +37,7 @@ public class Variables {
 		vehicle.Add(new Vehicle(8, 8, 8, "Hellboy cart", 0, 1, false, false, false, now, now, now));
 		vehicle.Add(new Vehicle(8, 8, 8, "Spacegirl cart", 0, 0, false, false, false, now, now, now));
 		vehicle.Add(new Vehicle(8, 8, 8, "Scientist cart", 0, 1, false, false, false, now, now, now));
-		for (int n = 0; n < 30; n++) {
+		for (int n = 0; n < upgradeConstGold.Length; n++) {
 			upgradeConstGold[n] = 100 * (n + 1);
 			upgradeConstTime[n] = 5 * (n + 1);
 		}
