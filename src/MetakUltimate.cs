@@ -55,13 +55,10 @@ public class MetakUltimate : MonoBehaviour
 		if(Physics.Raycast (transform.position, transform.forward, out theHit, 1.5f))
 		            OnEnter(theHit.collider);
 
-			// Get Movement Vector
-			float dist = ProjectileSpeed * Time.deltaTime;
-			
 			// Move the object
 			if(frontView)
 			{
-			            if (Target.gameObject != null)
+			            if (Target != null)
 			{
             myTransform.LookAt(pozicijaTargetaIznad);
         	}
@@ -71,7 +68,7 @@ public class MetakUltimate : MonoBehaviour
 			}
 			else
 			{
-			            if (Target.gameObject != null)
+			            if (Target != null)
 			{
             myTransform.LookAt(pozicijaTargetaIznad);
        			}
@@ -86,11 +83,11 @@ public class MetakUltimate : MonoBehaviour
         	{
                 // Proximity hit: within 3.5 units a player target is struck even without a ray
                 // hit.
-                if(udaljenost < 3.5f && Target.gameObject.name == "_PLAYER(Clone)")
+                if(udaljenost < 3.5f && Target.name == "_PLAYER(Clone)")
                 {
                 // insignaDamage is set before the call so pojavazlatnaPrasina can read it.
-                Target.gameObject.GetComponent<PlayerCtrl>().insignaDamage = damageForMp;
-                Target.gameObject.GetComponent<PlayerCtrl>().pojavazlatnaPrasina();
+                Target.GetComponent<PlayerCtrl>().insignaDamage = damageForMp;
+                Target.GetComponent<PlayerCtrl>().pojavazlatnaPrasina();
                 Destroy(gameObject); 
                 }
 			}

@@ -49,7 +49,7 @@ public class Metak_AB1 : MonoBehaviour
 		    if(MainMenu.multiplayerScene)
 		        {
 		    // targeted is cleared again in OnDestroy; both need the target to carry PlayerCtrl.
-		    Target.gameObject.GetComponent<PlayerCtrl>().targeted = true;
+		    Target.GetComponent<PlayerCtrl>().targeted = true;
 		        }
 
 		    }
@@ -79,7 +79,7 @@ public class Metak_AB1 : MonoBehaviour
 
             if(MainMenu.multiplayerScene)
 		        {
-		    Target.gameObject.GetComponent<PlayerCtrl>().targeted = true;
+		    Target.GetComponent<PlayerCtrl>().targeted = true;
 		        }
 		}
 
@@ -109,9 +109,6 @@ public class Metak_AB1 : MonoBehaviour
 		if(Physics.Raycast (transform.position, transform.forward, out theHit, 1.5f))
 		            OnEnter(theHit.collider);
 
-			// Get Movement Vector
-			float dist = ProjectileSpeed * Time.deltaTime;
-
 			// Without a target only ray hits can end the shot.
 			if(Target == null)
 			{
@@ -123,18 +120,18 @@ public class Metak_AB1 : MonoBehaviour
         	if(MainMenu.multiplayerScene)
         	{
                 // Proximity hit within 5.5 units of the target's pivot.
-                if(udaljenost < 5.5f && Target.gameObject.name == "_PLAYER(Clone)")
+                if(udaljenost < 5.5f && Target.name == "_PLAYER(Clone)")
                 {
-				Target.gameObject.GetComponent<PlayerCtrl>().PogodakMetka(damageForMp);
-				Target.gameObject.GetComponent<PlayerCtrl>().PrimenaPasiva(passive,damageForPassive);
+				Target.GetComponent<PlayerCtrl>().PogodakMetka(damageForMp);
+				Target.GetComponent<PlayerCtrl>().PrimenaPasiva(passive,damageForPassive);
 		        // Heal passive gives the shooter as much hp as damage dealt.
 		        if(passive == Passive.SC_A2_Heal)
 		        {
-					pc.GetComponent<PlayerCtrl>().hp += damageForMp;
+					pc.hp += damageForMp;
 					// hp is capped at basheHp; example: hp 90, heal 20, basheHp 100 ends at 100.
-					if(pc.GetComponent<PlayerCtrl>().hp > pc.GetComponent<PlayerCtrl>().basheHp)
+					if(pc.hp > pc.basheHp)
 					{
-					pc.GetComponent<PlayerCtrl>().hp = pc.GetComponent<PlayerCtrl>().basheHp;
+					pc.hp = pc.basheHp;
 					}
                 }
 				Destroy(gameObject);
@@ -146,9 +143,9 @@ public class Metak_AB1 : MonoBehaviour
                 if(udaljenost < 5.5f )
                 {
 
-		            if(Target.gameObject.tag == "minion"||Target.gameObject.name == "BigMinion")
+		            if(Target.tag == "minion"||Target.name == "BigMinion")
 		                {
-                		Target.gameObject.SendMessage("PogodakMetka");
+                		Target.SendMessage("PogodakMetka");
 					    Destroy(gameObject);
 
 
@@ -182,10 +179,10 @@ public class Metak_AB1 : MonoBehaviour
 		        // Same heal and cap as the proximity hit.
 		        if(passive == Passive.SC_A2_Heal)
 		        {
-					pc.GetComponent<PlayerCtrl>().hp += damageForMp;
-					if(pc.GetComponent<PlayerCtrl>().hp > pc.GetComponent<PlayerCtrl>().basheHp)
+					pc.hp += damageForMp;
+					if(pc.hp > pc.basheHp)
 					{
-					pc.GetComponent<PlayerCtrl>().hp = pc.GetComponent<PlayerCtrl>().basheHp;
+					pc.hp = pc.basheHp;
 					}
                 }
 				            Destroy(gameObject);
@@ -200,7 +197,7 @@ public class Metak_AB1 : MonoBehaviour
 	{
 	if(MainMenu.multiplayerScene && Target != null)
 	{
-		    Target.gameObject.GetComponent<PlayerCtrl>().targeted = false;
+		    Target.GetComponent<PlayerCtrl>().targeted = false;
 
 	}	
 
