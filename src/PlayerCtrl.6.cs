@@ -1741,7 +1741,7 @@ public partial class PlayerCtrl : MonoBehaviour  {
 			predahAbilityAnimacijaTimer+=Time.deltaTime;
 			
 			if(myCharacter==PlayerCtrl.character.DemonLord && VatraURukama == false){
-				GameObject DLAutoAttackUDesnojRuci = Instantiate(DLAutoAttack, new Vector3(desniDLprst.transform.position.x, desniDLprst.transform.position.y, desniDLprst.transform.position.z), transform.rotation) as GameObject;
+				GameObject DLAutoAttackUDesnojRuci = Instantiate(DLAutoAttack, desniDLprst.transform.position, transform.rotation) as GameObject;
 				DLAutoAttackUDesnojRuci.transform.parent = desniDLprst.transform;
 				Destroy(DLAutoAttackUDesnojRuci, 0.65f);
 				VatraURukama = true;

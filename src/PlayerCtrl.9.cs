@@ -138,7 +138,7 @@ public partial class PlayerCtrl : MonoBehaviour
 						// aaSmanjenjeEnergije.
 						collision.GetComponent<PlayerCtrl> ().LateDamage (myDamage, 0.7f, Passive.DL_AA_DOT, CalculateAbility ((statsPower - 8), 0.15f, 10, 1));
 
-						GameObject obj = Instantiate (DLAutoAttack, new Vector3 (desniDLprst.transform.position.x, desniDLprst.transform.position.y, desniDLprst.transform.position.z), transform.rotation) as GameObject;
+						GameObject obj = Instantiate (DLAutoAttack, desniDLprst.transform.position, transform.rotation) as GameObject;
 						// Parented to the finger so the effect follows the hand, then removed
 						// after 0.65 s.
 						obj.transform.parent = desniDLprst.transform;
@@ -466,7 +466,7 @@ public partial class PlayerCtrl : MonoBehaviour
 
 		public void pojavazlatnaPrasina ()
 		{
-				zlatnaPrasinaPojava = Instantiate (zlatnaPrasina, new Vector3 (base.transform.position.x, base.transform.position.y, base.transform.position.z), base.transform.rotation) as GameObject;
+				zlatnaPrasinaPojava = Instantiate (zlatnaPrasina, base.transform.position, base.transform.rotation) as GameObject;
 				zlatnaPrasinaPojava.transform.parent = base.transform;
 				Destroy (zlatnaPrasinaPojava.gameObject, 5);
 				insigna = true;
@@ -674,7 +674,7 @@ public partial class PlayerCtrl : MonoBehaviour
 
 		public void DesperadoAAParticle ()
 		{
-				despPasivAA = Instantiate (PassiveCritical, new Vector3 (base.transform.position.x, base.transform.position.y, base.transform.position.z), base.transform.rotation) as GameObject;
+				despPasivAA = Instantiate (PassiveCritical, base.transform.position, base.transform.rotation) as GameObject;
 				despPasivAA.transform.parent = base.transform;
 				Destroy (despPasivAA.gameObject, 2f);
 		}
