@@ -96,7 +96,7 @@ public partial class PlayerCtrl : MonoBehaviour
 		{
 		}
 
-		private void AutoAttack (GameObject collision)
+		private void AutoAttack (GameObject target)
 		{
 				// Cleared before the immobilised check, so even a blocked auto attack resets it.
 				poslednjiAbility = 0;
@@ -136,23 +136,23 @@ public partial class PlayerCtrl : MonoBehaviour
 						// The target must carry a PlayerCtrl. The damage lands after 0.7 s, and
 						// the passive gets its own value computed with 10 in place of
 						// aaSmanjenjeEnergije.
-						collision.GetComponent<PlayerCtrl> ().LateDamage (myDamage, 0.7f, Passive.DL_AA_DOT, CalculateAbility ((statsPower - 8), 0.15f, 10, 1));
+						target.GetComponent<PlayerCtrl> ().LateDamage (myDamage, 0.7f, Passive.DL_AA_DOT, CalculateAbility ((statsPower - 8), 0.15f, 10, 1));
 
-						GameObject obj = Instantiate (DLAutoAttack, desniDLprst.transform.position, transform.rotation) as GameObject;
+						GameObject DLAutoAttackGO = Instantiate (DLAutoAttack, desniDLprst.transform.position, transform.rotation) as GameObject;
 						// Parented to the finger so the effect follows the hand, then removed
 						// after 0.65 s.
-						obj.transform.parent = desniDLprst.transform;
-						Destroy (obj, 0.65f);
+						DLAutoAttackGO.transform.parent = desniDLprst.transform;
+						Destroy (DLAutoAttackGO, 0.65f);
 				}
 
 				if (myCharacter == PlayerCtrl.character.Desperado) {
-						collision.GetComponent<PlayerCtrl> ().LateDamage (myDamage, 0.7f, Passive.DS_AA_Critical, myDamage);
+						target.GetComponent<PlayerCtrl> ().LateDamage (myDamage, 0.7f, Passive.DS_AA_Critical, myDamage);
 						GetComponent<AudioSource> ().volume = 0.9f;
 						pucanjPistolja = true;
 				}
 
 				if (myCharacter == PlayerCtrl.character.Roman) {
-						collision.GetComponent<PlayerCtrl> ().LateDamage (myDamage, 0.7f, Passive.RO_AA_SlowDown, 0);
+						target.GetComponent<PlayerCtrl> ().LateDamage (myDamage, 0.7f, Passive.RO_AA_SlowDown, 0);
 						baciStreluPosleAnimacije = true;
 				}
 
