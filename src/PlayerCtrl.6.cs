@@ -420,15 +420,15 @@ public partial class PlayerCtrl : MonoBehaviour  {
 							}
 						}else {
 							
-							double temp;
-							temp = System.Math.Abs(BotP.transform.position.z-transform.position.z);
-							if(temp > 100){
-								temp = 100f;
+							double razmak;
+							razmak = System.Math.Abs(BotP.transform.position.z-transform.position.z);
+							if(razmak > 100){
+								razmak = 100f;
 							}
-							if(temp == 0f){
-								temp = 0.1f;
+							if(razmak == 0f){
+								razmak = 0.1f;
 							}
-							double maxStrucnaSpeed = 32f + (temp/100f)* (52f - 32f);
+							double maxStrucnaSpeed = 32f + (razmak/100f)* (52f - 32f);
 							if(speed > maxStrucnaSpeed){
 								speed-=Time.deltaTime * 3.1f;
 							}else{
@@ -459,15 +459,15 @@ public partial class PlayerCtrl : MonoBehaviour  {
 							}
 						}else {
 							
-							double temp;
-							temp = System.Math.Abs(BotP.transform.position.z-transform.position.z);
-							if(temp > 100){
-								temp = 100f;
+							double razmak;
+							razmak = System.Math.Abs(BotP.transform.position.z-transform.position.z);
+							if(razmak > 100){
+								razmak = 100f;
 							}
-							if(temp == 0f){
-								temp = 0.1f;
+							if(razmak == 0f){
+								razmak = 0.1f;
 							}
-							double maxStrucnaSpeed = 32f + (temp/100f)* (52f - 32f);
+							double maxStrucnaSpeed = 32f + (razmak/100f)* (52f - 32f);
 							if(scBOT.speed > maxStrucnaSpeed){
 								scBOT.speed-=Time.deltaTime * 3.1f;
 							}else{
