@@ -59,7 +59,7 @@ public partial class PlayerCtrl : MonoBehaviour
 	}
 	void PojavaDL_AB2URuci()
 	{
-		DL_Ability2Pojava =(GameObject)Instantiate(PojavaDL2URuciModel, RukaDemonLorda.transform.position, transform.rotation)as GameObject;
+		DL_Ability2Pojava =(GameObject)Instantiate(PojavaDL2URuciModel, RukaDemonLorda.transform.position, transform.rotation);
 		DL_Ability2Pojava.transform.parent = RukaDemonLorda.transform;
 		Destroy(DL_Ability2Pojava.gameObject, 0.3f);
 	}
@@ -71,32 +71,32 @@ public partial class PlayerCtrl : MonoBehaviour
 		// previous object, which is then scheduled for destruction again.
 		if (statsSelectedVehicle == 0) {
 			explozijaCarta =
-				(GameObject)Instantiate (explCartVK, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation) as GameObject;
+				(GameObject)Instantiate (explCartVK, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation);
 		}
 		if (statsSelectedVehicle == 1)
 		{
 			explozijaCarta =
-				(GameObject)Instantiate (explCartDS, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation) as GameObject;
+				(GameObject)Instantiate (explCartDS, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation);
 		}
 		if (statsSelectedVehicle == 2)
 		{
 			explozijaCarta =
-				(GameObject)Instantiate (explCartRM, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation) as GameObject;
+				(GameObject)Instantiate (explCartRM, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation);
 		}
 		if (statsSelectedVehicle == 3)
 		{
 			explozijaCarta =
-				(GameObject)Instantiate (explCartDL, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation) as GameObject;
+				(GameObject)Instantiate (explCartDL, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation);
 		}
 		if (statsSelectedVehicle == 4)
 		{
 			explozijaCarta =
-				(GameObject)Instantiate (explCartGY, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation) as GameObject;
+				(GameObject)Instantiate (explCartGY, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation);
 		}
 		if (statsSelectedVehicle == 5)
 		{
 			explozijaCarta =
-				(GameObject)Instantiate (explCartMS, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation) as GameObject;
+				(GameObject)Instantiate (explCartMS, new Vector3 (transform.position.x, transform.position.y + 1 + Random.Range (1, 3), transform.position.z + 1), transform.rotation);
 		}
 
 		// The explosion object is removed 2 seconds after it appears.
