@@ -169,21 +169,20 @@ public partial class PlayerCtrl : MonoBehaviour
         // Example: health +10 and stamina +5 over default give 0.3*10 + 0.3*5 = 4.5, which rounds
         // to 4 under banker's rounding. In multiplayer the stats* fields are not loaded here, so
         // they must already be set before Start runs.
-        float calculateVariableHealth = (statsHealth - MainMenu.variables.champions[statsSelectedChampion].DefaultHealth) * .3f
+        float calculateVariablePower = (statsHealth - MainMenu.variables.champions[statsSelectedChampion].DefaultHealth) * .3f
                                      + (statsStamina - MainMenu.variables.champions[statsSelectedChampion].DefaultStamina) * .3f;
 
-        float calculateVariablePower = (statsPower - MainMenu.variables.champions[statsSelectedChampion].DefaultPower) * .3f
+        float calculateVariableHealth = (statsPower - MainMenu.variables.champions[statsSelectedChampion].DefaultPower) * .3f
                                      + (statsStamina - MainMenu.variables.champions[statsSelectedChampion].DefaultStamina) * .3f;
 
         float calculateVariableStamina = (statsHealth - MainMenu.variables.champions[statsSelectedChampion].DefaultHealth) * .3f
                                      + (statsPower - MainMenu.variables.champions[statsSelectedChampion].DefaultPower) * .3f;
 
 
-        // The names are crossed: power receives the health-plus-stamina bonus and health receives
-        // the power-plus-stamina bonus. All three bonuses are computed from the unmodified stats
-        // before any of them is written, so the order of these three assignments does not matter.
-        statsPower = statsPower + (int)Math.Round(calculateVariableHealth);
-        statsHealth = statsHealth + (int)Math.Round(calculateVariablePower);
+        // All three bonuses are computed from the unmodified stats before any of them is written,
+        // so the order of these three assignments does not matter.
+        statsPower = statsPower + (int)Math.Round(calculateVariablePower);
+        statsHealth = statsHealth + (int)Math.Round(calculateVariableHealth);
         statsStamina = statsStamina + (int)Math.Round(calculateVariableStamina);
         switch (statsSelectedChampion)
         {
